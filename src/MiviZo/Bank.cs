@@ -14,6 +14,26 @@ namespace MiviZo{
 
 	public class Bank:IEntity{
 
+		public const string TableName = "Banks";
+
+		/// <summary>
+		/// PersonClass puts QUERY ahead of, between and after whole enrolment queries (Get(int)
+		/// sets it before the SELECT), so only the empty text keeps all three valid.
+		/// </summary>
+		public static class BankQueryProvider
+		{
+			public const string QUERY = "";
+		}
+
+		/// <summary>
+		/// NONE is the Class.CreditType of a class without a session credit: its enrolments run
+		/// on time, not on a count (PersonClass.GetValidateType).
+		/// </summary>
+		public static class BankObjects
+		{
+			public const string NONE = "ندارد";
+		}
+
 		public int ID{get;set;}
 		public string Name{get;set;}
 		public double FirstAmount{get;set;}

@@ -638,5 +638,14 @@ namespace MiviZo
             new SortItem("C.Status", "وضعیت", true),
             new SortItem("C.RegTime", "زمان ثبت", true)
         };
+
+        /// <summary>
+        /// لیست ثبت نامی ها با عضو، کلاس و کاربر ثبت کننده. The joins are closed in parentheses, so
+        /// one more join may follow; it has no WHERE.
+        /// </summary>
+        public static class CommonQueryProvider
+        {
+            public const string QUERY = "SELECT PersonClasses.*, Members.LastName, Members.FirstName, Members.NationalCode AS PPrice, Members.Code AS RegShNo, Members.Sex, Members.Father, Members.ShSh, Members.Tel, Members.Mobile, Members.Fax, Members.Email, Members.PostalCode, Members.Address, Members.[Desc] AS Notes, Classes.Name AS cName, Classes.CreditType AS cbDiscount, Classes.[Type] AS ClassType, Classes.StartDate AS cStartDate, Classes.FinishDate AS cFinishDate, Classes.Sessions AS cSessions FROM (((PersonClasses INNER JOIN Person AS Members ON Members.ID = PersonClasses.MemberID) INNER JOIN Class AS Classes ON Classes.ID = PersonClasses.ClassID) LEFT JOIN Users ON Users.ID = PersonClasses.EditUserID)";
+        }
     }
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using App.Config;
-using EasyDateTime;
 using ValdaLor.Classes;
 using ValdaLor.Forms;
 

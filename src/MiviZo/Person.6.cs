@@ -1,22 +1,11 @@
 using System.Data.SqlTypes;
 using System.Windows.Forms;
-using AnyTimer;
 
 using ValdaLor.Classes;
 using ValdaLor.Code;
 using ValdaLor.Controls;
-using EasyDateTime;
 using System.Drawing.Imaging;
-using MiviZo.Modules.VIP;
-using MiviZo.Modules.Books;
-using MiviZo.Modules.Game;
-using MiviZo.Modules.Charge;
-using MiviZo.Modules.System;
-using MiviZo.Modules.Boss;
-using MiviZo.Modules.Academy;
 using Newtonsoft.Json;
-using MiviZo.Modules.Mail;
-using POS;
 
 namespace MiviZo
 {

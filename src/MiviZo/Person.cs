@@ -50,7 +50,7 @@ namespace MiviZo
         private bool deleted;
         private double sumPrice;
         private bool present;
-        private static ExcelData excelData;
+        private static ExcelData Person_ExcelData;
         private static string exportTitle;
 
         public int ID

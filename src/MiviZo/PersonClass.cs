@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic; 
 using System.Linq; 
 using System.Text; using ValdaLor.Code; using System.Data.OleDb;
+using ValdaLor.Localization;
+using static ValdaLor.Localization.Terms;
 
 namespace MiviZo
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Data.OleDb;
 using ValdaLor.Code;
-using ValdaLor.Display;
 using ValdaLor.Classes;
 using MiviZo.Tools;
 using App.Database;

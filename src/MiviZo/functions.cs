@@ -7,10 +7,8 @@ using System.Windows.Forms;
 using System.Threading;
 using System.Management;
 using WMPLib;
-using ValdaLor.EasyMaskedTextBox;
 using App.Config;
 using App.Database;
-using ValdaLor.EasyExcel;
 using System.Data.Odbc;
 using System.Data.SqlClient;
 

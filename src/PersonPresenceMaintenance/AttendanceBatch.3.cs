@@ -10,7 +10,7 @@ namespace PersonPresenceMaintenance
 	/// The static helpers ExecuteCommand, CreateBackupInFolder and MainConnection are used through
 	/// this base class.
 	/// </summary>
-	class AttendanceBatch : App.Database.DatabaseHelper
+	partial class AttendanceBatch : App.Database.DatabaseHelper
 	{
 		/// <summary>
 		/// Every key passed in is a constant expression, folded at compile time. unchecked is

@@ -5,7 +5,7 @@ using Resources2;
 
 namespace PersonPresenceMaintenance
 {
-    internal class AttendanceBatch : DatabaseHelper
+    internal partial class AttendanceBatch : DatabaseHelper
     {
         /// <summary>
         /// Applies a fixed sequence of schema commands; any exception from a command propagates to

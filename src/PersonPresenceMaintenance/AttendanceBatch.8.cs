@@ -126,7 +126,7 @@ namespace PersonPresenceMaintenance
 		/// whatever happens. A failure part way leaves the earlier commands applied, because
 		/// nothing here rolls them back.
 		/// </summary>
-		public static void RunSetupScript()
+		public static void RunUpgradeScript()
 		{
 			string dbName = StringTable.Lookup(1797080488 ^ 1796816562);
 			string sqlConn = StringTable.Lookup(-197545311 ^ -197495919) +

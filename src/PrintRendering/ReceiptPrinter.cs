@@ -352,7 +352,7 @@ namespace PrintRendering
             }
             else
             {
-                html.Append(Resources2.StringTable.Lookup(1250356520 ^ 1250335268) + ReceiptBuilder.FormatFont(fonts[4]) + Resources2.StringTable.Lookup(1978091090 ^ 1978085688));
+                html.Append(Resources2.StringTable.Lookup(1250356520 ^ 1250335268) + ReceiptBuilder.FormatFontOpenTag(fonts[4]) + Resources2.StringTable.Lookup(1978091090 ^ 1978085688));
             }
             foreach (List<LabeledToken> row in rows)
             {
@@ -397,7 +397,7 @@ namespace PrintRendering
                         if (cell.GetCaption() != "")
                         {
                             html.Append(Resources2.StringTable.Lookup(-879648677 ^ -199639470 ^ 1065881615) + cell.GetCaption() + Resources2.StringTable.Lookup(-11866580 ^ -11888314));
-                            html.Append(ReceiptBuilder.FormatFontText(fonts[cell.GetFontIndex()], DateFormatter.Localize(cell.Text)));
+                            html.Append(ReceiptBuilder.FormatFontText(fonts[cell.GetScale()], DateFormatter.Localize(cell.Text)));
                         }
                         else
                         {

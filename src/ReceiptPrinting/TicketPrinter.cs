@@ -24,7 +24,7 @@ namespace ReceiptPrinting
             StringBuilder printData = new StringBuilder();
             printData.Append(BuildInvoiceHeader(is58mm, out fonts, out lineSuffix));
             int titleCount = title.Count;
-            printData.Append(StringTable.Lookup(906454158 ^ 906433410) + FormatFont(fonts[4]) + StringTable.Lookup(-1292197393 ^ -1292183931));
+            printData.Append(StringTable.Lookup(906454158 ^ 906433410) + FormatFontOpenTag(fonts[4]) + StringTable.Lookup(-1292197393 ^ -1292183931));
             printData.Append(StringTable.Lookup(1275228544 << 4 ^ -1071346194));
 
             printData.Append(StringTable.Lookup(1996865144 ^ 1996867848) + titleCount.ToString() + StringTable.Lookup(1797080488 ^ 1797181560) + FormatFontText(fonts[3], DateFormatter.Localize(SysName)) + StringTable.Lookup(285853393 ^ 285847887));
@@ -188,7 +188,7 @@ namespace ReceiptPrinting
             Font[] fonts;
             StringBuilder printData = new StringBuilder();
             printData.Append(BuildInvoiceHeader(is58mm, out fonts, out lineSuffix));
-            printData.Append(StringTable.Lookup(1876124041 ^ 1876104837) + FormatFont(fonts[4]) + StringTable.Lookup(~1022621565 ^ -1022591000));
+            printData.Append(StringTable.Lookup(1876124041 ^ 1876104837) + FormatFontOpenTag(fonts[4]) + StringTable.Lookup(~1022621565 ^ -1022591000));
             printData.Append(StringTable.Lookup(691493367 ^ 691482177));
             printData.Append(StringTable.Lookup(1360857649 ^ 1360963621) + FormatFontText(fonts[3], DateFormatter.Localize(SysName)) + StringTable.Lookup(unchecked(-1318176706 + 828981431) ^ -489222529));
             printData.Append(StringTable.Lookup(896373834 ^ 896394116));

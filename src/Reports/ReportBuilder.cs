@@ -101,7 +101,7 @@ namespace Reports
             StringBuilder html = new StringBuilder();
             html.Append(BuildPageStyle(isA4, out fonts, out brandingText));
             int columnCount = headers.Count;
-            html.Append(Resources2.StringTable.Lookup(-85738764 ^ -85733896) + HtmlExport.ReceiptBuilder.GetFontStyle(fonts[4]) + Resources2.StringTable.Lookup(-595408859 >> 2 ^ -148847261));
+            html.Append(Resources2.StringTable.Lookup(-85738764 ^ -85733896) + HtmlExport.ReceiptBuilder.FormatFontOpenTag(fonts[4]) + Resources2.StringTable.Lookup(-595408859 >> 2 ^ -148847261));
             html.Append(Resources2.StringTable.Lookup(-11866580 ^ -11888292) + columnCount.ToString() + Resources2.StringTable.Lookup(-349265428 >> 1 ^ -174799578) + HtmlExport.ReceiptBuilder.FormatFontText(fonts[3], Formatting.DateFormatter.Localize(title)) + Resources2.StringTable.Lookup(2044680029 ^ 2044666051));
             html.Append(Resources2.StringTable.Lookup(unchecked(-(-1396360715)) ^ 1396355555));
             html.Append(BuildChartScript(headers, chartData, model, period, isA4));
@@ -144,7 +144,7 @@ namespace Reports
             StringBuilder html = new StringBuilder();
             html.Append(BuildPageStyle(isA4, out fonts, out brandingText));
             int columnCount = headers.Count;
-            html.Append(Resources2.StringTable.Lookup(unchecked(-716389800 + -112435898) ^ -828807022) + HtmlExport.ReceiptBuilder.GetFontStyle(fonts[4]) + Resources2.StringTable.Lookup(84131511 ^ 84134365));
+            html.Append(Resources2.StringTable.Lookup(unchecked(-716389800 + -112435898) ^ -828807022) + HtmlExport.ReceiptBuilder.FormatFontOpenTag(fonts[4]) + Resources2.StringTable.Lookup(84131511 ^ 84134365));
             html.Append(Resources2.StringTable.Lookup(1910004535 << 6 ^ 1981110318));
             html.Append(Resources2.StringTable.Lookup(-11866580 ^ -11888292) + columnCount.ToString() + Resources2.StringTable.Lookup(-1196863316 >> 6 ^ -18796398) + HtmlExport.ReceiptBuilder.FormatFontText(fonts[3], Formatting.DateFormatter.Localize(title)) + Resources2.StringTable.Lookup(-183091928 >> 3 ^ -22892485));
             html.Append(Resources2.StringTable.Lookup(1910004535 << 6 ^ 1981201014));

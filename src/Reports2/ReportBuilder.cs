@@ -33,7 +33,7 @@ namespace Reports2
 			// Always empty, so each header cell gets the same markup without any extra text.
 			string text = "";
 			string esc_LF = StringTable.Lookup(-1593856187 << 2 ^ -2080760066);
-			stringBuilder.Append(StringTable.Lookup(unchecked(-696113402 - -692575843) ^ -3235729) + ReportBuilder.pbun5tN10V(fonts[4]) + StringTable.Lookup(-1737614412 ^ -1737593634));
+			stringBuilder.Append(StringTable.Lookup(unchecked(-696113402 - -692575843) ^ -3235729) + ReportBuilder.FormatFontOpenTag(fonts[4]) + StringTable.Lookup(-1737614412 ^ -1737593634));
 			stringBuilder.Append(StringTable.Lookup(~1591802442 ^ -1592024881) + ReportBuilder.FormatFontText(fonts[3], DateFormatter.kMMnHLJUag(txtTitle[0])) + StringTable.Lookup(-1359667473 ^ -350270671 ^ 1172972096));
 			stringBuilder.Append(StringTable.Lookup(-11866580 ^ -11888230));
 			stringBuilder.Append(StringTable.Lookup(1579218386 << 2 ^ 2022142708) + text + StringTable.Lookup(1712808650 ^ 1712788896) + ReportBuilder.FormatFontText(fonts[3], DateFormatter.kMMnHLJUag(listItemText[0][0])) + StringTable.Lookup(~1658311210 ^ -1658299553));

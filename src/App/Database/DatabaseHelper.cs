@@ -6,7 +6,7 @@ namespace App.Database
     using ValdaLor.Classes;
     using ValdaLor.Classes.Constants;
     using ValdaLor.Code;
-    using ValdaLor.Code.SMS;
+    using static ValdaLor.Code.SMS;
     using ValdaLor.Controls;
     using Formatting;
     using Licensing2;
@@ -835,7 +835,7 @@ namespace App.Database
         {
             // This path is built from AppDirectory, but the connection string uses SettingText05
             // alone, so the two can point at different files.
-            string path = ClubConfiguration.AppDirectory + @"\" + ClubConfiguration.SettingText05 + @"\data\DramevioDb.mdb";
+            string path = Path.Combine(ClubConfiguration.AppDirectory, ClubConfiguration.SettingText05, "data", "DramevioDb.mdb");
             if (!File.Exists(path))
             {
                 MessageBoxFa.Show("فایل پایگاه داده یافت نشد \r\n " + path, "پیام برنامه",
@@ -1070,15 +1070,7 @@ namespace App.Database
 
         public static string CreateBackupInFolder(BackupFolderKind kind, string suffix)
         {
-            string addpath = ClubConfiguration.AppDirectory;
-            if (addpath.EndsWith(@"\"))
-            {
-                addpath = addpath + @"backup\";
-            }
-            else
-            {
-                addpath = addpath + @"\backup\";
-            }
+            string addpath = Path.Combine(ClubConfiguration.AppDirectory, "backup");
             return CreateBackupFiles(addpath, kind, suffix);
         }
 
@@ -1098,10 +1090,6 @@ namespace App.Database
             // Backups of the same kind on the same day share a folder and overwrite each other.
             string str = DateTime.Now.ToString("yyyyMMdd") + array[(int)kind] + suffix;
             string path = bpath;
-            if (!path.EndsWith(@"\"))
-            {
-                path += @"\";
-            }
             string sourcePath = "";
             string dbpath = "";
 
@@ -1109,16 +1097,18 @@ namespace App.Database
             {
                 path = Path.Combine(path, ClubConfiguration.BufferText01 + @"_network_" + str);
                 Directory.CreateDirectory(path);
-                sourcePath = Path.Combine(ClubConfiguration.AppDirectory, ClubConfiguration.BufferText02 + @"\data\DramevioDb.mdb");
-                dbpath = Path.Combine(path, ClubConfiguration.BufferText02 + @"\data");
+                sourcePath = Path.Combine(ClubConfiguration.AppDirectory, ClubConfiguration.BufferText02, "data", "DramevioDb.mdb");
+                dbpath = Path.Combine(path, ClubConfiguration.BufferText02, "data");
             }
             else
             {
                 path = Path.Combine(path, ClubConfiguration.SettingText01 + "_local_" + str);
                 Directory.CreateDirectory(path);
-                sourcePath = Path.Combine(ClubConfiguration.AppDirectory, ClubConfiguration.SettingText05 + @"\data\DramevioDb.mdb");
-                dbpath = Path.Combine(path, ClubConfiguration.SettingText05 + @"\data");
+                sourcePath = Path.Combine(ClubConfiguration.AppDirectory, ClubConfiguration.SettingText05, "data", "DramevioDb.mdb");
+                dbpath = Path.Combine(path, ClubConfiguration.SettingText05, "data");
             }
+            Directory.CreateDirectory(dbpath);
+            dbpath = Path.Combine(dbpath, "DramevioDb.mdb");
             File.Copy(sourcePath, dbpath, true);
             string name = dbpath;
             bool IsData = false;
@@ -1149,7 +1139,7 @@ namespace App.Database
                     try
                     {
                         sourcePath = Path.Combine(ClubConfiguration.AppDirectory, file);
-                        dbpath = Path.Combine(path, @"data\" + file);
+                        dbpath = Path.Combine(path, "data", file);
                         Directory.CreateDirectory(Path.Combine(path, "data"));
                         File.Copy(sourcePath, dbpath, true);
                     }

@@ -1,9 +1,7 @@
 using App.Config;
 using App.Database;
-using MiviZo.Develop;
 using ValdaLor.Classes;
 using ValdaLor.Controls;
-using ValdaLor.Reports;
 using ValdaLor.Sources;
 using Formatting;
 using Microsoft.Win32;

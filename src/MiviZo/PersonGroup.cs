@@ -1,0 +1,55 @@
+using System.Collections.Generic;
+using System.Data.OleDb;
+using App.Database;
+using ComboHelpers;
+using ValdaLor.Classes;
+using ValdaLor.Code;
+
+namespace MiviZo
+{
+    /// <summary>
+    /// A group members belong to (table PersonGroup).
+    /// </summary>
+    public class PersonGroup : IEntity
+    {
+        public int ID { get; set; }
+        public string Name { get; set; }
+
+        public PersonGroup(int id, string name)
+        {
+            ID = id;
+            Name = name;
+        }
+
+        public override string ToString()
+        {
+            return Name;
+        }
+
+        public static List<PersonGroup> GetList()
+        {
+            List<PersonGroup> list = new List<PersonGroup>();
+            bool opened = ControlHelpers.OpenIfClosed();
+            OleDbDataReader reader = new OleDbCommand("SELECT ID, Name FROM PersonGroup ORDER BY ID", DatabaseHelper.MainConnection).ExecuteReader();
+            while (reader.Read())
+            {
+                list.Add(new PersonGroup((int)reader["ID"], reader["Name"].ToString()));
+            }
+            reader.Close();
+            ControlHelpers.CloseIfOpened(opened);
+            return list;
+        }
+
+        /// <summary>
+        /// Writes the group under its own id on the connection the caller opened.
+        /// </summary>
+        public static void InsertPartial(PersonGroup item)
+        {
+            DatabaseHelper.UpdateRecord(new List<DBQueryField>
+            {
+                new DBQueryField("ID", item.ID, DBDataType.Integer),
+                new DBQueryField("Name", item.Name, DBDataType.StringTrim)
+            }, "PersonGroup");
+        }
+    }
+}

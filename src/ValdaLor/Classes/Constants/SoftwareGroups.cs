@@ -1,0 +1,10 @@
+namespace ValdaLor.Classes.Constants
+{
+    public enum SoftwareGroups
+    {
+        Club,
+        Charge,
+        Exchange,
+        Salary
+    }
+}

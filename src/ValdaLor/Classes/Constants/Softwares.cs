@@ -1,0 +1,31 @@
+namespace ValdaLor.Classes.Constants
+{
+    public enum Softwares
+    {
+        Club,
+        Academy,
+        Fitness,
+        GameClub,
+        Queue,
+        Charge,
+        Building,
+        Apartment,
+        Shift,
+        Coin,
+        Factor,
+        Password,
+        Finance,
+        Diskette,
+        Bourse,
+        PcPos,
+        PcPosCharge,
+        Accounting,
+        AccountingPlus,
+        AS,
+        Inventory,
+        Guard,
+        Taxpayer,
+        Rollcall,
+        SalaryPlus
+    }
+}

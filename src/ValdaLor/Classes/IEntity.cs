@@ -1,0 +1,8 @@
+namespace ValdaLor.Classes
+{
+    public interface IEntity
+    {
+        int ID { get; set; }
+        string Name { get; set; }
+    }
+}

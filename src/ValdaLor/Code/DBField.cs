@@ -1,0 +1,7 @@
+namespace ValdaLor.Code
+{
+    public class DBField
+    {
+        public int SubID { get; set; }
+    }
+}

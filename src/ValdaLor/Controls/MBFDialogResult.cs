@@ -1,0 +1,11 @@
+namespace ValdaLor.Controls
+{
+    public enum MBFDialogResult
+    {
+        None,
+        OK,
+        Yes,
+        No,
+        Cancel
+    }
+}

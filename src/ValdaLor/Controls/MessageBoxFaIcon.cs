@@ -1,0 +1,10 @@
+namespace ValdaLor.Controls
+{
+    public enum MessageBoxFaIcon
+    {
+        None,
+        Error,
+        Information,
+        Question
+    }
+}

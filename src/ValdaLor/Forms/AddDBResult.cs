@@ -1,0 +1,11 @@
+namespace ValdaLor.Forms
+{
+    public enum AddDBResult
+    {
+        None,
+        Fail,
+        Insert,
+        Update,
+        Ignored
+    }
+}

@@ -1,0 +1,10 @@
+namespace ValdaLor.Forms
+{
+    public enum ExcelDataType
+    {
+        String,
+        Double,
+        Date,
+        Time
+    }
+}

@@ -1,0 +1,104 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using App.Config;
+using App.Database;
+using ValdaLor.Classes;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace MiviZo.Tests
+{
+    /// <summary>
+    /// Each test starts on a fresh copy of the database the build writes, in a folder of its
+    /// own that is the program's folder and the current folder, with the state a login leaves:
+    /// the configuration read and User.CurrentUser the admin row.
+    /// </summary>
+    public abstract class TestDatabase : IDisposable
+    {
+        protected readonly string Folder;
+
+        protected TestDatabase()
+        {
+            Folder = Path.Combine(Path.GetTempPath(), "mivizo-" + Guid.NewGuid().ToString("N"));
+            string data = Path.Combine(Folder, "تنفس", "data");
+            Directory.CreateDirectory(data);
+            File.Copy(BuiltDatabase(), Path.Combine(data, "DramevioDb.mdb"));
+            Environment.CurrentDirectory = Folder;
+            ClubConfiguration.InitializeConfiguration();
+            ClubConfiguration.AppDirectory = ClubConfiguration.InstallDirectory = Folder;
+            User.CurrentUser = User.Get(1);
+        }
+
+        private static string BuiltDatabase()
+        {
+            DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (!File.Exists(Path.Combine(dir.FullName, "src", "MiviZo.csproj")))
+            {
+                dir = dir.Parent;
+            }
+            return Directory.GetFiles(Path.Combine(dir.FullName, "src", "bin"), "DramevioDb.mdb", SearchOption.AllDirectories)
+                .OrderByDescending(File.GetLastWriteTime).First();
+        }
+
+        protected static object Scalar(string sql)
+        {
+            bool opened = DatabaseHelper.EnsureConnectionOpen();
+            object value = DatabaseHelper.QueryScalar(sql);
+            DatabaseHelper.CloseIfOpened(opened);
+            return value;
+        }
+
+        protected static void Execute(string sql)
+        {
+            bool opened = DatabaseHelper.EnsureConnectionOpen();
+            DatabaseHelper.ExecuteCommand(sql);
+            DatabaseHelper.CloseIfOpened(opened);
+        }
+
+        public void Dispose()
+        {
+            DatabaseHelper.MainConnection.Close();
+            DatabaseHelper.LocalConnection.Close();
+            Environment.CurrentDirectory = Path.GetTempPath();
+            Directory.Delete(Folder, true);
+        }
+    }
+
+    /// <summary>
+    /// Answers the dialogs a call opens: each time a modal form comes up, the answer picks the
+    /// button to press, and the texts the dialogs showed are kept.
+    /// </summary>
+    public sealed class Dialogs : IDisposable
+    {
+        private readonly Timer timer = new Timer { Interval = 50 };
+        public readonly System.Collections.Generic.List<string> Shown = new System.Collections.Generic.List<string>();
+
+        public Dialogs(Func<Form, DialogResult> answer)
+        {
+            timer.Tick += (s, e) =>
+            {
+                Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                if (form != null && form.Visible)
+                {
+                    Shown.Add(string.Join(" ", form.Controls.Cast<Control>().Select(c => c.Text)));
+                    form.DialogResult = answer(form);
+                }
+            };
+            timer.Start();
+        }
+
+        public static Dialogs Answer(DialogResult result)
+        {
+            return new Dialogs(f => result);
+        }
+
+        public void Dispose()
+        {
+            timer.Stop();
+            timer.Dispose();
+        }
+    }
+}
