@@ -1,5 +1,3 @@
-using System;
-using System.Windows.Forms;
 using MiviZo;
 namespace PersonPresenceMaintenance
 {
@@ -19,7 +17,7 @@ namespace PersonPresenceMaintenance
                     "\r\n  if not exists(select * from [_props] where prop_name = '" + name + "')" +
                     "\r\n    insert into [_props] values ('" + name + "', '" + value + "')" +
                     "\r\n  else" +
-                    "\r\n    update [_props] set prop_value = '" + name + "' where prop_name = '" + value + "'; ";
+                    "\r\n    update [_props] set prop_value = '" + value + "' where prop_name = '" + name + "'; ";
         }
         /// <summary>
         /// Builds the ORDER BY clause. The filter's own Sort1 takes priority over the caller's

@@ -1,9 +1,3 @@
-using System;
-using System.Windows.Forms;
-using System.Data.SqlClient;
-using Ionic.Zip;
-
-
 namespace PersonPresenceMaintenance
 {
 	/// <summary>

@@ -1,6 +1,4 @@
-using System;
 using App.Database;
-using PersonPresenceMaintenance;
 using Resources2;
 
 namespace PersonPresenceMaintenance

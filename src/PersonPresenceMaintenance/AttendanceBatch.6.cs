@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Data.OleDb;
-using System.Linq;
 
 namespace PersonPresenceMaintenance
 {
