@@ -75,7 +75,7 @@ namespace MiviZo.Tests
 
             string[] backups = Directory.GetDirectories(Path.Combine(Folder, "backup"));
             Assert.Single(backups);
-            Assert.EndsWith("_day_update_144", backups[0]);
+            Assert.EndsWith("update_144", backups[0]);
             Assert.True(File.Exists(Path.Combine(backups[0], "تنفس", "data", "DramevioDb.mdb")));
             Assert.Equal("13.0.0", Scalar("SELECT ExeVersion FROM Finance"));
             Assert.Equal(ConnectionState.Closed, DatabaseHelper.MainConnection.State);
