@@ -23,7 +23,7 @@ namespace HtmlExport
         public static string FormatColoredFontText(Font a, string b, string c)
         {
             string d = "<font style=\"font: " + a.FontFamily.Name;
-            d = d + " " + a.Size.ToString() + "pt";
+            d = d + " " + a.Size.ToString(CultureInfo.InvariantCulture) + "pt";
             d = d + ";color:" + c + ";\">";
 
             if (a.Bold == true)
@@ -52,7 +52,7 @@ namespace HtmlExport
         public static string FormatFontText(Font a, string b)
         {
             string c = "<font style=\"font: " + a.FontFamily.Name;
-            c = c + " " + a.Size.ToString() + "pt";
+            c = c + " " + a.Size.ToString(CultureInfo.InvariantCulture) + "pt";
             c = c + ";\">";
             if (a.Bold == true)
             {
@@ -79,7 +79,7 @@ namespace HtmlExport
         /// </summary>
         public static string FormatFontOpenTag(Font a)
         {
-            string b = "<font style=\"font: " + a.FontFamily.Name + " " + a.Size.ToString() + "pt";
+            string b = "<font style=\"font: " + a.FontFamily.Name + " " + a.Size.ToString(CultureInfo.InvariantCulture) + "pt";
             if (a.Bold == true)
             {
                 b += " bold";
@@ -96,7 +96,7 @@ namespace HtmlExport
         /// </summary>
         public static string FormatPositionedFont(Font a, int b, int c, int d)
         {
-            string e = "<font style=\"font: " + a.FontFamily.Name + " " + a.Size.ToString() + "pt";
+            string e = "<font style=\"font: " + a.FontFamily.Name + " " + a.Size.ToString(CultureInfo.InvariantCulture) + "pt";
             if (a.Bold == true)
             {
                 e += " bold";
@@ -117,7 +117,7 @@ namespace HtmlExport
         /// </summary>
         public static string FormatFontWithCount(Font a, int b)
         {
-            string c = "<font style=\"font: " + a.FontFamily.Name + " " + a.Size.ToString() +
+            string c = "<font style=\"font: " + a.FontFamily.Name + " " + a.Size.ToString(CultureInfo.InvariantCulture) +
                 "pt" + " " + b.ToString() + "%; height:" + b.ToString() + "px;";
             if (a.Bold == true)
             {
@@ -448,7 +448,7 @@ namespace HtmlExport
             // with a pattern taken from the string table, and both values pass through Localize.
             if (d.PrintDate == 2)
             {
-                n.Append(StringTable.Lookup(30380) + DateFormatter.Localize(DateFormatter.ToLocalDate(DateTime.Today)) + StringTable.Lookup(30416) + DateFormatter.Localize(DateTime.Now.ToString(StringTable.Lookup(30432))));
+                n.Append(StringTable.Lookup(30380) + DateFormatter.Localize(DateFormatter.ToDateString(DateTime.Today)) + StringTable.Lookup(30416) + DateFormatter.Localize(DateTime.Now.ToString(StringTable.Lookup(30432))));
             }
             n.Append("</th>");
             n.Append("</table>");

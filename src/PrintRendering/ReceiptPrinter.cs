@@ -392,7 +392,7 @@ namespace PrintRendering
                             html.Append(Resources2.StringTable.Lookup(1396360715 ^ 1396436411) + cell.GetSpacing().ToString() + Resources2.StringTable.Lookup(-1446505253 ^ -1446485171));
                         }
                         // Only captioned cells format their text with the cell's own font.
-                        // GetFontIndex must be within 0 to 4 for the five-slot fonts array.
+                        // GetScale must be within 0 to 4 for the five-slot fonts array.
                         // Uncaptioned text is written with no font formatting.
                         if (cell.GetCaption() != "")
                         {

@@ -481,9 +481,9 @@ namespace ReceiptPrinting
                 if (displayData.SignDescList[0].SignDigitalEnable)
                 {
                     // The signature image is scaled to 40% of the content width. A width of 74
-                    // gives 29.6. double.ToString uses the current culture, so the decimal
-                    // separator in the markup follows it.
-                    sign = StringTable.Lookup(unchecked(-(-585647274)) ^ 585887724) + (width * 0.4).ToString() + StringTable.Lookup(1228991782 ^ 1229145766) + ClubConfiguration.AppDirectory + StringTable.Lookup(~-1800558093 ^ 1800523140);
+                    // gives 29.6, written with the invariant culture so the markup always has
+                    // a '.' decimal point.
+                    sign = StringTable.Lookup(unchecked(-(-585647274)) ^ 585887724) + (width * 0.4).ToString(System.Globalization.CultureInfo.InvariantCulture) + StringTable.Lookup(1228991782 ^ 1229145766) + ClubConfiguration.AppDirectory + StringTable.Lookup(~-1800558093 ^ 1800523140);
                 }
                 // SysName selects the layout, as on the other slips. Counts outside 1 to 4 print
                 // no labels.

@@ -256,41 +256,41 @@ namespace Reports
                 // differently from the rows before it.
                 for (int i = 0; i < data.Count - 1; i++)
                 {
-                    rows = string.Concat(unchecked(new string[] { rows, Resources2.StringTable.Lookup(-133059626 + -240835125 ^ -373995737), Formatting.DateFormatter.Localize(Formatting.DateFormatter.FormatDate(data[i].date)), Resources2.StringTable.Lookup(-(576519863) ^ -576677945), data[i].amount.ToString(), Resources2.StringTable.Lookup(84131511 ^ 83896353) }));
+                    rows = string.Concat(unchecked(new string[] { rows, Resources2.StringTable.Lookup(-133059626 + -240835125 ^ -373995737), Formatting.DateFormatter.Localize(Formatting.DateFormatter.FormatDate(data[i].date)), Resources2.StringTable.Lookup(-(576519863) ^ -576677945), data[i].amount.ToString(System.Globalization.CultureInfo.InvariantCulture), Resources2.StringTable.Lookup(84131511 ^ 83896353) }));
                 }
-                rows = rows + Resources2.StringTable.Lookup(-1153347414 ^ -1153251796) + Formatting.DateFormatter.Localize(Formatting.DateFormatter.FormatDate(data[data.Count - 1].date)) + Resources2.StringTable.Lookup(1327501961 ^ 1327727623) + data[data.Count - 1].amount.ToString() + Resources2.StringTable.Lookup(-197545311 ^ -197516287);
+                rows = rows + Resources2.StringTable.Lookup(-1153347414 ^ -1153251796) + Formatting.DateFormatter.Localize(Formatting.DateFormatter.FormatDate(data[data.Count - 1].date)) + Resources2.StringTable.Lookup(1327501961 ^ 1327727623) + data[data.Count - 1].amount.ToString(System.Globalization.CultureInfo.InvariantCulture) + Resources2.StringTable.Lookup(-197545311 ^ -197516287);
             }
             else if (period == 2)
             {
                 for (int i = 0; i < data.Count - 1; i++)
                 {
-                    rows = rows + Resources2.StringTable.Lookup(746483386 ^ 746453052) + Formatting.DateFormatter.Localize(Formatting.DateFormatter.FormatMonth(data[i].month)) + Resources2.StringTable.Lookup(unchecked(-697939460 + 2087301265) ^ 1389128707) + data[i].amount.ToString() + Resources2.StringTable.Lookup(1205282887 << 6 ^ -171341994);
+                    rows = rows + Resources2.StringTable.Lookup(746483386 ^ 746453052) + Formatting.DateFormatter.Localize(Formatting.DateFormatter.FormatMonth(data[i].month)) + Resources2.StringTable.Lookup(unchecked(-697939460 + 2087301265) ^ 1389128707) + data[i].amount.ToString(System.Globalization.CultureInfo.InvariantCulture) + Resources2.StringTable.Lookup(1205282887 << 6 ^ -171341994);
                 }
-                rows = rows + Resources2.StringTable.Lookup(651865786 ^ 651769916) + Formatting.DateFormatter.Localize(Formatting.DateFormatter.FormatMonth(data[data.Count - 1].month)) + Resources2.StringTable.Lookup(1228991782 ^ 1229159336) + data[data.Count - 1].amount.ToString() + Resources2.StringTable.Lookup(1924645028 << 4 ^ 729783520);
+                rows = rows + Resources2.StringTable.Lookup(651865786 ^ 651769916) + Formatting.DateFormatter.Localize(Formatting.DateFormatter.FormatMonth(data[data.Count - 1].month)) + Resources2.StringTable.Lookup(1228991782 ^ 1229159336) + data[data.Count - 1].amount.ToString(System.Globalization.CultureInfo.InvariantCulture) + Resources2.StringTable.Lookup(1924645028 << 4 ^ 729783520);
             }
             else if (period == 3)
             {
                 for (int i = 0; i < data.Count - 1; i++)
                 {
-                    rows = rows + Resources2.StringTable.Lookup(unchecked(-867829271 + -1308678613) ^ 2118563474) + Formatting.DateFormatter.Localize(Formatting.DateFormatter.FormatSeason(data[i].season)) + Resources2.StringTable.Lookup(1876124041 ^ 1875965703) + data[i].amount.ToString() + Resources2.StringTable.Lookup(-929966925 ^ -929938907);
+                    rows = rows + Resources2.StringTable.Lookup(unchecked(-867829271 + -1308678613) ^ 2118563474) + Formatting.DateFormatter.Localize(Formatting.DateFormatter.FormatSeason(data[i].season)) + Resources2.StringTable.Lookup(1876124041 ^ 1875965703) + data[i].amount.ToString(System.Globalization.CultureInfo.InvariantCulture) + Resources2.StringTable.Lookup(-929966925 ^ -929938907);
                 }
-                rows = rows + Resources2.StringTable.Lookup(162344199 ^ 162446209) + Formatting.DateFormatter.Localize(Formatting.DateFormatter.FormatSeason(data[data.Count - 1].season)) + Resources2.StringTable.Lookup(-2069325192 ^ -2069164810) + data[data.Count - 1].amount.ToString() + Resources2.StringTable.Lookup(-1417658908 ^ 1732791139 ^ -859054041);
+                rows = rows + Resources2.StringTable.Lookup(162344199 ^ 162446209) + Formatting.DateFormatter.Localize(Formatting.DateFormatter.FormatSeason(data[data.Count - 1].season)) + Resources2.StringTable.Lookup(-2069325192 ^ -2069164810) + data[data.Count - 1].amount.ToString(System.Globalization.CultureInfo.InvariantCulture) + Resources2.StringTable.Lookup(-1417658908 ^ 1732791139 ^ -859054041);
             }
             else if (period == 4)
             {
                 for (int i = 0; i < data.Count - 1; i++)
                 {
-                    rows = rows + Resources2.StringTable.Lookup(-162893259 ^ -162929485) + Formatting.DateFormatter.Localize(data[i].year.ToString()) + Resources2.StringTable.Lookup(unchecked(-1785684659 + -486603352) ^ 2022454395) + data[i].amount.ToString() + Resources2.StringTable.Lookup(1482816939 << 5 ^ 205267958);
+                    rows = rows + Resources2.StringTable.Lookup(-162893259 ^ -162929485) + Formatting.DateFormatter.Localize(data[i].year.ToString()) + Resources2.StringTable.Lookup(unchecked(-1785684659 + -486603352) ^ 2022454395) + data[i].amount.ToString(System.Globalization.CultureInfo.InvariantCulture) + Resources2.StringTable.Lookup(1482816939 << 5 ^ 205267958);
                 }
-                rows = rows + Resources2.StringTable.Lookup(1981910893 ^ -457746420 ^ -1835712025) + Formatting.DateFormatter.Localize(data[data.Count - 1].year.ToString()) + Resources2.StringTable.Lookup(374314569 ^ 374079687) + data[data.Count - 1].amount.ToString() + Resources2.StringTable.Lookup(1807523496 ^ 1807681544);
+                rows = rows + Resources2.StringTable.Lookup(1981910893 ^ -457746420 ^ -1835712025) + Formatting.DateFormatter.Localize(data[data.Count - 1].year.ToString()) + Resources2.StringTable.Lookup(374314569 ^ 374079687) + data[data.Count - 1].amount.ToString(System.Globalization.CultureInfo.InvariantCulture) + Resources2.StringTable.Lookup(1807523496 ^ 1807681544);
             }
             else if (period == 5)
             {
                 for (int i = 0; i < data.Count - 1; i++)
                 {
-                    rows = rows + Resources2.StringTable.Lookup(-183091928 >> 3 ^ -22982365) + Formatting.DateFormatter.Localize(data[i].text) + Resources2.StringTable.Lookup(1250356520 ^ 1250261926) + data[i].amount.ToString() + Resources2.StringTable.Lookup(-2069325192 ^ -2069164818);
+                    rows = rows + Resources2.StringTable.Lookup(-183091928 >> 3 ^ -22982365) + Formatting.DateFormatter.Localize(data[i].text) + Resources2.StringTable.Lookup(1250356520 ^ 1250261926) + data[i].amount.ToString(System.Globalization.CultureInfo.InvariantCulture) + Resources2.StringTable.Lookup(-2069325192 ^ -2069164818);
                 }
-                rows = rows + Resources2.StringTable.Lookup(-1261680216 ^ -1261445330) + Formatting.DateFormatter.Localize(data[data.Count - 1].text) + Resources2.StringTable.Lookup(1250356520 ^ 1250261926) + data[data.Count - 1].amount.ToString() + Resources2.StringTable.Lookup(-2113049536 ^ -2112947488);
+                rows = rows + Resources2.StringTable.Lookup(-1261680216 ^ -1261445330) + Formatting.DateFormatter.Localize(data[data.Count - 1].text) + Resources2.StringTable.Lookup(1250356520 ^ 1250261926) + data[data.Count - 1].amount.ToString(System.Globalization.CultureInfo.InvariantCulture) + Resources2.StringTable.Lookup(-2113049536 ^ -2112947488);
             }
             // Pie3D is turned into Pie with the 3D text added to the styles, so the chart type
             // written into the script is always Pie in that case, while the 3D look comes from
@@ -305,10 +305,10 @@ namespace Reports
             // The chart font comes from display font 4 for A4 and font 9 for A5, the same slots
             // that BuildPageStyle puts into fonts[4], so chart text matches the page text for each
             // size.
-            fontText = Resources2.StringTable.Lookup(1147614120 ^ 1147446630) + ValdaLor.Code.Utils.DisplayData.Fonts[4].Size.ToString() + Resources2.StringTable.Lookup(unchecked(-(1441010648)) ^ -1441236288) + ValdaLor.Code.Utils.DisplayData.Fonts[4].Name + Resources2.StringTable.Lookup(-492062120 >> 4 ^ -30856029);
+            fontText = Resources2.StringTable.Lookup(1147614120 ^ 1147446630) + ValdaLor.Code.Utils.DisplayData.Fonts[4].Size.ToString(System.Globalization.CultureInfo.InvariantCulture) + Resources2.StringTable.Lookup(unchecked(-(1441010648)) ^ -1441236288) + ValdaLor.Code.Utils.DisplayData.Fonts[4].Name + Resources2.StringTable.Lookup(-492062120 >> 4 ^ -30856029);
             if (!isA4)
             {
-                fontText = Resources2.StringTable.Lookup(-707680340 ^ -707645086) + ValdaLor.Code.Utils.DisplayData.Fonts[9].Size.ToString() + Resources2.StringTable.Lookup(1681624609 ^ 1681397961) + ValdaLor.Code.Utils.DisplayData.Fonts[9].Name + Resources2.StringTable.Lookup(-1266819133 << 1 ^ 1761093760);
+                fontText = Resources2.StringTable.Lookup(-707680340 ^ -707645086) + ValdaLor.Code.Utils.DisplayData.Fonts[9].Size.ToString(System.Globalization.CultureInfo.InvariantCulture) + Resources2.StringTable.Lookup(1681624609 ^ 1681397961) + ValdaLor.Code.Utils.DisplayData.Fonts[9].Name + Resources2.StringTable.Lookup(-1266819133 << 1 ^ 1761093760);
             }
             // The same font text is inserted into four places in the style block, so a change to
             // fontText affects all of them together.
