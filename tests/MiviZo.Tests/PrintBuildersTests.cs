@@ -15,6 +15,8 @@ using ReceiptPrinting;
 using ValdaLor.Classes;
 using ValdaLor.Code;
 using Xunit;
+using Invoices = Reports2.ReportBuilder;
+using ChartReports = Reports.ReportBuilder;
 
 namespace MiviZo.Tests
 {
@@ -34,7 +36,7 @@ namespace MiviZo.Tests
             icelandic.NumberFormat.NumberDecimalSeparator = ",";
             icelandic.NumberFormat.NumberGroupSeparator = ".";
             Thread.CurrentThread.CurrentCulture = icelandic;
-            Bootstrapper.LicenseService = new Licensing2.ApiCredentials(ClubConfiguration.InitializeConfiguration());
+            Bootstrapper.LicenseService = new Licensing2.ApiCredentials(ClubConfiguration.SettingText09);
             for (int i = 0; i < 15; i++)
             {
                 display.Fonts[i] = ReceiptBuilder.ParseFont("DejaVu Sans, " + (8 + i) + ".25pt");
@@ -133,7 +135,7 @@ namespace MiviZo.Tests
             Assert.Equal("30", size);
 
             // Unregistered copies end every page with the branding line; it names the folder.
-            Assert.Contains(ClubConfiguration.AppDirectory, ReceiptBuilder.BuildBrandingLine(size));
+            Assert.Contains(Folder, ReceiptBuilder.BuildBrandingLine(size));
         }
 
         private static List<string> Voucher(params string[] more)
@@ -217,6 +219,74 @@ namespace MiviZo.Tests
             // With signatures off the signature cell is left out.
             display.SignDescList[1].SignEnable = false;
             Assert.DoesNotContain("امضا مشتری", ReceiptPrinter.RenderReceipt(rows, PrintTypes.A4, 1));
+        }
+        [Fact]
+        public void ChartAndTableReports_BuildTableReportAndBuildChartReport()
+        {
+            // Both pages re-read the settings after their body and chart (Reports/ReportBuilder.cs
+            // :111 and :221), so DisplayInfo.Read's hidden query stops them as it stops BuildReceipt.
+            var headers = new List<string> { "ماه", "درآمد", "هزینه" };
+            var points = new List<ChartData> { new ChartData { date = DateTime.Today, month = 1, amount = 1234.5 }, new ChartData { date = DateTime.Today, month = 2, amount = 10 } };
+            var failure = Assert.ThrowsAny<DbException>(() => ChartReports.BuildTableReport("درآمد", headers, new List<string[]> { new[] { "فروردین", "1.234,5", "0" } }, null, true, points, Chart.ChartModel.Pie3D, 2));
+            Assert.Contains("DisplayInfo.Read", failure.StackTrace);
+            DatabaseHelper.MainConnection.Close();
+            failure = Assert.ThrowsAny<DbException>(() => ChartReports.BuildChartReport("درآمد", headers, points, false, Chart.ChartModel.Pie, 1));
+            Assert.Contains("DisplayInfo.Read", failure.StackTrace);
+
+            // The page style before them is built from the A5 fonts 5 to 9 when isA4 is false.
+            Font[] fonts;
+            string branding;
+            Assert.Contains(Css(5, "باشگاه 7"), ChartReports.BuildPageStyle(false, out fonts, out branding));
+            Assert.Same(display.Fonts[9], fonts[4]);
+        }
+
+        [Fact]
+        public void InvoicePage_BuildDetailedReport()
+        {
+            var titles = new List<string> { "فاکتور فروش", "خدمات", "کالاها", "پرداخت ها" };
+            var texts = new[] {new List<string> { "شماره", "تاریخ", "مشتری", "جمع", "تخفیف", "مالیات", "قابل پرداخت", "پرداخت شده" },
+                new List<string> { "ردیف", "شرح", "مبلغ" }, new List<string>(), new List<string>() };
+            var values = new[]
+            {
+                new List<string[]> { new[] { "1024", "1403/01/05", "علی رضایی", "500.000", "0", "0", "500.000", "200.000", "", "" } },
+                new List<string[]> { new[] { "1", "شهریه", "300.000" }, new[] { "2", "بیمه", "200.000" } },
+                new List<string[]>(), new List<string[]>(),
+            };
+            string html = Invoices.BuildDetailedReport(titles, texts, values, true);
+            Assert.Contains(Css(3, "فاکتور فروش"), html);
+            Assert.Contains(Css(3, "خدمات"), html);
+            Assert.DoesNotContain(Css(3, "کالاها"), html);
+            Assert.Contains(Css(4, "شهریه"), html);
+            Assert.Contains(Css(4, "200.000"), html);
+            Assert.Contains(DateFormatter.Localize("1024"), html);
+            Assert.Contains(Css(3, "قابل پرداخت"), html);
+            Assert.Contains(DateFormatter.Localize("200.000"), html);
+            Assert.Contains("font: DejaVu Sans 12.25pt\"", html);
+        }
+
+        [Fact]
+        public void InvoiceSlips_BuildCompactReportAndBuildSummaryReport()
+        {
+            var titles = new List<string> { "فاکتور", "خدمات", "", "" };
+            var texts = new[] {new List<string> { "شماره", "تاریخ", "مشتری", "جمع", "تخفیف", "مالیات", "قابل پرداخت", "پرداخت شده" },
+                new List<string> { "شرح", "مبلغ" }, new List<string>(), new List<string>() };
+            var values = new[]
+            {
+                new List<string[]> { new[] { "1024", "1403/01/05", "علی", "500", "0", "0", "500", "", "", "" } },
+                new List<string[]> { new[] { "شهریه", "500" } }, new List<string[]>(), new List<string[]>(),
+            };
+            string slip = Invoices.BuildCompactReport(titles, texts, values);
+            Assert.Contains(ReceiptBuilder.FormatFontWithCount(display.Fonts[14], 74), slip);
+            Assert.Contains(Css(14, "شهریه"), slip);
+            Assert.Contains(Css(13, "قابل پرداخت"), slip);
+
+            var footerTexts = new List<string> { "تاریخ", "ساعت", "صندوق", "جمع", "تخفیف", "مالیات", "قابل پرداخت", "پرداختی", "توضیح" };
+            var footerValues = new List<string> { "1403/01/05", "10:30", "1", "900", "0", "0", "900", "900", "" };
+            string summary = Invoices.BuildSummaryReport("باشگاه", new List<string> { "شرح", "مبلغ" }, new List<string[]> { new[] { "شهریه", "900" } }, footerTexts, footerValues);
+            Assert.Contains(Css(13, "باشگاه"), summary);
+            Assert.Contains(Css(13, "تاریخ") + DateFormatter.Localize("1403/01/05"), summary);
+            Assert.Contains(Css(14, "900"), summary);
+            Assert.Contains(Css(13, "پرداختی"), summary);
         }
     }
 }

@@ -8,8 +8,6 @@ namespace ValdaLor.Classes
     {
         public enum ChartModel
         {
-            Column,
-            Line,
             Pie,
             Pie3D
         }
