@@ -11,7 +11,7 @@ namespace App.Licensing
 
 namespace MiviZo
 {
-    public class MainForm : System.Windows.Forms.Form
+    public class MainForm : ValdaLor.Forms.LocalForm
     {
         public void SetBackground()
         {

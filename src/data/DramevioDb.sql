@@ -611,3 +611,14 @@ INSERT INTO ItemsInformation (ItemID, ItemName) VALUES (140, 'True#False#False#F
 -- The administrator (id 1 cannot be deleted and alone may open the admin menus), the default login.
 INSERT INTO users (id, Name, Password, FirstName, LastName, [Default], SaveName, SavePass)
 VALUES (1, 'admin', 'admin', 'مدیر', 'سیستم', 1, 0, 0);
+
+-- ---------------------------------------------------------------------------------------------
+-- Forms library (LocalForm.Validation; MainForm's access rules read the same table)
+-- ---------------------------------------------------------------------------------------------
+
+-- A row with AccessMenu false denies user _UserID the part numbered AccessNumber.
+CREATE TABLE _User_Access (
+    _UserID INT,
+    AccessNumber TEXT,
+    AccessMenu BIT DEFAULT 0
+);

@@ -11,5 +11,8 @@ namespace ValdaLor.Controls
             AutoCompleteMode = AutoCompleteMode.SuggestAppend;
             AutoCompleteSource = AutoCompleteSource.ListItems;
         }
+
+        public bool HighlightMatches { get; set; }
+        public StringMatchingMethod MatchingMethod { get; set; }
     }
 }

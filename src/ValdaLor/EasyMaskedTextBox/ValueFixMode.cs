@@ -1,0 +1,7 @@
+namespace ValdaLor.EasyMaskedTextBox
+{
+    public enum ValueFixMode
+    {
+        KeepExistingValue
+    }
+}

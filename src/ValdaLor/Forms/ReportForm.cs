@@ -1,0 +1,196 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using ValdaLor.Classes;
+using ValdaLor.Code;
+using ValdaLor.Controls;
+
+namespace ValdaLor.Forms
+{
+    /// <summary>
+    /// The base of the report forms: a date range and the subclass's filters (panel1) above, the
+    /// report's columns (a row number and one per sort item), its two sort levels and its paper
+    /// beside, and the page in webBrowser1. BeginReport reads the choices: HeadersExcel holds
+    /// the ticked columns' captions, and the subclass adds one DataExcel row per record, which
+    /// the Excel button writes out.
+    /// </summary>
+    public class ReportForm : LocalForm
+    {
+        protected ToolStrip tsReport;
+        protected ToolStripButton btnReport;
+        protected ToolStripButton btnPrint;
+        protected ToolStripButton btnPreview;
+        protected ToolStripButton btnExcel;
+        protected ToolStripButton btnPdf;
+        protected SaveFileDialog saveFileDialogExcel;
+        protected FlowLayoutPanel pnlDate;
+        protected Label lblDateFrom;
+        protected Label lblDateTo;
+        protected EasyDateTime faDateFrom;
+        protected EasyDateTime faDateTo;
+        protected Panel panel1;
+        protected SplitContainer splitContainer1;
+        protected CheckedListBox chkListItems;
+        protected ComboBox cmbSort1;
+        protected ComboBox cmbSort2;
+        protected CheckBox chkAsc1;
+        protected CheckBox chkAsc2;
+        protected GroupBox groupOperations;
+        protected CheckedListBox chkListOperations;
+        protected PageBrowser webBrowser1;
+
+        protected List<string> HeadersExcel = new List<string>();
+        protected List<string[]> DataExcel = new List<string[]>();
+
+        public ReportForm()
+        {
+            btnReport = new ToolStripButton("گزارش");
+            btnPrint = new ToolStripButton("چاپ");
+            btnPreview = new ToolStripButton("پیش نمایش");
+            btnExcel = new ToolStripButton("اکسل");
+            btnPdf = new ToolStripButton("PDF");
+            tsReport = new ToolStrip();
+            tsReport.Items.AddRange(new ToolStripItem[] { btnReport, btnPrint, btnPreview, btnExcel, btnPdf });
+            saveFileDialogExcel = new SaveFileDialog { Filter = "Excel|*.xlsx", DefaultExt = "xlsx" };
+            lblDateFrom = new Label { Text = "از تاریخ :", AutoSize = true, Margin = new Padding(3, 7, 3, 0) };
+            lblDateTo = new Label { Text = "تا تاریخ :", AutoSize = true, Margin = new Padding(3, 7, 3, 0) };
+            faDateFrom = new EasyDateTime { Width = 90, Name = "faDateFrom" };
+            faDateTo = new EasyDateTime { Width = 90, Name = "faDateTo" };
+            pnlDate = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 30 };
+            pnlDate.Controls.AddRange(new Control[] { lblDateFrom, faDateFrom, lblDateTo, faDateTo });
+            panel1 = new Panel { Dock = DockStyle.Top, Height = 25 };
+            chkListItems = new CheckedListBox { CheckOnClick = true, Size = new Size(220, 164) };
+            cmbSort1 = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 150 };
+            cmbSort2 = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 150 };
+            chkAsc1 = new CheckBox { Text = "صعودی", AutoSize = true };
+            chkAsc2 = new CheckBox { Text = "صعودی", AutoSize = true };
+            chkListOperations = new CheckedListBox { CheckOnClick = true, Location = new Point(2, 16), Size = new Size(216, 68) };
+            chkListOperations.Items.Add("کاغذ A4", true);
+            groupOperations = new GroupBox { Text = "چاپ", Size = new Size(222, 90) };
+            groupOperations.Controls.Add(chkListOperations);
+            FlowLayoutPanel settings = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, AutoScroll = true, WrapContents = false };
+            settings.Controls.AddRange(new Control[] { new Label { Text = "ستون ها", AutoSize = true }, chkListItems, new Label { Text = "مرتب سازی", AutoSize = true }, cmbSort1, chkAsc1, cmbSort2, chkAsc2, groupOperations });
+            webBrowser1 = new PageBrowser { Dock = DockStyle.Fill };
+            splitContainer1 = new SplitContainer { Dock = DockStyle.Fill, FixedPanel = FixedPanel.Panel1 };
+            splitContainer1.Panel1.Controls.Add(settings);
+            splitContainer1.Panel2.Controls.Add(webBrowser1);
+            Controls.Add(splitContainer1);
+            Controls.Add(panel1);
+            Controls.Add(pnlDate);
+            Controls.Add(tsReport);
+        }
+
+        /// <summary>
+        /// Kept from the designer; a report is built only when asked for.
+        /// </summary>
+        public bool ActivateEnable { get; set; }
+
+        /// <summary>
+        /// The number of columns the report shows.
+        /// </summary>
+        protected int Count { get; private set; }
+        protected bool A4 { get; private set; }
+        protected SortItem SelectedSort1 { get { return (SortItem)cmbSort1.SelectedItem; } }
+        protected SortItem SelectedSort2 { get { return (SortItem)cmbSort2.SelectedItem; } }
+        protected bool Asc1 { get { return chkAsc1.Checked; } }
+        protected bool Asc2 { get { return chkAsc2.Checked; } }
+
+        protected void Init(Form form)
+        {
+            form.KeyPreview = true;
+            btnReport.Click += btnReport_Click;
+            btnPrint.Click += (s, e) => webBrowser1.ShowPrintDialog();
+            btnPreview.Click += (s, e) => webBrowser1.ShowPrintPreviewDialog();
+            btnPdf.Click += (s, e) => Utils.ExportPdf(webBrowser1);
+            btnExcel.Click += btnExcel_Click;
+            FillFilters();
+        }
+
+        /// <summary>
+        /// Lists the report's columns (a row number, then one per sort item, all ticked) and its
+        /// sort levels, the defaults given; a sort saved under the report's name, and its column
+        /// choice, replace them.
+        /// </summary>
+        protected void FillCheckedList(string formName, SortItem[] items, int sort1, bool asc1, int sort2, bool asc2)
+        {
+            chkListItems.Items.Clear();
+            chkListItems.Items.Add("ردیف", true);
+            cmbSort1.Items.Clear();
+            cmbSort2.Items.Clear();
+            foreach (SortItem item in items)
+            {
+                chkListItems.Items.Add(item.FaName, true);
+                cmbSort1.Items.Add(item);
+                cmbSort2.Items.Add(item);
+            }
+            cmbSort1.SelectedIndex = sort1;
+            cmbSort2.SelectedIndex = sort2;
+            chkAsc1.Checked = asc1;
+            chkAsc2.Checked = asc2;
+            CustomSort saved = CustomSort.Get(formName);
+            if (saved != null)
+            {
+                cmbSort1.SelectedItem = items.FirstOrDefault(x => x.DBName == saved.Level1Name) ?? cmbSort1.SelectedItem;
+                cmbSort2.SelectedItem = items.FirstOrDefault(x => x.DBName == saved.Level2Name) ?? cmbSort2.SelectedItem;
+                chkAsc1.Checked = saved.Level1Asc;
+                chkAsc2.Checked = saved.Level2Asc;
+                if (saved.UseCustomShow)
+                {
+                    List<string> shown = CustomShow.GetList(formName).Select(x => x.ColumnNameFa).ToList();
+                    for (int i = 1; i < chkListItems.Items.Count; i++)
+                    {
+                        chkListItems.SetItemChecked(i, shown.Contains(chkListItems.Items[i].ToString()));
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Starts a report: takes the ticked columns as its headers and empties its rows; with no
+        /// column ticked it says so and the report is not made.
+        /// </summary>
+        protected bool BeginReport()
+        {
+            HeadersExcel.Clear();
+            DataExcel.Clear();
+            foreach (object item in chkListItems.CheckedItems)
+            {
+                HeadersExcel.Add(item.ToString());
+            }
+            Count = HeadersExcel.Count;
+            A4 = chkListOperations.GetItemChecked(0);
+            if (Count == 0)
+            {
+                MessageBoxFa.Show("هیچ ستونی برای گزارش انتخاب نشده است", "گزارش", MessageBoxFaButtons.OK, MessageBoxFaIcon.Error);
+                return false;
+            }
+            return true;
+        }
+
+        protected virtual void FillFilters()
+        {
+        }
+
+        protected virtual void btnReport_Click(object sender, EventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// Writes the last report's rows to an Excel file the user names.
+        /// </summary>
+        protected virtual void btnExcel_Click(object sender, EventArgs e)
+        {
+            if (DataExcel.Count == 0)
+            {
+                MessageBoxFa.Show("ابتدا گزارش را تهیه کنید", "اکسل", MessageBoxFaButtons.OK, MessageBoxFaIcon.Error);
+                return;
+            }
+            if (saveFileDialogExcel.ShowDialog() == DialogResult.OK)
+            {
+                Utils.ExportExcel(saveFileDialogExcel.FileName, HeadersExcel, DataExcel);
+            }
+        }
+    }
+}
