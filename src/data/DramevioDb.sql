@@ -599,11 +599,10 @@ INSERT INTO Connect (Address, ServerMode) VALUES ('', 0);
 -- Not activated: no serial, no activation code, no saved machine fingerprints.
 INSERT INTO Setting (Serial, ACode, LastCheck, Acted, Lcheck) VALUES ('', '', NULL, 0, '');
 
--- Rows Utils.CorrectItemValues cannot create itself: without 113 it reads four rows of Items
--- (ItemID 1 or 10) that cannot exist; without 138 it runs a Persian sentence as SQL; 243 is only
--- updated, never inserted.
+-- Rows Utils.CorrectItemValues cannot create itself: without 113 it reads Items rows 1 to 4 and
+-- saves the display settings through DisplayInfo.Save, whose SQL is hidden; 243 is only updated,
+-- never inserted.
 INSERT INTO ItemsInformation (ItemID, ItemName) VALUES (113, '0');
-INSERT INTO ItemsInformation (ItemID, ItemName) VALUES (138, '0');
 INSERT INTO ItemsInformation (ItemID, ItemName) VALUES (243, '0');
 -- The attendance alarm flags Settings.WorkSettings reads: PlayOk, then 4 x 3 error flags.
 INSERT INTO ItemsInformation (ItemID, ItemName) VALUES (140, 'True#False#False#False#False#False#False#False#False#False#False#False#False');

@@ -22,6 +22,7 @@ namespace System.Data.OleDb
                 {
                     SqliteFunction.RegisterFunction(typeof(JetNowFunction));
                     SqliteFunction.RegisterFunction(typeof(JetDateFunction));
+                    SqliteFunction.RegisterFunction(typeof(JetDateAddFunction));
                     functionsRegistered = true;
                 }
             }

@@ -418,7 +418,7 @@ namespace App.Database
             pattern.TempNumber = pattern.MaxNumber;
             if (ClubConfiguration.PatternTable[factorIndex].MaxNumber < 0)
             {
-                string str2 = "SELECT MAX(" + idField + ") FROM " + tableName;
+                string str2 = "SELECT MAX(" + idField + ") FROM " + tableName + " WHERE 1=1 AND {date}";
                 OleDbCommand command = Utils.GetDateCmd(str2, dateField, minimum, maximum);
                 try
                 {

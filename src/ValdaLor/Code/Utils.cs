@@ -339,7 +339,7 @@ namespace ValdaLor.Code
         }
 
         /// <summary>
-        /// Same as GetDateCmd, but both bounds are wrapped in DAddFunc('d', -1, ...) inside the
+        /// Same as GetDateCmd, but both bounds are wrapped in DateAdd('d', -1, ...) inside the
         /// SQL. The database therefore compares against one day earlier than the values bound here.
         /// </summary>
         public static OleDbCommand GetDateCmdWithFunc(string query, string field, DateTime? date1, DateTime? date2)
@@ -349,11 +349,11 @@ namespace ValdaLor.Code
                 date2 = date2.Value.AddDays(1);
 
             if (date1.HasValue && date2.HasValue)
-                temp = @" ( {field} >= DAddFunc('d', -1, @DateFrom) AND {field} < DAddFunc('d', -1, @DateTo) ) ";
+                temp = @" ( {field} >= DateAdd('d', -1, @DateFrom) AND {field} < DateAdd('d', -1, @DateTo) ) ";
             else if (!date1.HasValue && date2.HasValue)
-                temp = @" ( {field} < DAddFunc('d', -1, @DateTo) ) ";
+                temp = @" ( {field} < DateAdd('d', -1, @DateTo) ) ";
             else if (date1.HasValue)
-                temp = @" ( {field} >= DAddFunc('d', -1, @DateFrom) ) ";
+                temp = @" ( {field} >= DateAdd('d', -1, @DateFrom) ) ";
             else
             {
                 query = query.Replace("AND {date}", "");
@@ -769,23 +769,22 @@ namespace ValdaLor.Code
             reader.Close();
 
             int id = (int)DatabaseHelper.QueryScalar("SELECT COUNT(*) FROM ItemsInformation WHERE ItemID = 84");
-            // Each of these inserts copies the ItemID = 1 row of Items, not a row with the ID
-            // being checked. Every check counts rows first, so running the method again adds no
-            // duplicates.
+            // Each of these inserts copies the ItemID = 1 row of Items under the ID being checked.
+            // Every check counts rows first, so running the method again adds no duplicates.
             if (id == 0)
-                DatabaseHelper.ExecuteCommand("INSERT INTO ItemsInformation (ItemID, ItemName, ItemPrice, ItemCount, ItemPriceKharid, ElaviyatForoosh, ItemCountMin) SELECT ItemID, ItemName, ItemPrice, ItemCount, ItemPriceKharid, ItemPriceKharid, ItemCountMin FROM Items WHERE ItemID=1");
+                DatabaseHelper.ExecuteCommand("INSERT INTO ItemsInformation (ItemID, ItemName, ItemPrice, ItemCount, ItemPriceKharid, ElaviyatForoosh, ItemCountMin) SELECT 84, ItemName, ItemPrice, ItemCount, ItemPriceKharid, ItemPriceKharid, ItemCountMin FROM Items WHERE ItemID=1");
 
             id = (int)DatabaseHelper.QueryScalar("SELECT COUNT(*) FROM ItemsInformation WHERE ItemID = 85");
             if (id == 0)
-                DatabaseHelper.ExecuteCommand("INSERT INTO ItemsInformation (ItemID, ItemName, ItemPrice, ItemCount, ItemPriceKharid, ElaviyatForoosh, ItemCountMin) SELECT ItemID, ItemName, ItemPrice, ItemCount, ItemPriceKharid, ItemPriceKharid, ItemCountMin FROM Items WHERE ItemID=1");
+                DatabaseHelper.ExecuteCommand("INSERT INTO ItemsInformation (ItemID, ItemName, ItemPrice, ItemCount, ItemPriceKharid, ElaviyatForoosh, ItemCountMin) SELECT 85, ItemName, ItemPrice, ItemCount, ItemPriceKharid, ItemPriceKharid, ItemCountMin FROM Items WHERE ItemID=1");
 
             id = (int)DatabaseHelper.QueryScalar("SELECT COUNT(*) FROM ItemsInformation WHERE ItemID = 86");
             if (id == 0)
-                DatabaseHelper.ExecuteCommand("INSERT INTO ItemsInformation (ItemID, ItemName, ItemPrice, ItemCount, ItemPriceKharid, ElaviyatForoosh, ItemCountMin) SELECT ItemID, ItemName, ItemPrice, ItemCount, ItemPriceKharid, ItemPriceKharid, ItemCountMin FROM Items WHERE ItemID=1");
+                DatabaseHelper.ExecuteCommand("INSERT INTO ItemsInformation (ItemID, ItemName, ItemPrice, ItemCount, ItemPriceKharid, ElaviyatForoosh, ItemCountMin) SELECT 86, ItemName, ItemPrice, ItemCount, ItemPriceKharid, ItemPriceKharid, ItemCountMin FROM Items WHERE ItemID=1");
 
             id = (int)DatabaseHelper.QueryScalar("SELECT COUNT(*) FROM ItemsInformation WHERE ItemID = 91");
             if (id == 0)
-                DatabaseHelper.ExecuteCommand("INSERT INTO ItemsInformation (ItemID, ItemName, ItemPrice, ItemCount, ItemPriceKharid, ElaviyatForoosh, ItemCountMin) SELECT ItemID, ItemName, ItemPrice, ItemCount, ItemPriceKharid, ItemPriceKharid, ItemCountMin FROM Items WHERE ItemID=1");
+                DatabaseHelper.ExecuteCommand("INSERT INTO ItemsInformation (ItemID, ItemName, ItemPrice, ItemCount, ItemPriceKharid, ElaviyatForoosh, ItemCountMin) SELECT 91, ItemName, ItemPrice, ItemCount, ItemPriceKharid, ItemPriceKharid, ItemCountMin FROM Items WHERE ItemID=1");
 
             id = (int)DatabaseHelper.QueryScalar("SELECT COUNT(*) FROM ItemsInformation WHERE ItemID = 11");
             if (id == 0)
@@ -799,13 +798,13 @@ namespace ValdaLor.Code
             bool save = false;
             id = (int)DatabaseHelper.QueryScalar("SELECT COUNT(*) FROM ItemsInformation WHERE ItemID = 113");
             // The flags below are only worked out the first time row 113 is created. They come
-            // from the order of rows returned for ItemID 1 or 10, and they are written through
-            // info.Save after the connection is closed.
+            // from Items rows 1 to 4 in order, and they are written through info.Save after the
+            // connection is closed.
             if (id == 0)
             {
                 DatabaseHelper.ExecuteCommand("INSERT INTO ItemsInformation (ItemID, ItemName) VALUES (113, '0')");
                 info = new DisplayInfo();
-                query = "SELECT ItemID, ItemCount, ItemCountMin FROM Items WHERE ItemID=1 OR ItemID=10";
+                query = "SELECT ItemID, ItemCount, ItemCountMin FROM Items WHERE ItemID BETWEEN 1 AND 4 ORDER BY ItemID";
                 cmd = new OleDbCommand(query, DatabaseHelper.MainConnection);
                 reader = cmd.ExecuteReader();
                 // The return values of Read are not checked. Each field access assumes that many
@@ -847,7 +846,7 @@ namespace ValdaLor.Code
             id = (int)DatabaseHelper.QueryScalar("SELECT COUNT(*) FROM ItemsInformation WHERE ItemID = 138");
             if (id == 0)
             {
-                DatabaseHelper.ExecuteCommand("توجه کنید شماره تلفن این کلینک وارد نشده است" + "\n" + "لطفا برای تنظیم همه فاکتور های ثبت شده از ابزار فاکتور ها استفاده کنید" + "\n" + "به تاریخ " + DateTime.Today.ToShortDateString() + " منتشر شده است");
+                DatabaseHelper.ExecuteCommand("INSERT INTO ItemsInformation (ItemID, ItemName) VALUES (138, '" + "توجه کنید شماره تلفن این کلینک وارد نشده است" + "\n" + "لطفا برای تنظیم همه فاکتور های ثبت شده از ابزار فاکتور ها استفاده کنید" + "\n" + "به تاریخ " + DateTime.Today.ToShortDateString() + " منتشر شده است" + "')");
             }
 
             id = (int)DatabaseHelper.QueryScalar("SELECT COUNT(*) FROM ItemsInformation WHERE ItemID = 139");
