@@ -83,24 +83,24 @@ namespace MiviZo{
 		private static string GetSelectQuery()
 		{
 			string q = @" select Banks.BankID , Banks.BankName , Banks.FirstAmount ,
-				isnull(Banks.FirstAmount,0) + {0}  as TotalAmount ,
+				Nz(Banks.FirstAmount,0) + {0}  as TotalAmount ,
 							Banks.BankNo , Banks.BankCart , Banks.BankShaba , Banks.Description ,Banks.[Default] , Banks.[Status] , Banks.Deleted ,
-							Banks.RegTime , Banks.EditTime , Users.UserID , Users.UserName  from Banks 
-							left join Users on Banks.EditUserID=Users.UserID ";
+							Banks.RegTime , Banks.EditTime , users.id AS UserID , users.Name AS UserName  from Banks 
+							left join users on Banks.EditUserID=users.id ";
 			// Each sum counts only rows with Deleted=0. Transfers appear twice: they are
-			// subtracted from the source bank (BankID) and added to the destination bank
-			// (BankDestID).
+			// subtracted from the source bank (FromBankID) and added to the destination bank
+			// (ToBankID).
 			string[] parts = new string[]
 			{
-				"isnull((select SUM(Incomes.Price) from Incomes where (Incomes.BankID=Banks.BankID) and Incomes.Deleted=0),0)",
-				"-isnull((select SUM(Payments.Price) from Payments where (Payments.BankID=Banks.BankID) and Payments.Deleted=0),0)",
-				"-isnull((select SUM(Costs.Price) from Costs where (Costs.BankID=Banks.BankID) and Costs.Deleted=0),0)",
-				"-isnull((select SUM(Transfers.Price) from Transfers where (Transfers.BankID=Banks.BankID) and Transfers.Deleted=0),0)",
-				"isnull((select SUM(Transfers.Price) from Transfers where (Transfers.BankDestID=Banks.BankID) and Transfers.Deleted=0),0)",
-				"isnull((select SUM(SubscribeFactors.PricePayment) from SubscribeFactors where (SubscribeFactors.BankID=Banks.BankID) and SubscribeFactors.Confirm=1 and SubscribeFactors.Deleted=0),0)",
-				"isnull((select SUM(Factors.PricePayment) from Factors where (Factors.BankID=Banks.BankID) and Factors.Confirm=1 and Factors.Deleted=0),0)",
-				"isnull((select SUM(Factors.PricePayment) from Factors where (Factors.BankID=Banks.BankID) and Factors.Deleted=0),0)",
-				"-isnull((select SUM(Factors.PriceBack) from Factors where (Factors.BankID=Banks.BankID) and Factors.Deleted=0),0)"
+				"Nz((select SUM(Receives.Price) from Receives where (Receives.Bank=Banks.BankID) and Receives.Deleted=0),0)",
+				"-Nz((select SUM(Payments.Price) from Payments where (Payments.Bank=Banks.BankID) and Payments.Deleted=0),0)",
+				"-Nz((select SUM(office_cost.price) from office_cost where (office_cost.bank_id=Banks.BankID) and office_cost.deleted=0),0)",
+				"-Nz((select SUM(Transfers.Price) from Transfers where (Transfers.FromBankID=Banks.BankID) and Transfers.Deleted=0),0)",
+				"Nz((select SUM(Transfers.Price) from Transfers where (Transfers.ToBankID=Banks.BankID) and Transfers.Deleted=0),0)",
+				"Nz((select SUM(SubscribeFactors.PricePayment) from SubscribeFactors where (SubscribeFactors.BankID=Banks.BankID) and SubscribeFactors.Confirm=1 and SubscribeFactors.Deleted=0),0)",
+				"Nz((select SUM(Factors.PricePayment) from Factors where (Factors.BankID=Banks.BankID) and Factors.Confirm=1 and Factors.Deleted=0),0)",
+				"Nz((select SUM(Factors.PricePayment) from Factors where (Factors.BankID=Banks.BankID) and Factors.Deleted=0),0)",
+				"-Nz((select SUM(Factors.PriceBack) from Factors where (Factors.BankID=Banks.BankID) and Factors.Deleted=0),0)"
 			};
 			// Picks which parts make up the balance. The default takes receipts, payments, costs,
 			// both transfer directions, and confirmed subscription and shop invoices. Charge takes
@@ -147,17 +147,12 @@ namespace MiviZo{
 		{
 			List<Bank> items = new List<Bank>();
 			Utils.OpenConnection();
-			// Unlike GetListWithAmount, the balance here comes from the database function
-			// BankAmount, so it does not change with the software group.
-			string q = @" select Banks.BankID , Banks.BankName , Banks.FirstAmount , dbo.BankAmount(Banks.BankID) as TotalAmount ,
-							Banks.BankNo , Banks.BankCart , Banks.BankShaba , Banks.Description ,Banks.[Default] , Banks.[Status] , Banks.Deleted ,
-							Banks.RegTime , Banks.EditTime , Users.UserID , Users.UserName  from Banks 
-							left join Users on Banks.EditUserID=Users.UserID ";
+			string q = GetSelectQuery();
 				
-			// A null Status adds no filter at all. Otherwise the bool is formatted as 'True' or
-			// 'False' and compared with the Status column.
-			q += !sf.Status.HasValue?"":string.Format("  where ({0}Banks.Status = '{1}') " , "" , sf.Status); 
-			q += AttendanceBatch.BuildOrderBy(" and " , true , sf);
+			// A null Status adds no filter at all. Otherwise the bool is formatted as True or
+			// False and compared with the Status column.
+			q += !sf.Status.HasValue?"":string.Format("  where ({0}Banks.Status = {1}) " , "" , sf.Status); 
+			q += AttendanceBatch.BuildOrderBy("Banks.BankName" , true , sf);
 			
 			OleDbCommand cmd = new OleDbCommand(q , DatabaseHelper.MainConnection);
 			var reader = cmd.ExecuteReader();
@@ -189,13 +184,13 @@ namespace MiviZo{
 			// The inner join lists only banks that have payments. A bank with no rows in the range
 			// is missing from the result, not shown with zero.
 			string q = "Select Banks.BankID , Banks.BankName , SUM(Payments.Price) as TotalPrice from Payments " +
-						 "inner join Banks on Payments.BankID=Banks.BankID ";
-            q += !sf.BankID.HasValue ? "" : string.Format(" where Payments.BankID = {0} ", sf.BankID);
+						 "inner join Banks on Payments.Bank=Banks.BankID ";
+            q += " where 1=1 AND {date}" + (!sf.BankID.HasValue ? "" : string.Format(" and Payments.Bank = {0} ", sf.BankID));
 			q += " group by Banks.BankID , Banks.BankName ";
-            q += AttendanceBatch.BuildOrderBy(" Order by Banks.BankID ", true, sf);
+            q += AttendanceBatch.BuildOrderBy("Banks.BankID", true, sf);
 			// The date range is applied to the payment RegTime through GetDateCmd, after the
 			// grouping and ordering text is built.
-			OleDbCommand cmd = Utils.GetDateCmd(q , "Payments.RegTime" , sf.DateFrom , sf.DateTo);
+			OleDbCommand cmd = Utils.GetDateCmd(q , "Payments.InsertTime" , sf.DateFrom , sf.DateTo);
 			var reader = cmd.ExecuteReader();
 			while(reader.Read())
 			{
@@ -212,12 +207,12 @@ namespace MiviZo{
 		{
 			List<Bank> items = new List<Bank>();
 			Utils.OpenConnection();
-			string q = "Select Banks.BankID , Banks.BankName , SUM(Incomes.Price) as TotalPrice from Incomes " +
-						 "inner join Banks on Incomes.BankID=Banks.BankID ";
-            q += !sf.BankID.HasValue ? "" : string.Format(" where Incomes.BankID = {0} ", sf.BankID);
+			string q = "Select Banks.BankID , Banks.BankName , SUM(Receives.Price) as TotalPrice from Receives " +
+						 "inner join Banks on Receives.Bank=Banks.BankID ";
+            q += " where 1=1 AND {date}" + (!sf.BankID.HasValue ? "" : string.Format(" and Receives.Bank = {0} ", sf.BankID));
 			q += " group by Banks.BankID , Banks.BankName ";
-            q += AttendanceBatch.BuildOrderBy(" Order by Banks.BankID ", true, sf);
-            OleDbCommand cmd = Utils.GetDateCmd(q, "Incomes.RegTime", sf.DateFrom, sf.DateTo);
+            q += AttendanceBatch.BuildOrderBy("Banks.BankID", true, sf);
+            OleDbCommand cmd = Utils.GetDateCmd(q, "Receives.InsertTime", sf.DateFrom, sf.DateTo);
 			var reader = cmd.ExecuteReader();
 			while(reader.Read())
 			{
@@ -232,16 +227,16 @@ namespace MiviZo{
 		{
 			List<Bank> items = new List<Bank>();
 			Utils.OpenConnection();
-			string q = "Select Banks.BankID , Banks.BankName , SUM(Costs.Price) as TotalPrice from Costs " +
-						 "inner join Banks on Costs.BankID=Banks.BankID ";
+			string q = "Select Banks.BankID , Banks.BankName , SUM(office_cost.price) as TotalPrice from (office_cost " +
+						 "inner join Banks on office_cost.bank_id=Banks.BankID) ";
 			// For Charge, costs without a matching customer drop out of the sum because of the
 			// inner join.
 			if(ClubConfiguration.SelectedSoftwareGroup == SoftwareGroups.Charge)
-				q += "inner join Customers on Costs.CustomerID=Customers.CustomerID ";
-			q += !sf.BankID.HasValue?"":string.Format(" where Costs.BankID = {0} " , sf.BankID); 
+				q += "inner join Person on office_cost.CustomerID=Person.ID ";
+			q += " where 1=1 AND {date}" + (!sf.BankID.HasValue?"":string.Format(" and office_cost.bank_id = {0} " , sf.BankID)); 
 			q += " group by Banks.BankID , Banks.BankName ";
-            q += AttendanceBatch.BuildOrderBy(" Order by Banks.BankID ", true, sf);
-            OleDbCommand cmd = Utils.GetDateCmd(q, "Costs.RegTime", sf.DateFrom, sf.DateTo);
+            q += AttendanceBatch.BuildOrderBy("Banks.BankID", true, sf);
+            OleDbCommand cmd = Utils.GetDateCmd(q, "office_cost.reg_time", sf.DateFrom, sf.DateTo);
 			var reader = cmd.ExecuteReader();
 			while(reader.Read())
 			{
@@ -258,12 +253,12 @@ namespace MiviZo{
 			Utils.OpenConnection();
 			// Sums every shop invoice payment, with no Confirm filter, and keeps only invoices
 			// that have a customer. The date filter uses FactorDate, not RegTime.
-			string q = "Select Banks.BankID , Banks.BankName , SUM(Factors.PricePayment) as TotalPrice from Factors " +
-						 "inner join Banks on Factors.BankID=Banks.BankID " +
-						 "inner join Customers on Factors.CustomerID=Customers.CustomerID "; 
-            q += !sf.BankID.HasValue ? "" : string.Format(" where Factors.BankID = {0} ", sf.BankID);
+			string q = "Select Banks.BankID , Banks.BankName , SUM(Factors.PricePayment) as TotalPrice from (Factors " +
+						 "inner join Banks on Factors.BankID=Banks.BankID) " +
+						 "inner join Person on Factors.CustomerID=Person.ID "; 
+            q += " where 1=1 AND {date}" + (!sf.BankID.HasValue ? "" : string.Format(" and Factors.BankID = {0} ", sf.BankID));
 			q += " group by Banks.BankID , Banks.BankName ";
-            q += AttendanceBatch.BuildOrderBy(" Order by Banks.BankID ", true, sf);
+            q += AttendanceBatch.BuildOrderBy("Banks.BankID", true, sf);
             OleDbCommand cmd = Utils.GetDateCmd(q, "Factors.FactorDate", sf.DateFrom, sf.DateTo);
             var reader = cmd.ExecuteReader();
 			while(reader.Read())
@@ -280,12 +275,12 @@ namespace MiviZo{
 			List<Bank> items = new List<Bank>();
 			Utils.OpenConnection();
 			// Same rules as GetIncomeSumList, applied to subscription invoices.
-			string q = "Select Banks.BankID , Banks.BankName , SUM(SubscribeFactors.PricePayment) as TotalPrice from SubscribeFactors " +
-						 "inner join Banks on SubscribeFactors.BankID=Banks.BankID " +
-						 "inner join Customers on SubscribeFactors.CustomerID=Customers.CustomerID "; 
-            q += !sf.BankID.HasValue ? "" : string.Format(" where SubscribeFactors.BankID = {0} ", sf.BankID);
+			string q = "Select Banks.BankID , Banks.BankName , SUM(SubscribeFactors.PricePayment) as TotalPrice from (SubscribeFactors " +
+						 "inner join Banks on SubscribeFactors.BankID=Banks.BankID) " +
+						 "inner join Person on SubscribeFactors.CustomerID=Person.ID "; 
+            q += " where 1=1 AND {date}" + (!sf.BankID.HasValue ? "" : string.Format(" and SubscribeFactors.BankID = {0} ", sf.BankID));
 			q += " group by Banks.BankID , Banks.BankName ";
-            q += AttendanceBatch.BuildOrderBy(" Order by Banks.BankID ", true, sf);
+            q += AttendanceBatch.BuildOrderBy("Banks.BankID", true, sf);
             OleDbCommand cmd = Utils.GetDateCmd(q, "SubscribeFactors.FactorDate", sf.DateFrom, sf.DateTo);
             var reader = cmd.ExecuteReader();
 			while(reader.Read())
@@ -302,10 +297,7 @@ namespace MiviZo{
 			Bank item = null;
 			Utils.OpenConnection();
 			string q = string.Format("{0} where Banks.BankID = {1}{2} " ,
-									   @" select Banks.BankID , Banks.BankName , Banks.FirstAmount , dbo.BankAmount(Banks.BankID) as TotalAmount ,
-							Banks.BankNo , Banks.BankCart , Banks.BankShaba , Banks.Description ,Banks.[Default] , Banks.[Status] , Banks.Deleted ,
-							Banks.RegTime , Banks.EditTime , Users.UserID , Users.UserName  from Banks 
-							left join Users on Banks.EditUserID=Users.UserID " ,"" , id);
+									   GetSelectQuery() ,"" , id);
 			OleDbCommand cmd = new OleDbCommand(q , DatabaseHelper.MainConnection);
 			var reader = cmd.ExecuteReader();
 			if(reader.Read())
@@ -325,10 +317,7 @@ namespace MiviZo{
 		{
 			Bank item = null;
 			Utils.OpenConnection();
-			string q = @" select Banks.BankID , Banks.BankName , Banks.FirstAmount , dbo.BankAmount(Banks.BankID) as TotalAmount ,
-							Banks.BankNo , Banks.BankCart , Banks.BankShaba , Banks.Description ,Banks.[Default] , Banks.[Status] , Banks.Deleted ,
-							Banks.RegTime , Banks.EditTime , Users.UserID , Users.UserName  from Banks 
-							left join Users on Banks.EditUserID=Users.UserID where Banks.[Default]=1 ";
+			string q = GetSelectQuery() + " where Banks.[Default]=1 ";
 			OleDbCommand cmd = new OleDbCommand(q , DatabaseHelper.MainConnection);
 			var reader = cmd.ExecuteReader();
 			if(reader.Read())
@@ -343,10 +332,10 @@ namespace MiviZo{
 		public static double GetAmount(int id)
 		{
 			Utils.OpenConnection();
-			string q = "Select dbo.BankAmount(@id)";
+			string q = "Select TotalAmount from (" + GetSelectQuery() + ") AS B where BankID = @id";
 			OleDbCommand cmd = new OleDbCommand(q , DatabaseHelper.MainConnection);
 			cmd.Parameters.AddWithValue("@id" , id);
-			// The cast assumes BankAmount returns a double for every id.
+			// The cast assumes the balance is a double for every id.
 			double amount = (double) cmd.ExecuteScalar();
 			DatabaseHelper.MainConnection.Close();
 			return amount;
@@ -418,7 +407,7 @@ namespace MiviZo{
 			List<Bank> items = new List<Bank>();
 			Utils.OpenConnection();
 			string q = GetSelectQuery();
-			q += AttendanceBatch.BuildOrderBy(" Order by Banks.BankID " , true , sf);
+			q += AttendanceBatch.BuildOrderBy("Banks.BankID" , true , sf);
 			
 			OleDbCommand cmd = new OleDbCommand(q , DatabaseHelper.MainConnection);
 			var reader = cmd.ExecuteReader();
@@ -448,13 +437,13 @@ namespace MiviZo{
 		}
 
 		/// <summary>
-		/// Flips 1 to 0. Any other value, including 0, becomes 1.
+		/// Flips True to False and False to True.
 		/// </summary>
 		public static void ChangeStatus(int id)
 		{
 			Utils.OpenConnection();
-			DatabaseHelper.ExecuteCommand(string.Format("update Banks set {0}Status = case when {0}Status = {1} then {2} else {1} end where {0}BankID = {3} " ,
-									   "Banks." , "1" , "0" , id));
+			DatabaseHelper.ExecuteCommand(string.Format("update Banks set {0}Status = not {0}Status where {0}BankID = {1} " ,
+									   "" , id));
 			DatabaseHelper.MainConnection.Close();
 		}
 
@@ -542,22 +531,22 @@ namespace MiviZo{
 
 		public static bool HasPay(int id)
 		{
-			return DatabaseHelper.HasMatchingRecord("Payments" , "BankID" , id);
+			return DatabaseHelper.HasMatchingRecord("Payments" , "Bank" , id);
 		}
 
 		public static bool HasReceive(int id){
-			return DatabaseHelper.HasMatchingRecord("Incomes" , "BankID" , id);
+			return DatabaseHelper.HasMatchingRecord("Receives" , "Bank" , id);
 		}
 
 		public static bool HasCost(int id){
-			return DatabaseHelper.HasMatchingRecord("Costs" , "BankID" , id);
+			return DatabaseHelper.HasMatchingRecord("office_cost" , "bank_id" , id);
 		}
 
 		public static bool HasTransfer(int id){
 			bool existsOpen = ControlHelpers.OpenIfClosed();
 			// Checks both directions and only rows that are not deleted. This matches the two
 			// transfer parts of the balance.
-			int c = (int)DatabaseHelper.QueryScalar(string.Format("select count(*) from {0} where (BankID={1} or BankDestID={1}) and Deleted=0" , "Transfers" , id));
+			int c = (int)DatabaseHelper.QueryScalar(string.Format("select count(*) from {0} where (FromBankID={1} or ToBankID={1}) and Deleted=0" , "Transfers" , id));
 			ControlHelpers.CloseIfOpened(existsOpen);
 			return c > 0;
 		}

@@ -81,6 +81,12 @@ namespace MiviZo
         
         
         /// <summary>
+        /// A cost with its type's and bank's names, which the reader takes.
+        /// </summary>
+        private const string SelectSql = "SELECT C.*, T.Name AS office_cost_type_name, B.BankName AS bank_name " +
+            "FROM (office_cost AS C LEFT JOIN CostType AS T ON C.office_cost_type_id = T.ID) LEFT JOIN Banks AS B ON C.bank_id = B.BankID";
+
+        /// <summary>
         /// Runs the filtered, sorted query and materializes every row before returning. The shared
         /// main connection is opened here and closed again once the reader is done, so callers must
         /// not expect it to stay open. An empty result gives an empty list, never null.
@@ -90,13 +96,12 @@ namespace MiviZo
             List<Cost> items = new List<Cost>();
         
             Utils.OpenConnection();
-            string S = "SELECT C.* FROM office_cost C";
+            string S = SelectSql + " WHERE 1=1 AND {date}";
 
-            S += !sf.CostTypeID.HasValue ? "" : string.Format(" WHERE C.cost_type_id = {0}", sf.CostTypeID);
-            S += !sf.BankID.HasValue     ? "" : string.Format(" WHERE C.bank_id = {0}", sf.BankID);
+            S += !sf.CostTypeID.HasValue ? "" : string.Format(" AND C.office_cost_type_id = {0}", sf.CostTypeID);
+            S += !sf.BankID.HasValue     ? "" : string.Format(" AND C.bank_id = {0}", sf.BankID);
 
-            S += " WHERE";
-            S += AttendanceBatch.BuildOrderBy("office_cost", false, sf);
+            S += AttendanceBatch.BuildOrderBy("date", false, sf);
         
             // The date range is applied by GetDateCmd on the C.date column; a null From or To
             // leaves that side open.
@@ -119,7 +124,7 @@ namespace MiviZo
         {
             Cost item = null;
             Utils.OpenConnection();
-            string S = "SELECT * FROM office_cost WHERE office_cost_id = " + id.ToString();
+            string S = SelectSql + " WHERE office_cost_id = " + id.ToString();
             OleDbCommand    Cmd = new OleDbCommand(S, DatabaseHelper.MainConnection);
             OleDbDataReader Dr  = Cmd.ExecuteReader();
             if (Dr.Read())
@@ -180,7 +185,7 @@ namespace MiviZo
         
             if (ret == DeleteStates.OK)
             {
-                DatabaseHelper.ExecuteCommand("office_cost_id = " + id.ToString());
+                DatabaseHelper.ExecuteCommand("DELETE FROM office_cost WHERE office_cost_id = " + id.ToString());
             }
             DatabaseHelper.MainConnection.Close();
             return ret;

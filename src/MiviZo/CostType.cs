@@ -103,7 +103,7 @@ namespace MiviZo
             Utils.OpenConnection();
             string sqlText = "SELECT * FROM CostType " +
                             (sf.Status.HasValue ? string.Format("{0}Status={1}", "WHERE ", sf.Status) : "") +
-                            AttendanceBatch.BuildOrderBy("ORDER BY Name ASC", true, sf);
+                            AttendanceBatch.BuildOrderBy("Name", true, sf);
             OleDbCommand cmd = new OleDbCommand(sqlText, DatabaseHelper.MainConnection);
             OleDbDataReader dr = cmd.ExecuteReader();
             while (dr.Read())
@@ -118,13 +118,13 @@ namespace MiviZo
         {
             List<CostType> list = new List<CostType>();
             Utils.OpenConnection();
-            string sqlText = "SELECT CostTypeID, Sum(Price) AS SumPrice " +
-                            "FROM [Cost] " +
-                            (sf.CostTypeID.HasValue ? string.Format("WHERE CostTypeID={0} ", sf.CostTypeID) : "") +
-                            "GROUP BY CostTypeID " +
-                            AttendanceBatch.BuildOrderBy("ORDER BY CostTypeID ASC", true, sf);
-            // The date range is applied to the Persiandate column of Cost.
-            OleDbCommand cmd = Utils.GetDateCmd(sqlText, "Persiandate", sf.DateFrom, sf.DateTo);
+            string sqlText = "SELECT office_cost_type_id AS CostTypeID, Sum(price) AS SumPrice " +
+                            "FROM office_cost WHERE 1=1 AND {date} " +
+                            (sf.CostTypeID.HasValue ? string.Format("AND office_cost_type_id={0} ", sf.CostTypeID) : "") +
+                            "GROUP BY office_cost_type_id " +
+                            AttendanceBatch.BuildOrderBy("office_cost_type_id", true, sf);
+            // The date range is applied to the date column of office_cost.
+            OleDbCommand cmd = Utils.GetDateCmd(sqlText, "date", sf.DateFrom, sf.DateTo);
             OleDbDataReader dr = cmd.ExecuteReader();
             while (dr.Read())
             {
@@ -185,7 +185,7 @@ namespace MiviZo
             if (check)
                 result = CanDelete(id);
             if (result == CostTypeDeleteState.OK)
-                DatabaseHelper.ExecuteCommand(String.Format("{0} WHERE {1}", "CostType", "ID", id));
+                DatabaseHelper.ExecuteCommand(String.Format("DELETE FROM {0} WHERE {1}={2}", "CostType", "ID", id));
             DatabaseHelper.MainConnection.Close();
             return result;
         }
@@ -199,7 +199,7 @@ namespace MiviZo
             Utils.OpenConnection();
             // Status is flipped in the database rather than set, so two calls restore the original
             // value.
-            DatabaseHelper.ExecuteCommand(string.Format("{0} SET {1}=NOT {1} WHERE {2}", "CostType", "Status", "ID", id));
+            DatabaseHelper.ExecuteCommand(string.Format("UPDATE {0} SET {1}=NOT {1} WHERE {2}={3}", "CostType", "Status", "ID", id));
             DatabaseHelper.MainConnection.Close();
         }
 
@@ -248,7 +248,7 @@ namespace MiviZo
 
         public static bool HasCost(int id)
         {
-            return DatabaseHelper.HasMatchingRecord("Cost", "CostTypeID", id);
+            return DatabaseHelper.HasMatchingRecord("office_cost", "office_cost_type_id", id);
         }
     }
 }

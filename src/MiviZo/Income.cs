@@ -171,10 +171,9 @@ namespace MiviZo
             // leaves that filter out, so all types or banks are returned.
             cmdText += (sf.IncomeTypeID == null ? "" : string.Format(" AND (IncomeTypeID = {0})", sf.IncomeTypeID));
             cmdText += (sf.BankID == null ? "" : string.Format(" AND (BankID = {0})", sf.BankID));
-            // The two "?" placeholders sit inside Access date delimiters and are filled by
-            // Utils.GetDateCmd from DateFrom and DateTo, so the optional filters above must stay
-            // before this range and the ORDER BY must stay after it.
-            cmdText += " AND (([Date] >= #?#) AND ([Date] <= #?#))";
+            // Utils.GetDateCmd puts the DateFrom and DateTo range in place of {date}, so the
+            // optional filters above must stay before this range and the ORDER BY after it.
+            cmdText += " AND {date}";
             // Falls back to Date descending when the filter carries no sort of its own, going by
             // the "Date", false arguments.
             cmdText += AttendanceBatch.BuildOrderBy("Date", false, sf);
@@ -193,9 +192,8 @@ namespace MiviZo
         {
             Income item = null;
             Utils.OpenConnection();
-            // Reads the Income table, not VIncome, yet GetItem reads IncomeTypeName and BankName,
-            // so both columns must be present in what this query returns.
-            string cmdText = "SELECT * FROM Income WHERE ID = " + id.ToString();
+            // Reads VIncome, as GetList does, since GetItem reads IncomeTypeName and BankName.
+            string cmdText = "SELECT * FROM VIncome WHERE ID = " + id.ToString();
             OleDbCommand cmd = new OleDbCommand(cmdText, DatabaseHelper.MainConnection);
             OleDbDataReader dr = cmd.ExecuteReader();
             // Only the first row is used; an unknown id returns null.

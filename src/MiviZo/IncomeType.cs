@@ -54,7 +54,7 @@ namespace MiviZo
                                                       "Status",
                                                       sf.Status);
 
-            query += AttendanceBatch.BuildOrderBy("it", true, sf);
+            query += AttendanceBatch.BuildOrderBy("it.Name", true, sf);
 
 
             OleDbCommand myCommand = new OleDbCommand(query, DatabaseHelper.MainConnection);
@@ -75,17 +75,14 @@ namespace MiviZo
 
             Utils.OpenConnection();
 
-            // The ID filter is appended before the join, so its text sits between the table alias
-            // and INNER JOIN.
+            // The ID filter follows the join, and the date range limits the summed incomes.
             String query = "SELECT it.ID, it.Name, inc.SumPrice FROM Club_IncomeTypes as it ";
+            query += " INNER JOIN (SELECT IncomeTypeID, SUM(Price) as SumPrice FROM Income WHERE 1=1 AND {date} GROUP BY IncomeTypeID) AS inc ON it.ID = inc.IncomeTypeID WHERE 1=1";
             query += (sf.IncomeTypeID == null ? "" : String.Format(" AND it.ID={0}", sf.IncomeTypeID));
-            query += " INNER JOIN (SELECT IncomeTypeID, SUM(Price) as SumPrice FROM Club_Income GROUP BY IncomeTypeID)";
-            query += AttendanceBatch.BuildOrderBy("it", true, sf);
+            query += AttendanceBatch.BuildOrderBy("it.Name", true, sf);
 
 
-            // Utils.GetDateCmd receives the query with the "inc" alias and the date range, so any
-            // date limiting of the summed rows is left to that call.
-            OleDbCommand myCommand = Utils.GetDateCmd(query, "inc", sf.DateFrom, sf.DateTo);
+            OleDbCommand myCommand = Utils.GetDateCmd(query, "Date", sf.DateFrom, sf.DateTo);
             OleDbDataReader myReader = myCommand.ExecuteReader();
 
             while (myReader.Read())
@@ -173,10 +170,10 @@ namespace MiviZo
         public static void ChangeStatus(int id)
         {
             Utils.OpenConnection();
-            // ~Status flips the stored value in place, so callers need not read the current state
-            // first.
+            // NOT Status flips the stored value in place, so callers need not read the current
+            // state first.
             DatabaseHelper.ExecuteCommand(String.Format("UPDATE Club_IncomeTypes SET {0}={1} WHERE {2}={3}",
-                                              "Status", "~Status",
+                                              "Status", "NOT Status",
                                               "ID", id));
             DatabaseHelper.MainConnection.Close();
         }
@@ -189,7 +186,7 @@ namespace MiviZo
                 Status = (bool)myReader["Status"],
                 RegTime = (DateTime)myReader["RegTime"],
                 EditTime = (DateTime)myReader["EditTime"],
-                UserInfo = new User((int)myReader["RegUserID"], "")
+                UserInfo = new User((int)myReader["EditUserID"], "")
             };
 
             return item;
@@ -197,7 +194,7 @@ namespace MiviZo
 
         private static List<DBQueryField> GetFields(IncomeType item, bool update)
         {
-            // Status, RegTime and RegUserID are not in this list, so saving never changes them;
+            // Status and RegTime are not in this list, so saving never changes them;
             // status changes go through ChangeStatus.
             var fields = new List<DBQueryField>()
 	        {
@@ -227,7 +224,7 @@ namespace MiviZo
         }
         public static bool HasIncome(int id)
         {
-            return DatabaseHelper.HasMatchingRecord("Club_Income", "IncomeTypeID", id);
+            return DatabaseHelper.HasMatchingRecord("Income", "IncomeTypeID", id);
         }
 
         #endregion

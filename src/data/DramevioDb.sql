@@ -396,10 +396,6 @@ CREATE TABLE Service (
     UserID INT
 );
 
-CREATE TABLE Receive (
-    ID INT PRIMARY KEY
-);
-
 CREATE TABLE Reminder (
     ID INT PRIMARY KEY,
     Name TEXT,
@@ -548,12 +544,34 @@ CREATE TABLE Factors (
 
 CREATE TABLE SubscribeFactors (
     CustomerID INT,
+    ReceiveID INT,
     BankID INT,
     FactorDate DATETIME,
     PricePayment DOUBLE DEFAULT 0,
     Confirm INT DEFAULT 0,
     Deleted BIT DEFAULT 0
 );
+
+-- Issue 4: receipts (Receive.cs through Resources.Receive.cs) and the saved query VIncome that
+-- Income.GetList and Get read: an income with its type's, bank's and user's names.
+CREATE TABLE Receives (
+    ReceiveID INT PRIMARY KEY,
+    Person INT,
+    Date DATETIME,
+    Price DOUBLE DEFAULT 0,
+    Type INT,
+    Bank INT,
+    Description TEXT,
+    Deleted BIT DEFAULT 0,
+    InsertTime DATETIME DEFAULT (datetime('now','localtime')),
+    EditTime DATETIME DEFAULT (datetime('now','localtime')),
+    Registrar INT
+);
+
+CREATE VIEW VIncome AS
+SELECT I.*, T.Name AS IncomeTypeName, B.BankName AS BankName, U.Name AS UserName
+FROM ((Income AS I LEFT JOIN Club_IncomeTypes AS T ON I.IncomeTypeID = T.ID)
+LEFT JOIN Banks AS B ON I.BankID = B.BankID) LEFT JOIN users AS U ON I.UserID = U.id;
 
 -- ---------------------------------------------------------------------------------------------
 -- Report tables, read only (Brief.cs, Profit.cs, FinanceChart.cs)

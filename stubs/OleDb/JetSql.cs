@@ -22,6 +22,7 @@ namespace System.Data.OleDb
                 {
                     SqliteFunction.RegisterFunction(typeof(JetNowFunction));
                     SqliteFunction.RegisterFunction(typeof(JetDateFunction));
+                    SqliteFunction.RegisterFunction(typeof(JetNzFunction));
                     functionsRegistered = true;
                 }
             }
@@ -88,7 +89,8 @@ namespace System.Data.OleDb
 
         /// <summary>
         /// Jet binds parameters by position: every "@name" outside string literals and [brackets]
-        /// becomes "?", each one taking the next parameter in the order they were added.
+        /// becomes "?", each one taking the next parameter in the order they were added. Jet's "&"
+        /// joins texts: it becomes SQLite's "||".
         /// </summary>
         public static string RewritePlaceholders(string text)
         {
@@ -120,6 +122,12 @@ namespace System.Data.OleDb
                         i++;
                     }
                     sql.Append('?');
+                }
+                else if (c == '&')
+                {
+                    // Jet's string concatenation.
+                    sql.Append("||");
+                    i++;
                 }
                 else
                 {

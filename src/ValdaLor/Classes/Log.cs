@@ -22,7 +22,7 @@ namespace ValdaLor.Classes
                 new DBQueryField("ID", item.ID, DBDataType.Integer),
                 new DBQueryField("Name", item.Name, DBDataType.String),
                 new DBQueryField("Type", item.Type, DBDataType.Integer),
-                new DBQueryField("[Desc]", item.Desc, DBDataType.String),
+                new DBQueryField("Desc", item.Desc, DBDataType.String),
                 new DBQueryField("userid", User.CurrentUser == null ? 0 : User.CurrentUser.ID, DBDataType.Integer),
                 new DBQueryField("RegTime", 0, DBDataType.Now)
             }, "log");
