@@ -10,7 +10,7 @@ internal partial class Resources
 {
     private const string ReceiveView =
         "SELECT R.ReceiveID, R.Person, R.[Date], R.Price, R.Type, R.Bank, R.Description, R.Deleted, R.InsertTime, R.EditTime, R.Registrar, " +
-        "P.GroupID AS PersonGroup, G.Name AS PersonGroupName, P.FirstName & ' ' & P.LastName AS Name, P.FirstName, P.LastName, P.Code, P.Sex, " +
+        "P.GroupID AS PersonGroup, G.Name AS PersonGroupName, P.FirstName & ' ' & P.LastName AS Name, P.FirstName, P.LastName, P.Code, P.NationalCode, P.Sex, " +
         "P.Father, P.ShSh, P.Tel, P.Mobile, P.Fax, P.Email, P.PostalCode, P.Address, P.[Desc] AS PersonDesc, B.BankName " +
         "FROM ((Receives AS R LEFT JOIN Person AS P ON R.Person = P.ID) " +
         "LEFT JOIN PersonGroup AS G ON P.GroupID = G.ID) " +
@@ -63,6 +63,7 @@ internal partial class Resources
     internal const string Db_Col_LastName = "LastName";
     internal const string Db_Col_FullName = "LastName, FirstName";
     internal const string Db_Col_Code = "Code";
+    internal const string Db_Col_NationalCode = "NationalCode";
     internal const string Db_Col_Sex = "Sex";
     internal const string Db_Col_ParentName = "Father";
     internal const string Db_Col_ShSh = "ShSh";

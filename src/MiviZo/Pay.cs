@@ -61,6 +61,12 @@ namespace MiviZo
         }
 
         /// <summary>
+        /// A payment's columns with its bank's name and its person's and group's columns, which
+        /// GetFromReader takes.
+        /// </summary>
+        private const string Columns = "A.*, B.BankName, PER.*, PER.ID AS PersonID, PER.Code AS PersonCode, PER.[Desc] AS PersonDesc, PER.GroupID AS PersonGroup, G.Name AS PersonGroupName";
+
+        /// <summary>
         /// Returns payments with their person and bank columns joined; an empty result yields an
         /// empty list, not null.
         /// </summary>
@@ -69,22 +75,20 @@ namespace MiviZo
             var items = new List<Pay>();
             Utils.OpenConnection();
 
-            var mySql = @"SELECT A.*,PER.* FROM (Payments AS A
+            var mySql = @"SELECT " + Columns + @" FROM ((Payments AS A
 LEFT JOIN Banks AS B ON A.Bank = B.BankID)
-LEFT JOIN Persons AS PER ON A.Person = PER.PersonID";
+LEFT JOIN Person AS PER ON A.Person = PER.ID) LEFT JOIN PersonGroup AS G ON PER.GroupID = G.ID WHERE 1=1 AND {date}";
 
             // Optional filters are appended only when their value is set; the text is combined
             // with the date condition built by GetDateCmd.
             mySql += !sf.PersonID.HasValue ? "" : string.Format(" AND Person = {0}", sf.PersonID);
             mySql += !sf.BankID.HasValue ? "" : string.Format(" AND Bank = {0}", sf.BankID);
-            mySql += !sf.PersonGroupID.HasValue ? "" : string.Format(" AND PersonGroup = {0}", sf.PersonGroupID);
+            mySql += !sf.PersonGroupID.HasValue ? "" : string.Format(" AND PER.GroupID = {0}", sf.PersonGroupID);
             // Soft-deleted payments are excluded from every list.
-            mySql += " AND Deleted = False ";
+            mySql += " AND A.Deleted = False ";
 
-            // The comma list gives the columns BuildOrderBy may sort on, taken from the filter's
-            // sort settings.
-            mySql += AttendanceBatch.BuildOrderBy(@"Payments.PaymentID,Payments.Date,Payments.Price,Payments.Type,Payments.Desc,Banks.BankName,Persons.FirstName,Persons.LastName,Payments.Deleted,PersonCode",
-                                             false, sf);
+            // Without a sort of the filter's own, the newest payment comes first.
+            mySql += AttendanceBatch.BuildOrderBy("A.PaymentID", false, sf);
 
             // GetDateCmd adds the DateFrom/DateTo range on the Date column, with either bound
             // optional, and returns the command to execute.
@@ -112,11 +116,11 @@ LEFT JOIN Persons AS PER ON A.Person = PER.PersonID";
         {
             Pay item = null;
             Utils.OpenConnection();
-            const string qs = @"SELECT {0} FROM ({1} AS A
+            const string qs = @"SELECT {0} FROM (({1} AS A
 LEFT JOIN Banks AS B ON A.Bank = B.BankID)
-LEFT JOIN Persons AS PER ON A.Person = PER.PersonID WHERE PaymentID={2}";
+LEFT JOIN Person AS PER ON A.Person = PER.ID) LEFT JOIN PersonGroup AS G ON PER.GroupID = G.ID WHERE PaymentID={2}";
 
-            string mySql = string.Format(qs, "A.*,PER.*", "Payments", id);
+            string mySql = string.Format(qs, Columns, "Payments", id);
             var cmd = new OleDbCommand(mySql, DatabaseHelper.MainConnection);
             OleDbDataReader reader = cmd.ExecuteReader();
 
@@ -157,7 +161,7 @@ LEFT JOIN Persons AS PER ON A.Person = PER.PersonID WHERE PaymentID={2}";
                 // MAX(ID)+1 seeds the first ID; e.g. a maximum of 41 gives 42, 43, … for the
                 // people in order. If the query throws, including when the table is empty and the
                 // cast of a null result fails, the seed stays 1.
-                counter = (int)DatabaseHelper.QueryScalar("SELECT MAX(ID) FROM PersonSumReport") + 1;
+                counter = (int)DatabaseHelper.QueryScalar("SELECT MAX(PaymentID) FROM Payments") + 1;
             }
             catch { }
 
@@ -246,7 +250,7 @@ LEFT JOIN Persons AS PER ON A.Person = PER.PersonID WHERE PaymentID={2}";
             Pay item = new Pay((int)reader["PaymentID"], "") {PersonGroupInfo = new PersonGroup((int)reader["PersonGroup"], reader["PersonGroupName"].ToString())};
 
             Pay p = item;
-            Person pr = new Person((int)reader["PersonID"], reader["PersonCode"].ToString(), reader["FirstName"].ToString(), reader["LastName"].ToString(), reader["BarcodeNo"].ToString(), reader["RFID"].ToString());
+            Person pr = new Person((int)reader["PersonID"], reader["FirstName"].ToString(), reader["LastName"].ToString(), reader["Mobile"].ToString(), reader["NationalCode"].ToString(), reader["PersonCode"].ToString());
             pr.Sex = reader["Sex"].ToString();
             pr.Father = reader["Father"].ToString();
             pr.ShSh = reader["ShSh"].ToString();
@@ -320,7 +324,7 @@ LEFT JOIN Persons AS PER ON A.Person = PER.PersonID WHERE PaymentID={2}";
         public static bool SendSMS(int id, bool auto)
         {
             string[] tags = new string[] { "<ValueNumber>", "<Date>", "<Sex>", "<Name>", "<LastName>" };
-            string query = string.Format(@"SELECT Payments.PaymentID, Payments.Date, Payments.Price, Persons.FirstName, Persons.LastName, {0} FROM Persons INNER JOIN Payments ON Persons.PersonID = Payments.Person WHERE ((Payments.PaymentID={1}));", Person.GetSexTitleDB(), id);
+            string query = string.Format(@"SELECT Payments.PaymentID, Payments.Date, Payments.Price, Person.FirstName, Person.LastName, {0} FROM Person INNER JOIN Payments ON Person.ID = Payments.Person WHERE ((Payments.PaymentID={1}));", Person.GetSexTitleDB(), id);
 
             if (auto)
             {
@@ -429,7 +433,7 @@ LEFT JOIN Persons AS PER ON A.Person = PER.PersonID WHERE PaymentID={2}";
             int counter = 1;
             try
             {
-                counter = (int)DatabaseHelper.QueryScalar("SELECT MAX(ID) FROM PersonSumReport") + 1;
+                counter = (int)DatabaseHelper.QueryScalar("SELECT MAX(PaymentID) FROM Payments") + 1;
             }
             catch { }
 

@@ -185,8 +185,8 @@ namespace MiviZo {
             // for receipts loaded from the database.
             Receive item = new Receive((int)reader[Resources.Db_Col_R_ID], "") {
                 PersonGroupInfo = new PersonGroup((int)reader[Resources.Db_Col_Table_ID], reader[Resources.Db_Col_PersonGroupName].ToString()),
-                PersonInfo = new Person((int)reader[Resources.Db_Col_FID_Person], reader[Resources.Db_Col_Name].ToString(), reader[Resources.Db_Col_Code].ToString(), 
-                    reader[Resources.Db_Col_R_PhoneBook_Mobile].ToString(), reader[Resources.Db_Col_FirstName].ToString(), reader[Resources.Db_Col_LastName].ToString()) {
+                PersonInfo = new Person((int)reader[Resources.Db_Col_FID_Person], reader[Resources.Db_Col_FirstName].ToString(), reader[Resources.Db_Col_LastName].ToString(), 
+                    reader[Resources.Db_Col_R_PhoneBook_Mobile].ToString(), reader[Resources.Db_Col_NationalCode].ToString(), reader[Resources.Db_Col_Code].ToString()) {
                         Sex = reader[Resources.Db_Col_Sex].ToString(),
                         Father = reader[Resources.Db_Col_ParentName].ToString(),
                         ShSh = reader[Resources.Db_Col_ShSh].ToString(),

@@ -203,7 +203,7 @@ namespace MiviZo
             int recID = 1;
             try
             {
-                recID = (int)DatabaseHelper.QueryScalar("select max(ID) from Receive") + 1;
+                recID = (int)DatabaseHelper.QueryScalar("select max(ReceiveID) from Receives") + 1;
             }
             catch
             {

@@ -76,18 +76,15 @@ namespace MiviZo
             // Both bank joins are left outer joins, so a transfer whose source or target bank row
             // is gone still comes back, and only soft-deleted rows (Deleted=0 filter) are left
             // out.
-            string cmdText = @"SELECT * From " + TableName + @" t1 left outer join " + Bank.TableName +
-                                " t2 On t1.FromBankID=t2.BankID " +
+            string cmdText = @"SELECT " + Columns + " From (" + TableName + @" t1 left outer join " + Bank.TableName +
+                                " t2 On t1.FromBankID=t2.BankID) " +
                             "left outer join " + Bank.TableName + " t3 ON t1.ToBankID=t3.BankID" +
-                            "  Where t1.Deleted=0";
+                            "  Where t1.Deleted=0 AND {date}";
 
             // A null BankID or BankID2 adds no condition, so each side filters on its own and an
             // empty SearchFilter lists every undeleted transfer.
             cmdText += sf.BankID == null ? "" : " AND t1.FromBankID=" + sf.BankID;
             cmdText += sf.BankID2 == null ? "" : " AND t1.ToBankID=" + sf.BankID2;
-            cmdText += " ORDER BY Date DESC,t1.RegTime DESC ";
-            // The fixed ORDER BY above always comes first, so this clause can only add keys after
-            // Date DESC and RegTime DESC.
             cmdText += AttendanceBatch.BuildOrderBy("Date", false, sf);
 
             // The date range is applied to the "Date" column by this helper, so the WHERE clause
@@ -109,8 +106,8 @@ namespace MiviZo
 
             // Soft-deleted transfers are filtered here too, so asking for a deleted ID returns
             // null, just as a missing one does.
-            string cmdText = @"SELECT * From " + TableName + @" t1 left outer join " + Bank.TableName +
-                                " t2 On t1.FromBankID=t2.BankID " +
+            string cmdText = @"SELECT " + Columns + " From (" + TableName + @" t1 left outer join " + Bank.TableName +
+                                " t2 On t1.FromBankID=t2.BankID) " +
                             "left outer join " + Bank.TableName + " t3 ON t1.ToBankID=t3.BankID" +
                             "  Where t1.Deleted=0 AND TransferID=" + id.ToString();
             
@@ -164,24 +161,25 @@ namespace MiviZo
             return DatabaseHelper.RecordExists(TableName, "Name", name.Trim(), "TransferID", id);
         }
         /// <summary>
-        /// Columns are read by position across t1, t2 and t3 of SELECT *, so any change to the
-        /// column order of either table shifts these indexes.
+        /// A transfer's columns with the names of its two banks, which GetItem reads by name.
         /// </summary>
+        private const string Columns = "t1.*, t2.BankName AS FromBankName, t3.BankName AS ToBankName";
+
         private static Transfer GetItem(OleDbDataReader dr)
         {
             // Name is left empty here, so ToString shows nothing for loaded transfers.
-            Transfer item = new Transfer((int)dr[0], "")
+            Transfer item = new Transfer((int)dr["TransferID"], "")
             {
                 //Bank
-                BankInfo1 = new Bank((int)dr[22], dr[25].ToString()),
-                BankInfo2 = new Bank((int)dr[23], dr[26].ToString()),
-                Date = (DateTime)dr[6],
-                Price = (double)dr[7],
-                Desc = dr[10].ToString(),
-                Deleted = (bool)dr[12],
-                RegTime = (DateTime)dr[13],
-                EditTime = (DateTime)dr[14],
-                UserInfo = new User((int)dr[15], "")
+                BankInfo1 = new Bank((int)dr["FromBankID"], dr["FromBankName"].ToString()),
+                BankInfo2 = new Bank((int)dr["ToBankID"], dr["ToBankName"].ToString()),
+                Date = (DateTime)dr["Date"],
+                Price = (double)dr["Price"],
+                Desc = dr["Desc"].ToString(),
+                Deleted = (bool)dr["Deleted"],
+                RegTime = (DateTime)dr["RegTime"],
+                EditTime = (DateTime)dr["EditTime"],
+                UserInfo = new User((int)dr["UserID"], "")
             };
             return item;
         }

@@ -18,6 +18,100 @@ namespace MiviZo.Tests
             return Bank.Insert(new Bank(1, name) { FirstAmount = first, No = "1", Cart = "2", Shaba = "3", Desc = "d" });
         }
 
+        private static void NewPeople()
+        {
+            Execute("INSERT INTO PersonGroup (ID, Name) VALUES (1, 'بانوان')");
+            Execute("INSERT INTO Person (ID, GroupID, FirstName, LastName, Code, Mobile, NationalCode) VALUES (1, 1, 'علی', 'رضایی', '12', '0912', '001')");
+            Execute("INSERT INTO Person (ID, GroupID, FirstName, LastName, Code, Mobile, NationalCode) VALUES (2, 1, 'مینا', 'کاظمی', '13', '0935', '002')");
+        }
+
+        private static void AssertPerson(Person p)
+        {
+            Assert.Equal(new[] { "علی", "رضایی", "0912", "001", "12" }, new[] { p.FirstName, p.LastName, p.Mobile, p.NationalCode, p.Code });
+        }
+
+        [Fact]
+        public void Bank_BalanceAfterPaysReceivesTransfers()
+        {
+            NewPeople();
+            int a = NewBank("ملت", 1000), b = NewBank("ملی", 0);
+            Receive.Insert(new Receive { PersonInfo = new Person(1, ""), Date = Day, Price = 500, Type = 2, BankInfo = new Bank(a, ""), Desc = "r" });
+            int pay = Pay.Insert(new Pay { PersonInfo = new Person(1, ""), Date = Day, Price = 200, Type = 2, BankInfo = new Bank(a, ""), Desc = "p" });
+            Transfer.Insert(new Transfer { BankInfo1 = new Bank(a, ""), BankInfo2 = new Bank(b, ""), Date = Day, Price = 100, Desc = "t" });
+            Assert.Equal(1200, Bank.GetWithAmount(a).Amount);
+            Assert.Equal(100, Bank.GetAmount(b));
+            Assert.Equal(new[] { 1200.0, 100.0 }, Bank.GetListWithAmount().Select(x => x.Amount));
+            Assert.Equal(200, Bank.GetPaySumList(new MiviZo.SearchFilter { DateFrom = DateTime.Today }).Single().SumPrice);
+            Assert.Empty(Bank.GetPaySumList(new MiviZo.SearchFilter { DateTo = DateTime.Today.AddDays(-1) }));
+            Assert.Equal(500, Bank.GetReceiveSumList(new MiviZo.SearchFilter { BankID = a }).Single().SumPrice);
+            Assert.Equal(BankDeleteState.Payment | BankDeleteState.Receive | BankDeleteState.Transfer, Bank.Delete(a, true));
+            Assert.Equal(BankDeleteState.Transfer, Bank.CanDelete(b));
+            Assert.Equal(BankDeleteState.SystemBank, Bank.CanDelete(0));
+            Pay.Delete(pay);
+            Assert.Equal(1400, Bank.Get(a).Amount);
+        }
+
+        [Fact]
+        public void Pay_AddEditDeleteList()
+        {
+            NewPeople();
+            int bank = NewBank("ملت", 0);
+            int id = Pay.Insert(new Pay { PersonInfo = new Person(1, ""), Date = Day, Price = 200, Type = 2, BankInfo = new Bank(bank, ""), Desc = "p" });
+            ValdaLor.Code.Utils.DisplayData = new ValdaLor.Code.DisplayInfo(); // the start reads it with hidden SQL
+            Pay.InsertGroup(new System.Collections.Generic.List<Person> { new Person(1, ""), new Person(2, "") }, new Pay { Date = Day.AddDays(2), Price = 50, Type = 1, BankInfo = new Bank(0, ""), Desc = "g" });
+            Pay pay = Pay.Get(id);
+            AssertPerson(pay.PersonInfo);
+            Assert.Equal("بانوان", pay.PersonGroupInfo.Name);
+            Assert.Equal("ملت", pay.BankInfo.Name);
+            pay.Desc = "ویرایش";
+            Pay.Update(pay);
+            Assert.Equal("ویرایش", Pay.Get(id).Desc);
+            Assert.Equal(new[] { id + 2, id + 1, id }, Pay.GetList().Select(p => p.ID));
+            Assert.Equal(new[] { id + 1 }, Pay.GetList(new MiviZo.SearchFilter { PersonID = 1, BankID = 0 }).Select(p => p.ID));
+            Assert.Equal(new[] { id }, Pay.GetList(Day, Day).Select(p => p.ID));
+            Assert.Equal(2, Pay.GetList(new MiviZo.SearchFilter { PersonGroupID = 1, DateFrom = Day.AddDays(1) }).Count);
+            Pay.Delete(id, true);
+            Assert.True(Pay.Get(id).Deleted);
+            Assert.DoesNotContain(Pay.GetList(), p => p.ID == id);
+        }
+
+        [Fact]
+        public void Receive_AddEditDeleteList()
+        {
+            NewPeople();
+            int bank = NewBank("ملت", 0);
+            int id = Receive.Insert(new Receive { PersonInfo = new Person(1, ""), Date = Day, Price = 500, Type = 2, BankInfo = new Bank(bank, ""), Desc = "r" });
+            Receive.Insert(new Receive { PersonInfo = new Person(2, ""), Date = Day.AddDays(1), Price = 300, Type = 1, BankInfo = new Bank(0, ""), Desc = "s" });
+            Receive item = Receive.Get(id);
+            AssertPerson(item.PersonInfo);
+            Assert.Equal("ملت", item.BankInfo.Name);
+            item.Price = 550;
+            Receive.Update(item);
+            Assert.Equal(new[] { 300.0, 550.0 }, Receive.GetList().Select(r => r.Price));
+            Assert.Equal(new[] { 550.0 }, Receive.GetList(new MiviZo.SearchFilter { PersonID = 1, BankID = bank, PersonGroupID = 1 }).Select(r => r.Price));
+            Assert.Equal(new[] { 550.0 }, Receive.GetList(Day, Day).Select(r => r.Price));
+            Receive.Delete(id);
+            Assert.Single(Receive.GetList());
+        }
+
+        [Fact]
+        public void Transfer_AddEditDeleteList()
+        {
+            int a = NewBank("ملت", 0), b = NewBank("ملی", 0);
+            int id = Transfer.Insert(new Transfer { BankInfo1 = new Bank(a, ""), BankInfo2 = new Bank(b, ""), Date = Day, Price = 100, Desc = "t" });
+            Transfer.Insert(new Transfer { BankInfo1 = new Bank(b, ""), BankInfo2 = new Bank(a, ""), Date = Day.AddDays(1), Price = 40, Desc = "u" });
+            Transfer item = Transfer.Get(id);
+            Assert.Equal(new[] { "ملت", "ملی" }, new[] { item.BankInfo1.Name, item.BankInfo2.Name });
+            item.Price = 120;
+            Transfer.Update(item);
+            Assert.Equal(new[] { 40.0, 120.0 }, Transfer.GetList().Select(t => t.Price));
+            Assert.Equal(new[] { 120.0 }, Transfer.GetList(null, null, a, b).Select(t => t.Price));
+            Assert.Equal(new[] { 40.0 }, Transfer.GetList(Day.AddDays(1), null).Select(t => t.Price));
+            Transfer.Delete(id, true);
+            Assert.Null(Transfer.Get(id));
+            Assert.Equal(-40, Bank.GetWithAmount(b).Amount);
+        }
+
         [Fact]
         public void Bank_AddEditDeleteListStatus()
         {
