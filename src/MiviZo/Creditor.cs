@@ -173,11 +173,11 @@ namespace MiviZo
             // The shared MainConnection is opened here and closed before returning. The reader
             // must be closed first.
             Utils.OpenConnection();
-            string Sql = @"SELECT Creditor.* FROM Creditor INNER JOIN Person ON Creditor.PersonID = Person.ID";
-            // The optional filters are appended to the JOIN's ON clause as extra conditions rather
-            // than placed in a WHERE clause.
+            string Sql = "SELECT Creditor.*, Person.GroupID AS PersonGroupID, PersonGroup.Name AS PersonGroupName, Person.FirstName, Person.LastName, Person.Mobile, Person.NationalCode, Person.Code, " +
+                "Person.Sex, Person.Father, Person.ShSh, Person.Tel, Person.Fax, Person.Email, Person.PostalCode, Person.Address FROM (Creditor INNER JOIN Person ON Creditor.PersonID = Person.ID) LEFT JOIN PersonGroup ON Person.GroupID = PersonGroup.ID WHERE {date}";
+            // The optional filters follow the date range in the WHERE clause.
             Sql += !sf.PersonID.HasValue ? "" : string.Format(" AND PersonID = {0}", sf.PersonID);
-            Sql += !sf.PersonGroupID.HasValue ? "" : string.Format(" AND PersonGroupID = {0}", sf.PersonGroupID);
+            Sql += !sf.PersonGroupID.HasValue ? "" : string.Format(" AND Person.GroupID = {0}", sf.PersonGroupID);
             // Debts of deleted members are hidden together with deleted debts.
             Sql += " AND Creditor.Deleted=False AND Person.Deleted=False";
             // Passes Date as the default column and false as the default direction. The
@@ -200,7 +200,8 @@ namespace MiviZo
             Utils.OpenConnection();
             // This lookup does not check Deleted, so a soft-deleted debt can still be read by its
             // ID.
-            string Sql = string.Format("SELECT {0}.* FROM {0} WHERE {0}.{1} = {2}", "Creditor", "ID", id);
+            string Sql = string.Format("SELECT {0}.*, Person.GroupID AS PersonGroupID, PersonGroup.Name AS PersonGroupName, Person.FirstName, Person.LastName, Person.Mobile, Person.NationalCode, Person.Code, " +
+                "Person.Sex, Person.Father, Person.ShSh, Person.Tel, Person.Fax, Person.Email, Person.PostalCode, Person.Address FROM (Creditor INNER JOIN Person ON Creditor.PersonID = Person.ID) LEFT JOIN PersonGroup ON Person.GroupID = PersonGroup.ID WHERE {0}.{1} = {2}", "Creditor", "ID", id);
             OleDbCommand cmd = new OleDbCommand(Sql, DatabaseHelper.MainConnection);
             OleDbDataReader dr = cmd.ExecuteReader();
             if (dr.Read())
@@ -265,7 +266,7 @@ namespace MiviZo
                 state = CanDelete(id);
 
             if (state == DeleteStates.OK)
-                DatabaseHelper.ExecuteCommand(string.Format("UPDATE {0} SET {0}.Deleted = True WHERE {0}.{1} = {2}", "Creditor", "ID", id));
+                DatabaseHelper.ExecuteCommand(string.Format("UPDATE {0} SET Deleted = True WHERE {0}.{1} = {2}", "Creditor", "ID", id));
 
             DatabaseHelper.MainConnection.Close();
             return state;
@@ -290,7 +291,7 @@ namespace MiviZo
             Creditor item = new Creditor((int)dr["ID"], "")
             {
                 PersonGroupInfo = new PersonGroup((int)dr["PersonGroupID"], dr["PersonGroupName"].ToString()),
-                PersonInfo = new Person((int)dr["PersonID"], dr["PersonName"].ToString(), dr["FatherName"].ToString(), dr["CodeMelli"].ToString(), dr["CustomerCode"].ToString(), dr["MembershipCode"].ToString())
+                PersonInfo = new Person((int)dr["PersonID"], dr["FirstName"].ToString(), dr["LastName"].ToString(), dr["Mobile"].ToString(), dr["NationalCode"].ToString(), dr["Code"].ToString())
                 {
                     Sex = dr["Sex"].ToString(),
                     Father = dr["Father"].ToString(),

@@ -84,15 +84,15 @@ namespace MiviZo
             Utils.OpenConnection();
             string s = "";
             s += sf.PersonID == null ? "" : string.Format("AND A.PersonID={0} ", sf.PersonID);
-            s += sf.PersonGroupID == null ? "" : string.Format("AND P.PersonGroupID={0} ", sf.PersonGroupID);
+            s += sf.PersonGroupID == null ? "" : string.Format("AND P.GroupID={0} ", sf.PersonGroupID);
 
-            s += " SELECT A.*, P.Code PersonCode, P.Name PersonName, P.Child PersonChild, P.PersonGroupID PersonPersonGroupID, " +
-                "P.Sex PersonSex, P.Father PersonFather, P.ShSh PersonShSh, P.Tel PersonTel, P.Mobile PersonMobile, P.Fax PersonFax, " +
-                "P.Email PersonEmail, P.PostalCode PersonPostalCode, P.Address PersonAddress, P.[Desc] PersonDesc, " +
-                "U.Name UserName, G.Name PersonGroupName FROM Debtor A " +
-                "INNER JOIN [Person] P ON P.ID = A.PersonID " +
-                "INNER JOIN PersonGroup G ON G.ID=P.PersonGroupID " +
-                "INNER JOIN Users U ON UserInfo = U.[ID] " +
+            s = " SELECT A.*, P.Code AS PersonCode, P.FirstName AS PersonFirstName, P.LastName AS PersonLastName, P.NationalCode AS PersonNationalCode, P.GroupID AS PersonPersonGroupID, " +
+                "P.Sex AS PersonSex, P.Father AS PersonFather, P.ShSh AS PersonShSh, P.Tel AS PersonTel, P.Mobile AS PersonMobile, P.Fax AS PersonFax, " +
+                "P.Email AS PersonEmail, P.PostalCode AS PersonPostalCode, P.Address AS PersonAddress, P.[Desc] AS PersonDesc, " +
+                "U.Name AS UserName, G.Name AS PersonGroupName FROM ((Debtor AS A " +
+                "INNER JOIN [Person] AS P ON P.ID = A.PersonID) " +
+                "INNER JOIN PersonGroup AS G ON G.ID=P.GroupID) " +
+                "INNER JOIN users AS U ON A.UserID = U.[ID] WHERE 1=1 AND {date} " + s +
                 AttendanceBatch.BuildOrderBy("Date", false, sf);
             // The date range in sf is applied to the Date column by GetDateCmd; a null bound
             // leaves that side open.
@@ -109,12 +109,12 @@ namespace MiviZo
         {
             Debtor ret = null;
             Utils.OpenConnection();
-            string sql = String.Format("SELECT A.*, P.Code PersonCode, P.Name PersonName, P.Child PersonChild, P.PersonGroupID PersonPersonGroupID, P.Sex PersonSex, " +
-                "P.Father PersonFather, P.ShSh PersonShSh, P.Tel PersonTel, P.Mobile PersonMobile, P.Fax PersonFax, P.Email PersonEmail, P.PostalCode PersonPostalCode, " +
-                "P.Address PersonAddress, P.[Desc] PersonDesc, U.Name UserName, G.Name PersonGroupName FROM {0} A " +
-                "INNER JOIN [Person] P ON P.ID = A.PersonID " +
-                "INNER JOIN PersonGroup G ON G.ID=P.PersonGroupID " +
-                "INNER JOIN Users U ON UserInfo = U.[ID] " +
+            string sql = String.Format("SELECT A.*, P.Code AS PersonCode, P.FirstName AS PersonFirstName, P.LastName AS PersonLastName, P.NationalCode AS PersonNationalCode, P.GroupID AS PersonPersonGroupID, P.Sex AS PersonSex, " +
+                "P.Father AS PersonFather, P.ShSh AS PersonShSh, P.Tel AS PersonTel, P.Mobile AS PersonMobile, P.Fax AS PersonFax, P.Email AS PersonEmail, P.PostalCode AS PersonPostalCode, " +
+                "P.Address AS PersonAddress, P.[Desc] AS PersonDesc, U.Name AS UserName, G.Name AS PersonGroupName FROM (({0} AS A " +
+                "INNER JOIN [Person] AS P ON P.ID = A.PersonID) " +
+                "INNER JOIN PersonGroup AS G ON G.ID=P.GroupID) " +
+                "INNER JOIN users AS U ON A.UserID = U.[ID] " +
                 "WHERE A.{1}={2} ", "Debtor", "ID", id);
 
             OleDbCommand cmd = new OleDbCommand(sql, DatabaseHelper.MainConnection);
@@ -190,7 +190,7 @@ namespace MiviZo
             if (check) result = CanDelete(id);
             if (result == DeleteStates.OK)
             {
-                DatabaseHelper.ExecuteCommand(String.Format("DELETE {0} FROM {0} WHERE [{1}]={2}",
+                DatabaseHelper.ExecuteCommand(String.Format("DELETE FROM {0} WHERE [{1}]={2}",
                     "Debtor", "ID", id));
             }
             DatabaseHelper.MainConnection.Close();
@@ -208,8 +208,8 @@ namespace MiviZo
             // Name and the user's name are filled with empty strings. The direct casts throw if
             // ID, Date, Price, Deleted, RegTime, EditTime or UserID is DBNull.
             Debtor item = new Debtor((int)dr["ID"], "") { PersonGroupInfo = new PersonGroup((int)dr["PersonPersonGroupID"], dr["PersonGroupName"].ToString()),
-                PersonInfo = new Person(((int)dr["PersonID"]), dr["PersonName"].ToString(), dr["PersonCode"].ToString(), dr["PersonMobile"].ToString(),
-                    dr["PersonChild"].ToString(), dr["PersonPersonGroupID"].ToString())
+                PersonInfo = new Person(((int)dr["PersonID"]), dr["PersonFirstName"].ToString(), dr["PersonLastName"].ToString(), dr["PersonMobile"].ToString(),
+                    dr["PersonNationalCode"].ToString(), dr["PersonCode"].ToString())
                 {
                     Sex = dr["PersonSex"].ToString(), Father = dr["PersonFather"].ToString(), ShSh = dr["PersonShSh"].ToString(),
                     Tel = dr["PersonTel"].ToString(), Mobile = dr["PersonMobile"].ToString(), Fax = dr["PersonFax"].ToString(), Email = dr["PersonEmail"].ToString(),

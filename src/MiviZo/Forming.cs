@@ -135,11 +135,11 @@ namespace MiviZo
             var theList = new List<Forming>();
             ValdaLor.Code.Utils.OpenConnection();
 
-            string cmdText = "SELECT Forming.* FROM Forming WHERE (1=1)";
+            string cmdText = "SELECT Forming.*, Class.Name AS ClassName FROM Forming LEFT JOIN Class ON Forming.ClassID = Class.ID WHERE (1=1) AND {date}";
             // A null ClassID adds no class condition. The (1=1) lets every optional condition
             // begin with AND.
             cmdText += sf.ClassID == null ? "" : string.Format(" AND (ClassID = {0})", sf.ClassID);
-            cmdText += " AND (Deleted = False)";
+            cmdText += " AND (Forming.Deleted = False)";
             // Date and false are handed over as the fallback sort column and direction. The ORDER
             // BY is appended after every WHERE condition, so any new condition must be added above
             // this line.
@@ -165,7 +165,7 @@ namespace MiviZo
             Forming theForming = null;
             ValdaLor.Code.Utils.OpenConnection();
 
-            string cmdText = "SELECT Forming.*  FROM Forming WHERE ID = " + id.ToString();
+            string cmdText = "SELECT Forming.*, Class.Name AS ClassName FROM Forming LEFT JOIN Class ON Forming.ClassID = Class.ID WHERE Forming.ID = " + id.ToString();
             var Cmd = new OleDbCommand(cmdText, App.Database.DatabaseHelper.MainConnection);
             var Reader = Cmd.ExecuteReader();
             // Only the first matching row is read. The result is null when no row has this ID.

@@ -113,6 +113,61 @@ namespace MiviZo.Tests
         }
 
         [Fact]
+        public void Debtor_AddEditDeleteList()
+        {
+            NewPeople();
+            int id = Debtor.Insert(new Debtor(0, "") { PersonInfo = new Person(1, ""), Date = Day, Price = 3, Desc = "d" });
+            Debtor.InsertGroup(new System.Collections.Generic.List<Person> { new Person(1, ""), new Person(2, "") }, new Debtor(0, "") { Date = Day.AddDays(1), Price = 5, Desc = "g" });
+            Debtor item = Debtor.Get(id);
+            AssertPerson(item.PersonInfo);
+            Assert.Equal("بانوان", item.PersonGroupInfo.Name);
+            item.Price = 4;
+            Debtor.Update(item);
+            Assert.Equal(new[] { 5.0, 5.0, 4.0 }, Debtor.GetList().Select(d => d.Price));
+            Assert.Equal(new[] { 5.0, 4.0 }, Debtor.GetList(new MiviZo.SearchFilter { PersonID = 1, PersonGroupID = 1 }).Select(d => d.Price));
+            Assert.Equal(new[] { 4.0 }, Debtor.GetList(Day, Day).Select(d => d.Price));
+            Debtor.Delete(id, true);
+            Assert.Null(Debtor.Get(id));
+        }
+
+        [Fact]
+        public void Creditor_AddEditDeleteList()
+        {
+            NewPeople();
+            int id = Creditor.Insert(new Creditor(0, "") { PersonInfo = new Person(1, ""), Date = Day, Price = 300, Desc = "c" });
+            Creditor.InsertGroup(new System.Collections.Generic.List<Person> { new Person(2, "") }, new Creditor(0, "") { Date = Day.AddDays(1), Price = 100, Desc = "g" });
+            Creditor item = Creditor.Get(id);
+            AssertPerson(item.PersonInfo);
+            Assert.Equal("بانوان", item.PersonGroupInfo.Name);
+            item.Desc = "ویرایش";
+            Creditor.Update(item);
+            Assert.Equal("ویرایش", Creditor.Get(id).Desc);
+            Assert.Equal(new[] { 100.0, 300.0 }, Creditor.GetList().Select(c => c.Price));
+            Assert.Equal(new[] { 300.0 }, Creditor.GetList(new MiviZo.SearchFilter { PersonID = 1, PersonGroupID = 1 }).Select(c => c.Price));
+            Assert.Equal(new[] { 100.0 }, Creditor.GetList(Day.AddDays(1), null).Select(c => c.Price));
+            Creditor.Delete(id, true);
+            Assert.True(Creditor.Get(id).Deleted);
+            Assert.Single(Creditor.GetList());
+        }
+
+        [Fact]
+        public void Forming_AddEditDeleteList()
+        {
+            Execute("INSERT INTO Class (ID, Name) VALUES (1, 'شنا')");
+            int id = Forming.Insert(new Forming(0, "") { ClassInfo = new Class(1, ""), Date = Day, Desc = "f" });
+            Forming.Insert(new Forming(0, "") { ClassInfo = new Class(1, ""), Date = Day.AddDays(7), Desc = "g" });
+            Forming item = Forming.Get(id);
+            Assert.Equal("شنا", item.ClassInfo.Name);
+            item.Desc = "ویرایش";
+            Forming.Update(item);
+            Assert.Equal("ویرایش", Forming.Get(id).Desc);
+            Assert.Equal(new[] { "g", "ویرایش" }, Forming.GetList(null, null, 1).Select(f => f.Desc));
+            Assert.Equal(new[] { "ویرایش" }, Forming.GetList(Day, Day).Select(f => f.Desc));
+            Forming.Delete(id, true);
+            Assert.Null(Forming.Get(id));
+        }
+
+        [Fact]
         public void Bank_AddEditDeleteListStatus()
         {
             int id = NewBank("ملت", 1000);
