@@ -50,12 +50,12 @@ namespace MiviZo
             {
                 where += groupID != null ? " and FIN_TYPE_ID = " + groupID + " " : "";
                 where += personID != null ? " and PERSON_ID = " + personID + " " : "";
-                sql = string.Format("select DATE_, AMOUNT1 as AMOUNT from {0} where LEVEL_TYPE = 0 and TABLE_KEY <> 'CROSSTAB_FF_AccountReceivable_List' and 1=1 {1}", tbl[finType], where);
+                sql = string.Format("select DATE_, AMOUNT1 as AMOUNT from {0} where LEVEL_TYPE = 0 and TABLE_KEY <> 'CROSSTAB_FF_AccountReceivable_List' and 1=1 AND {{date}} {1}", tbl[finType], where);
             }
             else
             {
                 where += typeID != null ? " and TYPE_FIN = 0 and " + tbl[finType] + ".TYPE_ID = " + typeID + " " : "";
-                sql = string.Format("select DATE_, AMOUNT from {0} where LEVEL_TYPE = 0 {1}", tbl[finType], where);
+                sql = string.Format("select DATE_, AMOUNT from {0} where LEVEL_TYPE = 0 AND {{date}} {1}", tbl[finType], where);
             }
 
             // The date range is applied to the qualified DATE_ column of the chosen table.

@@ -168,6 +168,16 @@ namespace MiviZo.Tests
         }
 
         [Fact]
+        public void FinanceChart_SeriesByMonth()
+        {
+            Execute("INSERT INTO CROSSTAB_BL_Bank_List (DATE_, AMOUNT1, LEVEL_TYPE, TABLE_KEY, BANK_ID) VALUES ('2024-03-10 00:00', 10, 0, 'x', 1), ('2024-03-12 00:00', 5, 0, 'x', 1), " +
+                "('2024-04-01 00:00', 7, 0, 'x', 1), ('2024-04-02 00:00', 100, 0, 'x', 2), ('2024-05-01 00:00', 9, 0, 'x', 1), ('2024-03-11 00:00', 50, 1, 'x', 1)");
+            var series = FinanceChart.GetList(Day, new DateTime(2024, 4, 30), 0, 1, 1, null, null, null);
+            Assert.Equal(new[] { 15.0, 7.0 }, series.Select(c => c.amount));
+            Assert.Equal(new[] { "اسفند", "فروردین" }, series.Select(c => c.text));
+        }
+
+        [Fact]
         public void Bank_AddEditDeleteListStatus()
         {
             int id = NewBank("ملت", 1000);
