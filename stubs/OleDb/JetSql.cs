@@ -23,6 +23,7 @@ namespace System.Data.OleDb
                     SqliteFunction.RegisterFunction(typeof(JetNowFunction));
                     SqliteFunction.RegisterFunction(typeof(JetDateFunction));
                     SqliteFunction.RegisterFunction(typeof(JetDateAddFunction));
+                    SqliteFunction.RegisterFunction(typeof(JetNzFunction));
                     functionsRegistered = true;
                 }
             }
@@ -89,7 +90,8 @@ namespace System.Data.OleDb
 
         /// <summary>
         /// Jet binds parameters by position: every "@name" outside string literals and [brackets]
-        /// becomes "?", each one taking the next parameter in the order they were added.
+        /// becomes "?", each one taking the next parameter in the order they were added. Jet's "&"
+        /// joins texts: it becomes SQLite's "||".
         /// </summary>
         public static string RewritePlaceholders(string text)
         {
@@ -121,6 +123,12 @@ namespace System.Data.OleDb
                         i++;
                     }
                     sql.Append('?');
+                }
+                else if (c == '&')
+                {
+                    // Jet's string concatenation.
+                    sql.Append("||");
+                    i++;
                 }
                 else
                 {
