@@ -257,21 +257,21 @@ namespace MiviZo
 
             // The inner joins drop any class whose sport or coach row is missing, even though Read
             // accepts a null CoachID.
-            string query = "SELECT C.*, S.Name AS SportName, P.Name AS CoachName, P.Sex FROM Class C INNER JOIN Sport S ON C.SportID = S.ID INNER JOIN Person P ON C.CoachID = P.ID WHERE ";
+            string query = "SELECT C.*, S.Name AS SportName, P.LastName AS CoachName, P.Sex FROM (Class C INNER JOIN Sports S ON C.SportID = S.ID) INNER JOIN Person P ON C.CoachID = P.ID WHERE True";
             // The status filter is applied only when Status has a value. A null Status lists both
             // active and inactive classes. The "C." prefix keeps the column from being ambiguous
             // with the joined tables.
             query += !sf.Status.HasValue ? "" : string.Format(" AND {0}Status = {1} ", "C.", sf.Status);
             query += !sf.SportID.HasValue ? "" : string.Format(" AND SportID = {0} ", sf.SportID);
-            query += " AND Deleted = 0 "; // در نتایج جستجو کلاس های حذف شده نمایش داده نشوند
+            query += " AND C.Deleted = 0 "; // در نتایج جستجو کلاس های حذف شده نمایش داده نشوند
             // Only classes without a FinishDate are listed, so a finished class never appears here
             // even when it is active.
-            query += " AND FinishDate IS NULL ";
+            query += " AND FinishDate IS NULL AND {date} ";
             // When the filter carries no sort, this falls back to the class name.
             query += AttendanceBatch.BuildOrderBy("C.Name", false, sf);
             // The date range is applied to RegTime. A null bound leaves that side of the range
             // open.
-            OleDbCommand cmd = Utils.GetDateCmd(query, "RegTime", sf.DateFrom, sf.DateTo);
+            OleDbCommand cmd = Utils.GetDateCmd(query, "C.RegTime", sf.DateFrom, sf.DateTo);
             OleDbDataReader dr = cmd.ExecuteReader();
             while (dr.Read())
             {
@@ -292,7 +292,7 @@ namespace MiviZo
             // Get returns null when no row matches or when the class is marked deleted. The
             // connection is closed only if this call opened it, so Get can run inside another open
             // operation.
-            string query = "SELECT C.*, S.Name AS SportName, P.Name AS CoachName, P.Sex FROM Class C INNER JOIN Sport S ON C.SportID = S.ID INNER JOIN Person P ON C.CoachID = P.ID WHERE C.ID=" + id.ToString() + " AND Deleted = 0";
+            string query = "SELECT C.*, S.Name AS SportName, P.LastName AS CoachName, P.Sex FROM (Class C INNER JOIN Sports S ON C.SportID = S.ID) INNER JOIN Person P ON C.CoachID = P.ID WHERE C.ID=" + id.ToString() + " AND C.Deleted = 0";
             OleDbCommand cmd = new OleDbCommand(query, DatabaseHelper.MainConnection);
             OleDbDataReader dr = cmd.ExecuteReader();
             if (dr.Read())
@@ -378,6 +378,9 @@ namespace MiviZo
             // end.
             List<PersonClass> plist = PersonClass.GetList(classID);
             Utils.OpenConnection();
+            // This matches through the enrolments of the class, so it runs before the loop below
+            // deletes them.
+            DatabaseHelper.ExecuteCommand("DELETE FROM WeeklySessions WHERE PersonClassID IN (SELECT ID FROM PersonClasses WHERE ClassID=" + classID.ToString() + ")");
             foreach (PersonClass pc in plist)
             {
                 // Discounts are deleted before their invoices because they are selected through
@@ -390,22 +393,18 @@ namespace MiviZo
                 if (pc.ValidateType == ValidateTypes.PermanentTime)
                 {
                     // The subquery reads the enrolment's own Sessions value, so this update has to
-                    // run before the PersonClass row is deleted on the following lines. For
+                    // run before the PersonClasses row is deleted on the following lines. For
                     // example, a balance of 20 and an enrolment of 8 sessions leaves 12. Only a
                     // person not marked deleted is updated.
-                    string updatequery = "UPDATE Person SET BalanceSessions = BalanceSessions - (SELECT Sessions FROM PersonClass WHERE ID = " + pc.ID.ToString() + ") WHERE ID = @personID AND Deleted = @deleted";
+                    string updatequery = "UPDATE Person SET BalanceSessions = BalanceSessions - (SELECT SumSessions FROM PersonClasses WHERE ID = " + pc.ID.ToString() + ") WHERE ID = @personID AND Deleted = @deleted";
                     OleDbCommand updatecmd = new OleDbCommand(updatequery, DatabaseHelper.MainConnection);
                     updatecmd.Parameters.AddWithValue("@personID", pc.PersonInfo.ID.ToString());
                     updatecmd.Parameters.AddWithValue("@deleted", "0");
                     updatecmd.ExecuteNonQuery();
                 }
-                DatabaseHelper.ExecuteCommand("DELETE FROM PersonClass WHERE ID=" + pc.ID.ToString());
+                DatabaseHelper.ExecuteCommand("DELETE FROM PersonClasses WHERE ID=" + pc.ID.ToString());
             }
-            
-            // This matches through the PersonClass rows of the class. Each enrolment returned by
-            // PersonClass.GetList has already been deleted by the loop above, so only rows still
-            // linked to the class are matched here.
-            DatabaseHelper.ExecuteCommand("DELETE FROM WeeklySessions WHERE PersonClassID IN (SELECT ID FROM PersonClass WHERE ClassID=" + classID.ToString() + ")");
+
             // Stock rows, roles and the class row itself are removed last, after everything that
             // refers to the class through its enrolments.
             DatabaseHelper.ExecuteCommand("DELETE FROM Mojodi WHERE ClassID=" + classID.ToString());
@@ -517,9 +516,9 @@ namespace MiviZo
 
             // This lists all active, not deleted classes for invoice generation, without the
             // FinishDate filter or sorting used by GetList.
-            string query = "SELECT C.*, S.Name AS SportName,P.Name AS CoachName,P.Sex FROM Class C INNER JOIN Sport S ON C.SportID = S.ID INNER JOIN Person P ON C.CoachID = P.ID WHERE ";
+            string query = "SELECT C.*, S.Name AS SportName,P.LastName AS CoachName,P.Sex FROM (Class C INNER JOIN Sports S ON C.SportID = S.ID) INNER JOIN Person P ON C.CoachID = P.ID WHERE ";
             query += " C.Status = True";
-            query += " AND Deleted = 0 ";
+            query += " AND C.Deleted = 0 ";
             OleDbCommand cmd = Utils.GetDateCmd(query, "RegTime", null, null);
             OleDbDataReader dr = cmd.ExecuteReader();
             while (dr.Read())

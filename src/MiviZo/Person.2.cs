@@ -25,10 +25,10 @@ namespace MiviZo
             // PersonID is a nullable int, so appending it to the text can only add digits.
             sql += !sf.PersonID.HasValue ? "" :
                 "(PersonID=" + sf.PersonID + ") and ";
-            // The {0} placeholder is filled by GetDateCmd with the CreateDate range condition, so
+            // The {date} placeholder is filled by GetDateCmd with the CreateDate range condition, so
             // it must stay the last part of the where clause.
-            sql += @"[Type]<>'خروج' and {0}";
-            sql += AttendanceBatch.BuildOrderBy(@" order by sum(Price) desc", true, sf);
+            sql += @"[Type]<>'خروج' AND {date}";
+            sql += " group by PersonID" + AttendanceBatch.BuildOrderBy("sum(Price)", false, sf);
 
             OleDbCommand cmd = Utils.GetDateCmd(sql, "CreateDate", sf.DateFrom, sf.DateTo);
 
@@ -37,8 +37,8 @@ namespace MiviZo
             while (reader.Read())
                 list.Add(
                     new Person(
-                        (int)reader["ID"],
-                        reader["LastName"].ToString())
+                        (int)reader["PersonID"],
+                        reader["PersonID"].ToString())
                     { SumPrice = (double)reader["SumPrice"] });
             // The reader is left open when the connection is closed, and closing the connection
             // also ends the reader.
@@ -52,22 +52,22 @@ namespace MiviZo
             List<Person> list = new List<Person>();
 
             Utils.OpenConnection();
-            string sql = @"select PersonID,sum(Price) as SumPrice from ServiceDetail
+            string sql = @"select PersonID,sum(Price) as SumPrice from Service
                                 where ";
             sql += !sf.PersonID.HasValue ? "" :
                 "(PersonID=" + sf.PersonID + ") and ";
-            sql += @" {0}";
-            sql += AttendanceBatch.BuildOrderBy(@" order by sum(Price) desc", true, sf);
+            sql += @" True AND {date}";
+            sql += " group by PersonID" + AttendanceBatch.BuildOrderBy("sum(Price)", false, sf);
 
-            OleDbCommand cmd = Utils.GetDateCmd(sql, "CreateDate", sf.DateFrom, sf.DateTo);
+            OleDbCommand cmd = Utils.GetDateCmd(sql, "Date", sf.DateFrom, sf.DateTo);
 
             OleDbDataReader reader = cmd.ExecuteReader();
 
             while (reader.Read())
                 list.Add(
                     new Person(
-                        (int)reader["ID"],
-                        reader["LastName"].ToString())
+                        (int)reader["PersonID"],
+                        reader["PersonID"].ToString())
                     { SumPrice = (double)reader["SumPrice"] });
             DatabaseHelper.MainConnection.Close();
 
@@ -133,7 +133,7 @@ namespace MiviZo
             Person item = null;
 
             Utils.OpenConnection();
-            string sql = @"select * from Person
+            string sql = ListQuery + @"
                                 where ID=" + id.ToString();
             OleDbCommand cmd = new OleDbCommand(sql, DatabaseHelper.MainConnection);
             OleDbDataReader reader = cmd.ExecuteReader();
@@ -171,9 +171,9 @@ namespace MiviZo
             // Coaches and members use separate code patterns, and any type other than coach gets
             // the member pattern.
             if (type == SoftConst.PERSON_TYPE_COACH)
-                item = DatabaseHelper.GetNextFactorNumber("Person", "ID", "Code", "CreateDate", ValdaLor.Classes.Constants.FactorPatterns.Coach);
+                item = DatabaseHelper.GetNextFactorNumber("Person", "ID", "RegTime", "Code", ValdaLor.Classes.Constants.FactorPatterns.Coach);
             else
-                item = DatabaseHelper.GetNextFactorNumber("Person", "ID", "Code", "CreateDate", ValdaLor.Classes.Constants.FactorPatterns.Member);
+                item = DatabaseHelper.GetNextFactorNumber("Person", "ID", "RegTime", "Code", ValdaLor.Classes.Constants.FactorPatterns.Member);
 
             DatabaseHelper.MainConnection.Close();
             return item;
@@ -183,10 +183,10 @@ namespace MiviZo
         {
             Utils.OpenConnection();
 
-            // This always writes State=1; calling it again on the same person changes nothing.
+            // Flips Status, so calling it twice restores the original state.
             DatabaseHelper.ExecuteCommand(string.Format(@"UPDATE [{0}] SET
                                     [{1}]={2} WHERE [{3}]={4}",
-                    "Person", "State", 1, "ID", id));
+                    "Person", "Status", "NOT [Status]", "ID", id));
             DatabaseHelper.MainConnection.Close();
         }
 
@@ -318,14 +318,14 @@ namespace MiviZo
 
             if (flag == PersonDeleteState.OK)
             {
-                // Only the fund, service and, for Club, attendance rows are deleted here; no
-                // statement on this path removes the Person row itself.
+                // The fund, service and, for Club, attendance rows are deleted with the person.
                 DatabaseHelper.ExecuteCommand("DELETE FROM [FundDetail] WHERE [PersonID]=" + id.ToString());
-                DatabaseHelper.ExecuteCommand("DELETE FROM [ServiceDetail] WHERE [PersonID]=" + id.ToString());
+                DatabaseHelper.ExecuteCommand("DELETE FROM [Service] WHERE [PersonID]=" + id.ToString());
                 // Attendance rows are only removed when the software group is Club; in other
                 // groups they are left in place.
                 if (ClubConfiguration.SelectedSoftwareGroup == ValdaLor.Classes.Constants.SoftwareGroups.Club)
                     DatabaseHelper.ExecuteCommand("DELETE FROM [Attendance] WHERE [PersonID]=" + id.ToString());
+                DatabaseHelper.ExecuteCommand("DELETE FROM [Person] WHERE [ID]=" + id.ToString());
             }
 
             DatabaseHelper.MainConnection.Close();

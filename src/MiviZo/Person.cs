@@ -52,6 +52,7 @@ namespace MiviZo
         private bool present;
         private static ExcelData Person_ExcelData;
         private static string exportTitle;
+        private const string ListQuery = "SELECT * FROM (SELECT Person.*, PersonGroup.Name AS GroupName FROM Person LEFT JOIN PersonGroup ON Person.GroupID = PersonGroup.ID) AS Persons2";
 
         public int ID
         {
@@ -438,9 +439,9 @@ namespace MiviZo
         {
             List<Person> pList = new List<Person>();
             Utils.OpenConnection();
-            string Select_Query = "SELECT * FROM Persons2";
+            string Select_Query = ListQuery;
             if (sf.PersonGroupID != null)
-                Select_Query += " WHERE PersonGroupID=" + sf.PersonGroupID.ToString();
+                Select_Query += " WHERE GroupID=" + sf.PersonGroupID.ToString();
 
             // This runs after the group filter because its WHERE/AND choice depends on whether
             // PersonGroupID was set.
@@ -459,14 +460,14 @@ namespace MiviZo
                 // This compares against the bare base query to tell whether any earlier clause was
                 // added. Editing the base text or the order of the filters above changes which
                 // keyword is picked here.
-                Select_Query += Select_Query == "SELECT * FROM Persons2" ? " WHERE " : " AND ";
+                Select_Query += Select_Query == ListQuery ? " WHERE " : " AND ";
                 // A nullable bool's ToString gives "True" or "False", and that text goes straight
                 // into the query.
                 Select_Query += "Status=" + sf.Status.ToString();
             }
 
             Select_Query += AttendanceBatch.BuildOrderBy(
-                "SELECT * FROM Persons2",
+                "ID",
             true, sf);
 
             OleDbCommand cmd1 = new OleDbCommand(Select_Query, DatabaseHelper.MainConnection);
@@ -540,11 +541,10 @@ namespace MiviZo
         {
             List<Person> pList = new List<Person>();
             Utils.OpenConnection();
-            string Select_Query = "SELECT * FROM Persons2";
+            string Select_Query = ListQuery + " WHERE True";
             Select_Query += type == Prompts._Person_Type_All ? "" :
                " AND Type='" + (type ?? "").Replace("'", "''") + "'";
-            Select_Query += " AND ID NOT IN (SELECT PersonID FROM Members WHERE ModeID=" + classID.ToString() + ")";
-            Select_Query += ")";
+            Select_Query += " AND ID NOT IN (SELECT MemberID FROM PersonClasses WHERE ClassID=" + classID.ToString() + ")";
             Select_Query = Select_Query ?? "";
 
             OleDbCommand cmd1 = new OleDbCommand(Select_Query, DatabaseHelper.MainConnection);

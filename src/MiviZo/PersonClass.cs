@@ -108,12 +108,11 @@ namespace MiviZo
 			// A null ClassID or MemberID adds no condition, so GetList() returns every enrolment.
 			sql += sf.ClassID == null ? "" : string.Format(" and ClassID={0}", sf.ClassID);
             sql += sf.MemberID == null ? "" : string.Format(" and MemberID={0}", sf.MemberID);
-			// The base order is DisplayOrder, then newest registration first. Ordering from the
-			// filter is appended after it.
-			sql += " order by PersonClasses.DisplayOrder,PersonClasses.RegTime desc";
-            sql += PersonPresenceMaintenance.AttendanceBatch.BuildOrderBy("PersonClasses", false, sf);
+			// The base order is DisplayOrder, then newest registration first, unless the filter
+			// names another sort.
+            sql += PersonPresenceMaintenance.AttendanceBatch.BuildOrderBy("PersonClasses.DisplayOrder,PersonClasses.RegTime", false, sf);
 
-			OleDbCommand cmd = Utils.GetDateCmdWithFunc(sql, "Date([PersonClasses.RegTime])", sf.DateFrom, sf.DateTo);
+			OleDbCommand cmd = Utils.GetDateCmd(sql, "PersonClasses.RegTime", sf.DateFrom, sf.DateTo);
             OleDbDataReader dr = cmd.ExecuteReader();
 			while (dr.Read())
 			{
@@ -333,7 +332,7 @@ namespace MiviZo
         }
 
         /// <summary>
-        /// Removes an enrolment's dependent rows. The enrolment must exist, because its member and
+        /// Removes an enrolment and its dependent rows. The enrolment must exist, because its member and
         /// class IDs are read from the loaded record. Instalments and transfers are matched by the
         /// enrolment ID together with transaction type 501.
         /// </summary>
@@ -370,6 +369,8 @@ namespace MiviZo
 
             // حذف سند های مالی مالی مربوط به پرداخت پشت سری
             App.Database.DatabaseHelper.ExecuteCommand("delete from BankOpLog where PersonClassID=" + pcID.ToString());
+
+            App.Database.DatabaseHelper.ExecuteCommand("delete from PersonClasses where ID=" + pcID.ToString());
 
             ComboHelpers.ControlHelpers.CloseIfOpened(state);
         }
@@ -446,7 +447,7 @@ namespace MiviZo
 		{
 			PersonClass pcls = new PersonClass((int)dr["ID"], "")
 			{
-				PersonInfo = new Person((int)dr["MemberID"], dr["LastName"].ToString(), dr["FirstName"].ToString(), "",
+				PersonInfo = new Person((int)dr["MemberID"], dr["FirstName"].ToString(), dr["LastName"].ToString(), "",
 							dr["PPrice"].ToString(), dr["RegShNo"].ToString())
 				{
 					Sex = dr["Sex"].ToString(),
@@ -510,6 +511,8 @@ namespace MiviZo
 				new DBQueryField("MemberID", item.PersonInfo.ID, DBDataType.Integer),
 				new DBQueryField("ClassID", item.ClassInfo.ID, DBDataType.Integer),
 				new DBQueryField("ValidateType", item.ValidateType, DBDataType.Integer),
+				new DBQueryField("FirstStartDate", item.FirstStartDate, DBDataType.Date),
+				new DBQueryField("LastStartDate", item.LastStartDate, DBDataType.Date),
 				new DBQueryField("EditTime", DateTime.Now, DBDataType.Now),
 				new DBQueryField("EditUserID", ValdaLor.Classes.User.CurrentUser.ID, DBDataType.Integer)
 			};
@@ -517,7 +520,7 @@ namespace MiviZo
 		}
 
 		/// <summary>
-		/// Loads at most 240 enrolments of one class, ordered by DisplayOrder and then ID, with
+		/// Loads the enrolments of one class, ordered by DisplayOrder and then ID, with
 		/// only the fields needed for recomputation.
 		/// </summary>
 		public static List<PersonClass> GetList_240(int classID)
@@ -529,7 +532,6 @@ namespace MiviZo
             string sql = ClassesPackage.ClassPackageQueryProvider.QUERY;
             sql += " where PersonClasses.ClassID=" + classID.ToString();
             sql += " order by PersonClasses.DisplayOrder,PersonClasses.ID";
-            sql += " offset 0 rows fetch next 240 rows only";
             OleDbCommand cmd = ValdaLor.Code.Utils.GetDateCmd(sql, "PersonClasses.RegTime", null, null);
             OleDbDataReader dr = cmd.ExecuteReader();
             while (dr.Read())
@@ -579,7 +581,7 @@ namespace MiviZo
             dr.Read();
             // Count, earliest start, latest start and latest finish all come from the same set of
             // counted sessions.
-            double count = (double)dr[0];
+            double count = (int)dr[0];
             DateTime firstdate = (DateTime)dr["minDate"];
             DateTime lastdate = (DateTime)dr["maxDate"];
             DateTime? lastFinish = dr["maxfinish"] == DBNull.Value? default(DateTime?): (DateTime?)dr["maxfinish"];
@@ -658,7 +660,7 @@ namespace MiviZo
         {
             PersonClass pcls = new PersonClass((int)dr["ID"], "")
             {
-                PersonInfo = new Person((int)dr["MemberID"], dr["LastName"].ToString(), dr["FirstName"].ToString(), "", "", dr["RegShNo"].ToString()),
+                PersonInfo = new Person((int)dr["MemberID"], dr["FirstName"].ToString(), dr["LastName"].ToString(), "", "", dr["RegShNo"].ToString()),
                 ClassInfo = new Class((int)dr["ClassID"], dr["cName"].ToString())
                 {
                     CreditType = dr["cbDiscount"].ToString(),
@@ -698,6 +700,8 @@ namespace MiviZo
 				new DBQueryField("SumUsedSessions", item.SumUsedSessions, DBDataType.Double),
 				new DBQueryField("SumRemainSessions", item.SumRemainSessions, DBDataType.Double),
 				new DBQueryField("ValidateType", item.ValidateType, DBDataType.Integer),
+				new DBQueryField("FirstStartDate", item.FirstStartDate, DBDataType.Date),
+				new DBQueryField("LastStartDate", item.LastStartDate, DBDataType.Date),
 				new DBQueryField("LastFinishDate", item.LastFinishDate==null? DBNull.Value: (object)item.LastFinishDate, DBDataType.Date)
 			};
             if (!withID)

@@ -133,7 +133,7 @@ namespace MiviZo
 
             string sql = "SELECT * FROM Reminder WHERE 1 = 1 ";
             sql += !sf.PersonID.HasValue ? "" : String.Format(" AND PersonID = {0} ", sf.PersonID);
-            sql += " AND Deleted = @Deleted ";
+            sql += " AND Deleted = False AND {date} ";
             sql += AttendanceBatch.BuildOrderBy("Date", false, sf);
 
             // OLE DB binds parameters by position, not by name, so any parameter this command adds

@@ -13,6 +13,14 @@ namespace MiviZo
 {
     public class Service : IEntity
     {
+        /// <summary>
+        /// A service with its type, person, the person's group and the bank; the conditions follow
+        /// with " and ".
+        /// </summary>
+        private const string ListQuery = "select *,s.ID as ID, pg.ID as PersonGroupID, st.ID as ServiceTypeID, p.ID as PersonID, st.Name as ServiceTypeName, pg.Name as PersonGroupName"
+            + " from (((Service s inner join ServiceType st on s.ServiceTypeID = st.ID) inner join Person p on s.PersonID = p.ID)"
+            + " inner join PersonGroup pg on p.GroupID = pg.ID) left join Banks b on s.BankID = b.BankID where True";
+
         public int ID { get; set; }
         public string Name { get; set; }
 
@@ -76,7 +84,7 @@ namespace MiviZo
 
             Utils.OpenConnection();
 
-            string sql = "select *,s.ID as ID, pg.ID as PersonGroupID, st.ID as ServiceTypeID, p.ID as PersonID";
+            string sql = ListQuery + " AND {date}";
 
             // Each optional filter adds an extra "and" clause only when its ID has a value; a null
             // filter adds nothing.
@@ -84,11 +92,9 @@ namespace MiviZo
 
             sql += !sf.PersonID.HasValue ? "" : string.Format(" and p.ID={0}", sf.PersonID);
 
-            sql += !sf.BankID.HasValue ? "" : string.Format(" and b.ID={0}", sf.BankID);
+            sql += !sf.BankID.HasValue ? "" : string.Format(" and b.BankID={0}", sf.BankID);
 
             sql += !sf.PersonGroupID.HasValue ? "" : string.Format(" and pg.ID={0}", sf.PersonGroupID);
-
-            sql += " order by ";
 
             // The ORDER BY defaults to the Date column, descending, unless the filter names
             // another sort.
@@ -96,7 +102,7 @@ namespace MiviZo
 
             // The date range is applied by this helper on the Date column; null bounds are passed
             // through as they are.
-            OleDbCommand objCmd = Utils.GetDateCmd(sql, "Date", sf.DateFrom, sf.DateTo);
+            OleDbCommand objCmd = Utils.GetDateCmd(sql, "s.Date", sf.DateFrom, sf.DateTo);
 
             OleDbDataReader objDataReader = objCmd.ExecuteReader();
             while (objDataReader.Read())
@@ -115,7 +121,7 @@ namespace MiviZo
             Service rec = null;
             Utils.OpenConnection();
 
-            string sql = "select *, p.ID as ID from Service as p where ID=" + id.ToString();
+            string sql = ListQuery + " and s.ID=" + id.ToString();
             OleDbCommand objCmd = new OleDbCommand(sql, DatabaseHelper.MainConnection);
 
             OleDbDataReader objDataReader = objCmd.ExecuteReader();
@@ -134,7 +140,7 @@ namespace MiviZo
             Service rec = null;
             Utils.OpenConnection();
 
-            string sql = "select *,s.ID as ID, pg.ID as PersonGroupID, st.ID as ServiceTypeID, p.ID as PersonID";
+            string sql = ListQuery;
             // Rows are ordered by s.ID descending and only the first one is read, so this returns
             // the most recent service of that type for the person, or null if there is none.
             sql += " and s.ServiceTypeID=" + serviceTypeID.ToString() + " ";
@@ -203,7 +209,7 @@ namespace MiviZo
             int recID = 1;
             try
             {
-                recID = (int)DatabaseHelper.QueryScalar("select max(ID) from Receive") + 1;
+                recID = (int)DatabaseHelper.QueryScalar("select max(ReceiveID) from Receives") + 1;
             }
             catch
             {
@@ -326,7 +332,7 @@ namespace MiviZo
                 PersonGroupInfo = new PersonGroup((int)r["PersonGroupID"], r["PersonGroupName"].ToString()),
             };
 
-            item.PersonInfo = new Person((int)r["PersonID"], r["FirstName"].ToString(), r["LastName"].ToString(), r["Mobile"].ToString(), r["Pin2"].ToString(), r["Username"].ToString()) 
+            item.PersonInfo = new Person((int)r["PersonID"], r["FirstName"].ToString(), r["LastName"].ToString(), r["Mobile"].ToString(), r["NationalCode"].ToString(), r["Code"].ToString()) 
             {
                 Sex = r["Sex"].ToString(),
                 Father = r["Father"].ToString(),
@@ -337,7 +343,7 @@ namespace MiviZo
                 Email = r["Email"].ToString(),
                 PostalCode = r["PostalCode"].ToString(),
                 Address = r["Address"].ToString(),
-                Desc = r["PersonDescription"].ToString()
+                Desc = r["Desc"].ToString()
             }; 
 
             item.Date = (DateTime)r["Date"];
@@ -485,11 +491,11 @@ namespace MiviZo
             new SortItem("Name", "LastName", true),
             new SortItem("Date", "s.Date", true),
             new SortItem("PersonGroupName", "pg.Name", true),
-            new SortItem("Username", "p.Username", false),
+            new SortItem("Username", "p.Code", false),
             new SortItem("Event", "ServiceTypeName", true),
             new SortItem("Father", "p.Father", false),
             new SortItem("Sex", "p.Sex", false),
-            new SortItem("Pin2", "p.Pin2", false),
+            new SortItem("Pin2", "p.NationalCode", false),
             new SortItem("ShSh", "p.ShSh", false),
             new SortItem("Mobile", "p.Mobile", false),
             new SortItem("Tel", "p.Tel", false),
@@ -497,7 +503,7 @@ namespace MiviZo
             new SortItem("Email", "p.Email", false),
             new SortItem("PostalCode", "p.PostalCode", false),
             new SortItem("Address", "p.Address", false),
-            new SortItem("PersonDescription", "p.Description", false),
+            new SortItem("PersonDescription", "p.[Desc]", false),
             new SortItem("Detail", "s.Detail", true),
             new SortItem("Validate", "s.Validate", true),
             new SortItem("ReceiveType", "s.ReceiveType", true),

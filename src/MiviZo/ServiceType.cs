@@ -67,7 +67,7 @@ namespace MiviZo
             // start with AND.
             text += !sf.Status.HasValue ? "" :
             string.Format(" AND ({0}={1}) ", "Status", sf.Status);
-            text += AttendanceBatch.BuildOrderBy(" ", true, sf); 
+            text += AttendanceBatch.BuildOrderBy("ID", true, sf); 
             var cmd = new OleDbCommand(text, DatabaseHelper.MainConnection);
             var reader = cmd.ExecuteReader();
             while (reader.Read())

@@ -82,7 +82,7 @@ namespace MiviZo
             Utils.OpenConnection();
             // The inner join with Users means a sport whose UserID has no matching user is not
             // found, and null is returned.
-            string text1 = "SELECT Sports.*,RealName FROM Sports,Users WHERE Users.ID=Sports.UserID AND Sports.ID = " + id.ToString();
+            string text1 = "SELECT Sports.*,Users.Name AS RealName FROM Sports,Users WHERE Users.ID=Sports.UserID AND Sports.ID = " + id.ToString();
             OleDbCommand command = new OleDbCommand(text1, DatabaseHelper.MainConnection);
             OleDbDataReader reader = command.ExecuteReader();
             if (reader.Read())
@@ -114,9 +114,9 @@ namespace MiviZo
         {
             List<Sport> list = new List<Sport>();
             Utils.OpenConnection();
-            string cmdText = "SELECT Sports.*,RealName FROM Sports,Users WHERE Users.ID=Sports.UserID";
+            string cmdText = "SELECT Sports.*,Users.Name AS RealName FROM Sports,Users WHERE Users.ID=Sports.UserID";
             cmdText = cmdText + (!sf.Status.HasValue ? "" : string.Format(" AND {0}={1}", "Status", sf.Status));
-            cmdText = cmdText + AttendanceBatch.BuildOrderBy(" AND ", true, sf);
+            cmdText = cmdText + AttendanceBatch.BuildOrderBy("Sports.Name", true, sf);
             OleDbCommand command = new OleDbCommand(cmdText, DatabaseHelper.MainConnection);
             OleDbDataReader reader = command.ExecuteReader();
             while (reader.Read())
@@ -130,7 +130,7 @@ namespace MiviZo
 
         public static bool HasClass(int id)
         {
-            return DatabaseHelper.HasMatchingRecord("SELECT * FROM SportClass", "SportID", id);
+            return DatabaseHelper.HasMatchingRecord("Class", "SportID", id);
         }
 
         public static int Insert(Sport item)
@@ -174,9 +174,9 @@ namespace MiviZo
 
         private static List<DBQueryField> GetDBItems(Sport item, bool noDataTime)
         {
-            // EditTime is always set to the current time and EditBy to the current user, whatever
+            // EditTime is always set to the current time and UserID to the current user, whatever
             // the item holds; the noDataTime argument is not read.
-            return new List<DBQueryField> { new DBQueryField("ID", item.ID, DBDataType.Integer), new DBQueryField("Name", item.Name, DBDataType.String), new DBQueryField("EditTime", DateTime.Now, DBDataType.Now), new DBQueryField("EditBy", User.CurrentUser.ID, DBDataType.Integer) };
+            return new List<DBQueryField> { new DBQueryField("ID", item.ID, DBDataType.Integer), new DBQueryField("Name", item.Name, DBDataType.String), new DBQueryField("EditTime", DateTime.Now, DBDataType.Now), new DBQueryField("UserID", User.CurrentUser.ID, DBDataType.Integer) };
         }
 
         public Sport()

@@ -39,6 +39,14 @@ namespace System.Data.OleDb
         }
 
         /// <summary>
+        /// Text in exactly the form FormatDate writes, read back as the date it stores.
+        /// </summary>
+        public static bool TryParseDate(string text, out DateTime value)
+        {
+            return DateTime.TryParseExact(text, new[] { "yyyy-MM-dd HH:mm", "yyyy-MM-dd HH:mm:ss" }, CultureInfo.InvariantCulture, DateTimeStyles.None, out value);
+        }
+
+        /// <summary>
         /// A parameter value as SQLite should store it: dates as text, Yes/No as 1 or 0, null as NULL.
         /// </summary>
         public static object ToSqliteValue(object value)

@@ -99,7 +99,15 @@ namespace System.Data.OleDb
 
         public override object GetValue(int ordinal)
         {
-            return JetSql.ToJetValue(inner.GetValue(ordinal));
+            object value = inner.GetValue(ordinal);
+            // Jet gives Min or Max of a Date/Time column as a date; SQLite gives such an expression
+            // no declared type, only the stored text.
+            DateTime date;
+            if (value is string && inner.GetDataTypeName(ordinal) == "" && JetSql.TryParseDate((string)value, out date))
+            {
+                return date;
+            }
+            return JetSql.ToJetValue(value);
         }
 
         public override int GetValues(object[] values)

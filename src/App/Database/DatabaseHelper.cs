@@ -235,20 +235,20 @@ namespace App.Database
                     // step.
                     if ((q.Value != DBNull.Value) && (q.DataType == DBDataType.DateTime))
                     {
-                        flds += ", " + q.Name; vs += ", '" + ((DateTime)q.Value).ToString("yyyy-MM-dd HH:mm") + "'";
+                        flds += ", [" + q.Name + "]"; vs += ", '" + ((DateTime)q.Value).ToString("yyyy-MM-dd HH:mm") + "'";
                     }
                     else if (((q.Value != DBNull.Value) && (q.DataType == DBDataType.Now)))
                     {
                         // Now() is evaluated by Jet when the statement runs, so the stored time is
                         // the database host's clock.
-                        flds += ", " + q.Name; vs += ", Now()";
+                        flds += ", [" + q.Name + "]"; vs += ", Now()";
                     }
                     else
                     {
                         // A DateTime or Now field whose value is DBNull falls through to here and
                         // gets a placeholder. AddParameter binds DBNull for it before it checks
                         // the type, so that placeholder is still filled.
-                        flds += ", " + q.Name; vs += ", @" + q.Name;
+                        flds += ", [" + q.Name + "]"; vs += ", @" + q.Name;
                     }
                 }
             }
@@ -290,15 +290,15 @@ namespace App.Database
                     if ((qf[i].Value != DBNull.Value) && (qf[i].DataType == DBDataType.DateTime))
                     {
                         string ss = ((DateTime)qf[i].Value).ToString("yyyy-MM-dd HH:mm");
-                        upd += ", " + qf[i].Name + " = '" + ss + "'";
+                        upd += ", [" + qf[i].Name + "] = '" + ss + "'";
                     }
                     else if (((qf[i].Value != DBNull.Value) && (qf[i].DataType == DBDataType.Now)))
                     {
-                        upd += ", " + qf[i].Name + " = Now()";
+                        upd += ", [" + qf[i].Name + "] = Now()";
                     }
                     else
                     {
-                        upd += ", " + qf[i].Name + " = @" + qf[i].Name;
+                        upd += ", [" + qf[i].Name + "] = @" + qf[i].Name;
                     }
                 }
             }
