@@ -639,3 +639,43 @@ CREATE TABLE _User_Access (
     AccessNumber TEXT,
     AccessMenu BIT DEFAULT 0
 );
+
+-- ---------------------------------------------------------------------------------------------
+-- Issue 8: restore, reset and vouchers (Backup/RestoreForm.cs, Backup/DatabaseResetForm.Designer.cs,
+-- Financial/FinancialPrintForm.cs)
+-- ---------------------------------------------------------------------------------------------
+
+-- The licence row a restore keeps (Id 1) and the version its check compares with the program's.
+CREATE TABLE Info (Id INT PRIMARY KEY, UserName TEXT, SerialNo TEXT, RenewalDate TEXT, Device TEXT, Version TEXT, LicenseKey TEXT, ActivationKey TEXT);
+INSERT INTO Info (Id, UserName, SerialNo, RenewalDate, Device, Version, LicenseKey, ActivationKey) VALUES (1, '', '', '', '', '1.0.0.0', '', '');
+-- The user name and password a backup asks for before it is restored (the default login).
+CREATE TABLE Const (App_User TEXT, App_Pass TEXT);
+INSERT INTO Const (App_User, App_Pass) VALUES ('admin', 'admin');
+-- Emptied by the reset's DeleteData.
+CREATE TABLE AccessLevel (ID INT PRIMARY KEY, Name TEXT);
+CREATE TABLE Country (ID INT PRIMARY KEY, Name TEXT);
+CREATE TABLE City (ID INT PRIMARY KEY, Name TEXT);
+CREATE TABLE Party (ID INT PRIMARY KEY, Name TEXT);
+
+-- The vouchers' own tables: each row with its Amount, Date, Description, Source (1 pay order,
+-- 2 receive order, 3 loan cheque), PayDate and the bank and cheque details the voucher prints.
+CREATE TABLE Finance_Pay_Received (ID INT, Type INT, BankID INT, GroupID INT, UserCode INT, InstallType INT, Amount DOUBLE, Date DATETIME, Description TEXT, Source INT, PayDate DATETIME, CheckDate TEXT, BankBranch TEXT, Desktop TEXT, BankAccount TEXT, refrence TEXT, PayDescription TEXT);
+CREATE TABLE Finance_Banks (ID INT PRIMARY KEY, BankName TEXT);
+CREATE TABLE Finance_BankGroup (ID INT PRIMARY KEY, GroupName TEXT);
+CREATE TABLE Finance_Codes (ID INT PRIMARY KEY, CodeName TEXT);
+CREATE TABLE Security_Users (Code INT PRIMARY KEY, UserName TEXT);
+CREATE TABLE Finance_Cost (ID INT PRIMARY KEY, UserCode INT, ExpenseID INT, Amount DOUBLE, Date DATETIME, Description TEXT, Source INT, PayDate DATETIME, Desktop TEXT, refrence TEXT);
+CREATE TABLE Expenses_Items (ID INT PRIMARY KEY, ExpenseName TEXT);
+CREATE TABLE Finance_Income (ID INT PRIMARY KEY, UserCode INT, IncomeID INT, Amount DOUBLE, Date DATETIME, Description TEXT, Source INT, PayDate DATETIME, Desktop TEXT, refrence TEXT);
+CREATE TABLE Income_Items (ID INT PRIMARY KEY, IncomeName TEXT);
+CREATE TABLE Finance_Transfer (ID INT PRIMARY KEY, Amount DOUBLE, Date DATETIME, Description TEXT, PayDate DATETIME, Credit TEXT, Withdrawal TEXT);
+CREATE TABLE Finance_Dealing (ID INT PRIMARY KEY, SellerID INT, BuyerID INT, CoinID INT, UserCode INT, InstallType INT, Amount DOUBLE, Date DATETIME, Description TEXT, PayDate DATETIME, SellerName TEXT, BuyerName TEXT);
+CREATE TABLE Finance_Customers (ID INT PRIMARY KEY, CustomerName TEXT, BankName TEXT);
+CREATE TABLE Finance_Coin (ID INT PRIMARY KEY, CoinName TEXT);
+CREATE TABLE Finance_Checks (ID INT PRIMARY KEY, UserCode INT, BuyCustomerID INT, BankID INT, CoinID INT, InstallType INT, Amount DOUBLE, Date DATETIME, Description TEXT, PayDate DATETIME, DoBill DATETIME, CheckDate TEXT, BankBranch TEXT, Desktop TEXT, BankAccount TEXT, refrence TEXT);
+CREATE TABLE Finance_Loan_Pay (ID INT PRIMARY KEY, UserCode INT, BankID INT, Amount DOUBLE, Date DATETIME, Description TEXT, Source INT, PayDate DATETIME, BankBranch TEXT, BankAccountNumber TEXT, BankAccount TEXT, refrence TEXT);
+CREATE TABLE Finance_Loan_Received (ID INT PRIMARY KEY, UserCode INT, BankID INT, Amount DOUBLE, Date DATETIME, Description TEXT, Source INT, PayDate DATETIME, BankBranch TEXT, BankAccountNumber TEXT, BankAccount TEXT, refrence TEXT);
+CREATE TABLE Finance_Harvest (ID INT PRIMARY KEY, UserCode INT, BankID INT, InstallType INT, Amount DOUBLE, Date DATETIME, Description TEXT, Source INT, PayDate DATETIME, CheckDate TEXT, BankBranch TEXT, Desktop TEXT, BankAccount TEXT, refrence TEXT);
+CREATE TABLE Finance_Fund (ID INT PRIMARY KEY, UserCode INT, BankID INT, InstallType INT, Amount DOUBLE, Date DATETIME, Description TEXT, Source INT, PayDate DATETIME, CheckDate TEXT, BankBranch TEXT, Desktop TEXT, BankAccount TEXT, refrence TEXT);
+CREATE TABLE Hrm_Wage (ID INT PRIMARY KEY, UserCode INT, BankID INT, PersonelCode INT, InstallType INT, Amount DOUBLE, Date DATETIME, Description TEXT, Source INT, PayDate DATETIME, CheckDate TEXT, BankBranch TEXT, Desktop TEXT, BankAccount TEXT, refrence TEXT);
+CREATE TABLE Hrm_Personel (Code INT PRIMARY KEY, PersonelName TEXT);

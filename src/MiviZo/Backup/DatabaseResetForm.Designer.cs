@@ -24,9 +24,9 @@ namespace MiviZo.Backup
         {
             ValdaLor.Code.Utils.OpenConnection();
 
-            DatabaseHelper.ExecuteCommand("DELETE FROM [User] WHERE UserID>1");
+            DatabaseHelper.ExecuteCommand("DELETE FROM [users] WHERE id>1");
             Sport.InsertPartial(new Sport(1, "عام"));
-            DatabaseHelper.ExecuteCommand("DELETE FROM [Bank]");
+            DatabaseHelper.ExecuteCommand("DELETE FROM [Banks]");
             DatabaseHelper.ExecuteCommand("DELETE FROM [AccessLevel]");
             DatabaseHelper.ExecuteCommand("DELETE FROM [Country]");
             DatabaseHelper.ExecuteCommand("DELETE FROM [City]");

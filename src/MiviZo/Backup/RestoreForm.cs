@@ -31,8 +31,8 @@ namespace MiviZo.Backup
             {
                 this.txtBackupPath.Text = this.folderBrowserDialog.SelectedPath;
                 // A trailing backslash is added when the chosen folder does not end with one.
-                if (this.txtBackupPath.Text[this.txtBackupPath.Text.Length - 1] != '\\')
-                    this.txtBackupPath.Text += @"\";
+                if (this.txtBackupPath.Text[this.txtBackupPath.Text.Length - 1] != Path.DirectorySeparatorChar)
+                    this.txtBackupPath.Text += Path.DirectorySeparatorChar;
             }
         }
 
@@ -46,7 +46,7 @@ namespace MiviZo.Backup
         {
             string username = "", password = "";
 
-            string ConStr = @"provider=" + Program.SqlServer + ";Data Source=" + filePath + ";Persist Security Info=True;Password=" + ClubConfiguration.SettingText10;
+            string ConStr = @"provider=" + Program.SqlServer + ";Data Source=" + filePath + ";Persist Security Info=True;Jet OLEDB:Database Password=" + ClubConfiguration.SettingText10;
 
             if (this.chkClientServer.Checked)
             {
@@ -117,9 +117,9 @@ namespace MiviZo.Backup
                 Version v = new Version(version);
                 Version v2 = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
 
-                // A positive result means the program is newer than the backup, and a negative one
-                // means the backup is newer; each case shows its own message.
-                if (v2.CompareTo(v) > 0)
+                // A negative result means the backup is newer than the program, and a positive one
+                // means the program is newer; each case shows its own message.
+                if (v2.CompareTo(v) < 0)
                 {
                     cn.Close();
                     ValdaLor.Controls.MessageBoxFa.Show("نسخه پايگاه داده جديدتر از نسخه نرم افزار می باشد. جهت بازيابی پايگاه داده لطفا نسخه جديدتری از نرم افزار را نصب کنيد" + Environment.NewLine + "\n" + "نسخه نرم افزار: " + v2.ToString() + Environment.NewLine + "\n" + "نسخه پايگاه داده: " + v.ToString(),
@@ -128,7 +128,7 @@ namespace MiviZo.Backup
                                                        ValdaLor.Controls.MessageBoxFaIcon.Information);
                     return false;
                 }
-                else if (v2.CompareTo(v) < 0)
+                else if (v2.CompareTo(v) > 0)
                 {
                     cn.Close();
                     ValdaLor.Controls.MessageBoxFa.Show("نسخه پايگاه داده با نسخه نرم افزار همخوانی ندارد و پايانه گرگان در آن نصب نيست، جهت بازيابی پايگاه داده لطفا نسخه قديمی تری از ايزی کلاب را نصب کنيد" + Environment.NewLine + "\n" + "نسخه نرم افزار: " + v2.ToString() + Environment.NewLine + "\n" + "نسخه پايگاه داده: " + v.ToString(),
@@ -203,14 +203,10 @@ namespace MiviZo.Backup
                     OleDbDataReader dr = cmd.ExecuteReader();
                     dr.Read();
                     string userName = dr["UserName"].ToString();
-                    dr.Read();
                     string serialNo = dr["SerialNo"].ToString();
-                    dr.Read();
                     string regDate = dr["RenewalDate"].ToString();
-                    dr.Read();
                     string device = dr["Device"].ToString();
                     string version = dr["Version"].ToString();
-                    dr.Read();
                     string licenseKey = dr["LicenseKey"].ToString();
                     dr.Close();
                     DatabaseHelper.MainConnection.Close();
@@ -355,7 +351,7 @@ namespace MiviZo.Backup
 
                     // The copy overwrites the local database file with the backup made before the
                     // restore, then reports the failure to the user.
-                    File.Copy(localBackupFile, Path.Combine(ClubConfiguration.AppDirectory, ClubConfiguration.SettingText05 + ".mdb"), true);
+                    File.Copy(localBackupFile, Path.Combine(ClubConfiguration.AppDirectory, ClubConfiguration.SettingText05, "data", "DramevioDb.mdb"), true);
 
                     ValdaLor.Controls.MessageBoxFa.Show("بازيابی بانک اطلاعاتی با شکست مواجه شد، سرويس پشتيبان قبل از عمل بازيابی در پايگاه داده نرم افزار بازگردانده شد", "بازيابی");
                 }
@@ -367,7 +363,7 @@ namespace MiviZo.Backup
 
                 // Local mode replaces the database file itself rather than copying tables, so it
                 // needs only the credential check and not the version check.
-                string sourceFileNameDIR = Path.Combine(this.txtBackupPath.Text, ClubConfiguration.SettingText05 + ".accdb");
+                string sourceFileNameDIR = Path.Combine(this.txtBackupPath.Text, ClubConfiguration.SettingText05, "data", "DramevioDb.mdb");
                 if (!File.Exists(sourceFileNameDIR))
                 {
                     ValdaLor.Controls.MessageBoxFa.Show("فايل مورد نظر يافت نشد", "بازيابی");
@@ -386,14 +382,10 @@ namespace MiviZo.Backup
                     OleDbDataReader dr = cmd.ExecuteReader();
                     dr.Read();
                     string userName = dr["UserName"].ToString();
-                    dr.Read();
                     string serialNo = dr["SerialNo"].ToString();
-                    dr.Read();
                     string regDate = dr["RenewalDate"].ToString();
-                    dr.Read();
                     string device = dr["Device"].ToString();
                     string version = dr["Version"].ToString();
-                    dr.Read();
                     string licenseKey = dr["LicenseKey"].ToString();
                     dr.Close();
                     DatabaseHelper.MainConnection.Close();
@@ -403,8 +395,8 @@ namespace MiviZo.Backup
                     DatabaseHelper.CreateBackup(DatabaseHelper.BackupFolderKind.BeforeRestore);
 
 
-                    backupFileName = Path.Combine(this.txtBackupPath.Text, ClubConfiguration.SettingText05 + ".accdb");
-                    string localFileName = Path.Combine(ClubConfiguration.AppDirectory, ClubConfiguration.SettingText05 + ".accdb");
+                    backupFileName = Path.Combine(this.txtBackupPath.Text, ClubConfiguration.SettingText05, "data", "DramevioDb.mdb");
+                    string localFileName = Path.Combine(ClubConfiguration.AppDirectory, ClubConfiguration.SettingText05, "data", "DramevioDb.mdb");
 
                     // The third argument lets the copy overwrite the existing local database file.
                     File.Copy(backupFileName, localFileName, true);

@@ -42,7 +42,7 @@ namespace MiviZo.Financial
             this.chbUser = new ValdaLor.Controls.ToolStripCheckBox();
             this.chbDateTime = new ValdaLor.Controls.ToolStripCheckBox();
             this.chbCard = new ValdaLor.Controls.ToolStripCheckBox();
-            this.webPrinter = new System.Windows.Forms.WebBrowser();
+            this.webPrinter = new ValdaLor.Controls.PageBrowser();
             this.tlsMain.SuspendLayout();
             this.tlsExtra.SuspendLayout();
             this.SuspendLayout();

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using App.Config;
 using App.Database;
 using ValdaLor.Classes;
+using ValdaLor.Classes.Constants;
 using ValdaLor.Code;
 using ValdaLor.Controls;
 using ValdaLor.Forms;
@@ -38,7 +39,7 @@ namespace MiviZo.Financial
         private ToolStripComboBox cmbPage;
         private ToolStripButton btnExport;
         private ToolStrip tlsExtra;
-        private WebBrowser webPrinter;
+        private PageBrowser webPrinter;
         private ToolStripCheckBox chbLanguage;
         private ToolStripCheckBox chbDescription;
         private ToolStripCheckBox chbUser;
@@ -75,11 +76,8 @@ namespace MiviZo.Financial
                     break;
             }
 
-            // These fields feed the column lookups in ExecString, which read dr[_LanguageName +
-            // "Amount"], dr[_LanguageName + "Date"], dr[_LanguageString + "Description"] and
-            // similar. Changing a value here changes which result column is read, and a column
-            // name that doesn't exist makes the lookup throw. Transfer keeps _LanguageName empty,
-            // so it reads the plain "Amount" and "Date" columns.
+            // The captions of each type; ExecString reads the plain columns ("Amount", "Date",
+            // "Description", ...) of every type's row.
             switch (type)
             {
                 case FinanceTypes.Pay:
@@ -134,8 +132,6 @@ namespace MiviZo.Financial
                     break;
                 case FinanceTypes.Transfer:
                     this._Title = "[TransferTitle]";
-                    // An empty _LanguageName makes the Transfer lookups use the bare column names,
-                    // for example "Amount" and "PayDate".
                     this._LanguageName = "";
                     this._LanguageString = "[LanguageString]";
                     this._Description = "";
@@ -416,13 +412,13 @@ namespace MiviZo.Financial
                 // The (int) unboxing needs the Source column to come back as Int32 exactly. A null
                 // or another numeric type throws. Values other than 1, 2 or 3 leave the source
                 // label empty.
-                if ((int)dr[this._LanguageName + "Source"] == 1)
+                if ((int)dr["Source"] == 1)
                     strSourceType = "حواله پرداخت";
 
-                else if ((int)dr[this._LanguageName + "Source"] == 2)
+                else if ((int)dr["Source"] == 2)
                     strSourceType = "حواله دریافت";
 
-                else if ((int)dr[this._LanguageName + "Source"] == 3)
+                else if ((int)dr["Source"] == 3)
                     strSourceType = "چک تسهیلات";
             }
 
@@ -434,12 +430,12 @@ namespace MiviZo.Financial
 
             // The amount goes through ToString and double.Parse, so it depends on the current
             // culture's number format. The value is reused below in one of the two amount rows.
-            string amount = DateFormatter.ToNumberString(double.Parse(dr[this._LanguageName + "Amount"].ToString()));
+            string amount = DateFormatter.ToNumberString(double.Parse(dr["Amount"].ToString()));
 
             // An unchecked option still adds an empty string so that positions stay aligned with
             // lstLine.
-            this.lstText.Add((this.chbLanguage.Checked) ? dr[this._LanguageString + "Description"].ToString() : "");
-            this.lstText.Add(DateFormatter.GetPersianDate(DateTime.Parse(dr[this._LanguageName + "Date"].ToString())));
+            this.lstText.Add((this.chbLanguage.Checked) ? dr["Description"].ToString() : "");
+            this.lstText.Add(DateFormatter.ToPersianDate(DateTime.Parse(dr["Date"].ToString())));
             this.lstText.Add(strPayType);
             if (this._Type == FinanceTypes.Transfer)
             {
@@ -477,19 +473,19 @@ namespace MiviZo.Financial
             // second amount. The (double) unboxing needs a Double column.
             if (ClubConfiguration.SelectedSoftware == Constants.Softwares.Coin)
             {
-                lstText.Add(Utils.ToNumberString((double)dr[this._LanguageName + "Amount"], true) + " " +
+                lstText.Add(Utils.ToNumberString((double)dr["Amount"], true) + " " +
                     dr["CoinID"]?.ToString());
                 lstText.Add(amount);
             }
             else
             {
-                lstText.Add(Utils.ToNumberString((double)dr[this._LanguageName + "Amount"], true));
+                lstText.Add(Utils.ToNumberString((double)dr["Amount"], true));
                 lstText.Add(amount + " " + CurrencyLabel.Currency);
             }
 
             // The chbUser option controls the PayDate-suffixed column. Unchecked, it still fills
             // its slot with an empty value.
-            lstText.Add((this.chbUser.Checked) ? dr[this._LanguageName + "PayDate"].ToString() : "");
+            lstText.Add((this.chbUser.Checked) ? dr["PayDate"].ToString() : "");
 
             // Cheques add three label/value pairs in a fixed order: bank name, customer with the
             // cheque date, and user name. Each Add to lstLine is followed by its matching Add to
@@ -497,9 +493,9 @@ namespace MiviZo.Financial
             if (this._Type == FinanceTypes.SellCheck || this._Type == FinanceTypes.BuyCheck)
             {
                 this.lstLine.Add(":" + this._Title);
-                this.lstText.Add(dr[this._LanguageString + "BankName"].ToString());
+                this.lstText.Add(dr["BankName"].ToString());
                 this.lstLine.Add(this._CustomerName);
-                this.lstText.Add((this.chbDateTime.Checked) ? DateFormatter.GetPersianDate(DateTime.Parse(dr[this._LanguageName + "DoBill"].ToString())) : "");
+                this.lstText.Add((this.chbDateTime.Checked) ? DateFormatter.ToPersianDate(DateTime.Parse(dr["DoBill"].ToString())) : "");
                 this.lstLine.Add("[UserName]");
                 this.lstText.Add((this.chbCard.Checked) ? dr["UserName"].ToString() : "");
             }

@@ -3,10 +3,8 @@ using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using ValdaLor.Forms;
-using MiviZo.BL;
 using System.Security.Principal;
 using System.Data.SqlClient;
-using ValdaLor.Data;
 
 namespace MiviZo.Tools
 {

@@ -95,9 +95,8 @@ public class MainSettingsForm : LocalForm
             tabControl.Controls.RemoveAt(0);
             tabControl.Controls.RemoveAt(0);
         }
-        // Language is applied before the padding below, so the padding measures the translated
-        // captions.
-        ClubConfiguration.ApplyLanguage(tabControl);
+        // The pattern tab is added before the padding below, so its caption is padded too.
+        ClubConfiguration.AddPatternSettingsTab(tabControl);
         // Captions shorter than 15 characters are padded up to 15 by appending one lookup string
         // per missing character. For example, a 10-character caption gets 5 appends. Captions of
         // 15 or more are left as they are.
@@ -136,7 +135,7 @@ public class MainSettingsForm : LocalForm
     {
         if (Info.NumberLanguage == 1)
         {
-            return DateFormatter.ToEnglishDigits(value).Replace('/', '.');
+            return DateFormatter.ReplaceNumbers(value).Replace('/', '.');
         }
         return DateFormatter.ToPersianDigits(value).Replace('.', '/');
     }
@@ -148,7 +147,7 @@ public class MainSettingsForm : LocalForm
     {
         if (Info.NumberLanguage == 1)
         {
-            return DateFormatter.ToEnglishDigits(value);
+            return DateFormatter.ReplaceNumbers(value);
         }
         return DateFormatter.ToPersianDigits(value);
     }
@@ -250,7 +249,7 @@ public class MainSettingsForm : LocalForm
         }
         builder.Append(StringTable.Lookup(-162893259 ^ -162921281));
         builder.Append(StringTable.Lookup((1406176860 + -389432893) ^ 1016741617));
-        builder.Append(StringTable.Lookup((1318971171 + -2029881534) ^ -710923927) + ReceiptBuilder.FontToCss(fonts[4]) + StringTable.Lookup(158355826 ^ 158344728));
+        builder.Append(StringTable.Lookup((1318971171 + -2029881534) ^ -710923927) + ReceiptBuilder.FormatFontOpenTag(fonts[4]) + StringTable.Lookup(158355826 ^ 158344728));
         // The title cell spans all columnCount columns, so it stays as wide as the header row.
         builder.Append(StringTable.Lookup(-1278185686 ^ -1278207910) + columnCount.ToString() + StringTable.Lookup(27563423 ^ 27582985) + titleAttributes + StringTable.Lookup((927664226 + -768301629) ^ 159373647) + ReceiptBuilder.FormatFontText(fonts[3], LocalizeDigits(sampleTitle)) + StringTable.Lookup(2039091161 ^ 2039117895));
         builder.Append(StringTable.Lookup(-846484689 ^ -846472039));
