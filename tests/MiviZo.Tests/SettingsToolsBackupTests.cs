@@ -54,6 +54,22 @@ namespace MiviZo.Tests
             Assert.Contains("DisplayInfo.Read", failure.StackTrace);
             DatabaseHelper.MainConnection.Close();
 
+            // The tabs change the program-wide templates and patterns; they are put back after.
+            var sections = ClubConfiguration.SectionTable.Select(x => Tuple.Create(x, x.Text, x.AutoSend)).ToList();
+            var codes = ClubConfiguration.PatternTable.Select(x => Tuple.Create(x, x.PatternCode, x.ResetCode, x.Start)).ToList();
+            try
+            {
+                Tabs();
+            }
+            finally
+            {
+                sections.ForEach(x => { x.Item1.Text = x.Item2; x.Item1.AutoSend = x.Item3; });
+                codes.ForEach(x => { x.Item1.PatternCode = x.Item2; x.Item1.ResetCode = x.Item3; x.Item1.Start = x.Item4; });
+            }
+        }
+
+        private void Tabs()
+        {
             // Pattern tab: the stored code shows, an edited one is saved.
             Execute("INSERT INTO Pattern (ID, PatternCode, ResetCode, Start) VALUES (12, 'F-{ID}', '2', 50)");
             Pattern.ReadDB();
@@ -74,10 +90,10 @@ namespace MiviZo.Tests
             Execute("INSERT INTO SMSSection (ID, Text, AutoSend) VALUES (2, 'تاریخ {CDATE}', 1)");
             SMS.ReadDB();
             sms.Init();
-            var sections = Find<DataGridView>(sms, "gridSections");
-            Assert.Equal(new object[] { 2, "تاریخ {CDATE}", true }, sections.Rows[1].Cells.Cast<DataGridViewCell>().Select(c => c.Value));
-            sections.Rows[1].Cells[1].Value = "ساعت {CTIME}";
-            sections.Rows[0].Cells[2].Value = true;
+            var grid = Find<DataGridView>(sms, "gridSections");
+            Assert.Equal(new object[] { 2, "تاریخ {CDATE}", true }, grid.Rows[1].Cells.Cast<DataGridViewCell>().Select(c => c.Value));
+            grid.Rows[1].Cells[1].Value = "ساعت {CTIME}";
+            grid.Rows[0].Cells[2].Value = true;
             Find<Button>(sms, "btnSave").PerformClick();
             Assert.Equal("ساعت {CTIME}", Scalar("SELECT Text FROM SMSSection WHERE ID = 2"));
             Assert.Equal(true, Scalar("SELECT AutoSend FROM SMSSection WHERE ID = 1"));
@@ -86,7 +102,7 @@ namespace MiviZo.Tests
             Utils.DisplayData.FactorA4 = 1;
             print.Init();
             Assert.Equal(1, Find<NumericUpDown>(print, "num0").Value);
-            failure = Assert.ThrowsAny<DbException>(() => Find<Button>(print, "btnSave").PerformClick());
+            var failure = Assert.ThrowsAny<DbException>(() => Find<Button>(print, "btnSave").PerformClick());
             Assert.Contains("DisplayInfo.Save", failure.StackTrace);
             window.Dispose();
         }
