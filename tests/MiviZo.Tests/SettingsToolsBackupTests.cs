@@ -253,7 +253,6 @@ namespace MiviZo.Tests
             Directory.CreateDirectory(server);
             foreach (var version in new[] { "9.0.0.0", "0.9.0.0" })
             {
-                File.Copy(Path.Combine(Folder, "تنفس", "data", "DramevioDb.mdb"), Path.Combine(server, "DramevioDb.mdb"), true);
                 using (var form = new RestoreForm())
                 using (d = Dialogs.Answer(DialogResult.OK))
                 {
@@ -323,6 +322,7 @@ namespace MiviZo.Tests
             }
             Utils.DisplayData.SignDescList = Enumerable.Repeat(new SignDesc { Sign1 = "", Sign2 = "", Desc = "" }, 5).ToArray();
             Utils.DisplayData.FishWidth = "80";
+            Utils.DisplayData.FormatMoney = 0;
             foreach (FinanceTypes type in Enum.GetValues(typeof(FinanceTypes)))
             {
                 foreach (PrintTypes mode in new[] { PrintTypes.A4, PrintTypes.Thermal })
@@ -338,6 +338,7 @@ namespace MiviZo.Tests
                         string page = Find<ValdaLor.Controls.PageBrowser>(form, "webPrinter").DocumentText;
                         Assert.Contains("یک هزار و دویست و پنجاه", page);
                         Assert.Contains("۱۴۰۲/۱۲/۲۰", page);
+                        Assert.Contains("۱۲۵۰", page);
                     }
                 }
             }
