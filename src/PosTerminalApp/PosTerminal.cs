@@ -31,13 +31,13 @@ namespace PosTerminalApp
         private string _host;
         private int _port;
         private int _transactionType = 1;
-        private string _terminalId;
-        private string _stan;
-        private string _rnn;
+        private string _terminalId = "";
+        private string _stan = "";
+        private string _rnn = "";
         private int _receiptNumber;
-        private string _pan;
-        private string _time;
-        private string _requestBody;
+        private string _pan = "";
+        private string _time = "";
+        private string _requestBody = "";
         private int _sessionStep = 1;
         private ConnectionType _connectionType;
         private string _lastMessage;
@@ -425,8 +425,7 @@ namespace PosTerminalApp
         /// <summary>
         /// Type 2 builds a short message: the request body with its length prefix, then the session
         /// step. Any other type builds the full field list. Every field goes out as its length
-        /// followed by its text. A null Amount, terminal id, STAN, RNN, PAN, time or body throws
-        /// here.
+        /// followed by its text. A null Amount throws here; the other fields start empty.
         /// </summary>
         private string GenerateRequest(int type)
         {

@@ -611,3 +611,22 @@ INSERT INTO ItemsInformation (ItemID, ItemName) VALUES (140, 'True#False#False#F
 -- The administrator (id 1 cannot be deleted and alone may open the admin menus), the default login.
 INSERT INTO users (id, Name, Password, FirstName, LastName, [Default], SaveName, SavePass)
 VALUES (1, 'admin', 'admin', 'مدیر', 'سیستم', 1, 0, 0);
+
+-- ---------------------------------------------------------------------------------------------
+-- Card terminals (ValdaLor.Classes.Pos): one row per terminal. Default is a number (Pos reads it
+-- as Int32 and filters it with =True); Status is Yes/No.
+-- ---------------------------------------------------------------------------------------------
+CREATE TABLE Pos (
+    PosID INT PRIMARY KEY,
+    NameP TEXT,
+    MethodID INT,
+    PSPID INT,
+    DeviceID INT,
+    ConType INT,
+    COM TEXT,
+    IP TEXT,
+    BankID INT,
+    Terminal TEXT,
+    [Default] INT,
+    Status BIT
+);

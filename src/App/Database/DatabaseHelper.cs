@@ -248,7 +248,7 @@ namespace App.Database
                         // A DateTime or Now field whose value is DBNull falls through to here and
                         // gets a placeholder. AddParameter binds DBNull for it before it checks
                         // the type, so that placeholder is still filled.
-                        flds += ", " + q.Name; vs += ", @" + q.Name;
+                        flds += ", " + q.Name; vs += ", @" + q.Name.Trim('[', ']');
                     }
                 }
             }

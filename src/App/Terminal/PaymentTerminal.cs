@@ -467,14 +467,13 @@ namespace App.Terminal
     }
 
     /// <summary>
-    /// Only one Read of at most 500 bytes is made. A longer or fragmented reply is cut short, and
-    /// unused buffer bytes decode as NUL characters at the end of the string.
+    /// Only one Read of at most 500 bytes is made. A longer or fragmented reply is cut short.
     /// </summary>
     private void ReadTcpResponse(NetworkStream stream)
     {
       byte[] buffer = new byte[500];
-      stream.Read(buffer, 0, 500);
-      this.GetResponse().RawResponse = Encoding.ASCII.GetString(buffer);
+      int read = stream.Read(buffer, 0, 500);
+      this.GetResponse().RawResponse = Encoding.ASCII.GetString(buffer, 0, read);
       this.OnResponseReceived(this.GetResponse().RawResponse);
       this.tcpConnection.Close();
     }

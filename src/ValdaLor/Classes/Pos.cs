@@ -57,8 +57,8 @@ namespace ValdaLor.Classes
         #endregion
 
         /// <summary>
-        /// Calls the full constructor, so even a blank or copied Pos builds its own timer, device
-        /// objects and listener on port 17000.
+        /// Calls the full constructor, so even a blank or copied Pos builds its own timer and device
+        /// objects.
         /// </summary>
         public Pos() : this(0, "")
         {
@@ -80,11 +80,6 @@ namespace ValdaLor.Classes
 
             sspFactory = new PcPosFactory();
             sspFactory.PosResultReceived += sspFactory_PosResultReceived;
-
-            // Starts listening as soon as the object exists, on the fixed port 17000. _axPosSend
-            // later replaces this instance with one on the configured port.
-            objposPc = new PCPos(17000);
-            objposPc.ListenPos(this);
 
             paymentTerminal = new PaymentTerminal();
             paymentTerminal.AddResponseReceived(new PaymentTerminal.ResponseHandler(PaymentTerminal_ResponseReceived));
@@ -247,9 +242,9 @@ namespace ValdaLor.Classes
             if (Utils.DisplayData.Currency == Utils.DisplayData.CurrencyTable._1)
                 price *= 10;
 
-            // A negative price becomes a fixed test amount for every device except EasyPos.
-            // EasyPos keeps it negative so _EasyPosSend runs a connection test instead.
-            if (price <= -1 && DeviceID != (int)EnumPaymentDevice.EasyPos)
+            // A negative price becomes a fixed test amount for every device except EasyPos, Toseye
+            // and Mosque, which keep it negative so their senders run a connection test instead.
+            if (price <= -1 && DeviceID != (int)EnumPaymentDevice.EasyPos && DeviceID != (int)EnumPaymentDevice.Toseye && DeviceID != (int)EnumPaymentDevice.Mosque)
                 price = 10000; //تست
 
             #endregion
@@ -341,9 +336,9 @@ namespace ValdaLor.Classes
             Com += string.IsNullOrEmpty(Com) ? "" : "";
 
             // The watcher is created before the process starts, so a result file written quickly
-            // is not missed.
+            // is not missed. It watches the running folder, where the result file is read.
             OutputWatcher = new FileSystemWatcher();
-            OutputWatcher.Path = Path.GetDirectoryName(Application.ExecutablePath);
+            OutputWatcher.Path = Utils.RunningPath;
             OutputWatcher.Filter = Path.GetFileName(OutputFile);
             OutputWatcher.EnableRaisingEvents = true;
             OutputWatcher.Changed += new FileSystemEventHandler(_sendPOS_PChanged);
@@ -541,7 +536,7 @@ namespace ValdaLor.Classes
             Thread _t = new Thread(
                 delegate ()
                 {
-                    string fileName = "" + DateTime.Now.ToString("") + "";
+                    string fileName = "" + DateTime.Now.ToString("yyyyMMddHHmmss") + "";
 
                     // Responses are read from the Sadad subfolder, while requests are written to
                     // the running folder.
@@ -671,7 +666,7 @@ namespace ValdaLor.Classes
                         // Waits up to three minutes for the cardholder to finish at the terminal.
                         stream.ReadTimeout = 180000;
                         int i = stream.Read(data, 0, data.Length);
-                        string responseData = Encoding.UTF8.GetString(data);
+                        string responseData = Encoding.UTF8.GetString(data, 0, i);
 
                         // The reply must be a flat JSON object of strings. Only the ResponseCode
                         // value is used, and a missing key gives "".
@@ -810,16 +805,16 @@ namespace ValdaLor.Classes
 
             if (ConType == (int)EnumConnectionType.LAN)
             {
-                paymentTerminal.SetConnectionType(PaymentTerminal.ConnectionType.Lan);
+                paymentTerminal.SetConnectionType(PaymentTerminal.ConnectionType.Tcp);
                 string[] tmpIp = _ipSplit(IP);
                 if (tmpIp.Length > 1)
                 {
-                    paymentTerminal.SetHost(tmpIp[0]);
+                    paymentTerminal.SetHostAddress(tmpIp[0]);
                     paymentTerminal.SetPort(int.Parse(tmpIp[1]));
                 }
                 else
                 {
-                    paymentTerminal.SetHost(tmpIp[0]);
+                    paymentTerminal.SetHostAddress(tmpIp[0]);
                     paymentTerminal.SetPort(1362);
                 }
             }
@@ -892,6 +887,7 @@ namespace ValdaLor.Classes
                 terminal.SetPortName(Com);
             }
 
+            terminal.SetTerminalId(Terminal);
             terminal.Amount = a.ToString();
             terminal.AddResponseHandler(new PosTerminal.ResponseHandler(PosTerminal_ResponseReceived));
 
@@ -1194,7 +1190,7 @@ namespace ValdaLor.Classes
 
             if (!forUpdate)
             {
-                list.Add(new DBQueryField("Default", (Int32)item.Default, DBDataType.Integer));
+                list.Add(new DBQueryField("[Default]", (Int32)item.Default, DBDataType.Integer));
                 list.Add(new DBQueryField("Status", (Boolean)item.Status, DBDataType.Boolean));
             }
 

@@ -93,6 +93,8 @@ namespace ValdaLor.Code
 
 		public string Currency = "";
 
+		public CurrencyTable CurrencyTable = new CurrencyTable();
+
 		public string Line = "";
 
 		public string BackColorTitle = Resources2.StringTable.Lookup(unchecked(-(1200136604)) ^ -1200384746);

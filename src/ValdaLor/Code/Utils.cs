@@ -35,6 +35,14 @@ namespace ValdaLor.Code
     public class Utils
     {
         public static DisplayInfo DisplayData;
+
+        /// <summary>
+        /// The folder the program runs in, ending with a separator.
+        /// </summary>
+        public static string RunningPath
+        {
+            get { return Environment.CurrentDirectory + Path.DirectorySeparatorChar; }
+        }
         public static bool AutoExit;
 
         public enum MoveDirection
