@@ -166,9 +166,8 @@ namespace ValdaLor.Classes
         }
 
         /// <summary>
-        /// Lowercases the whole text. When "trxnresp" appears, it keeps what follows from five
-        /// characters past the start of that marker, cut before "trxnref" if present. Text without
-        /// the marker is only lowercased and trimmed.
+        /// Lowercases the whole text. When "trxnresp" appears, it keeps what follows that marker,
+        /// cut before "trxnref" if present. Text without the marker is only lowercased and trimmed.
         /// </summary>
         string PullResponse(string a)
         {
@@ -176,7 +175,7 @@ namespace ValdaLor.Classes
             int index2 = a.IndexOf("trxnresp");
             if (index2 >= 0)
             {
-                a = a.Substring(index2 + 5);
+                a = a.Substring(index2 + 8);
                 int index3 = a.IndexOf("trxnref");
                 if (index3 >= 0)
                     a = a.Substring(0, index3);
