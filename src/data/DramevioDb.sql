@@ -639,3 +639,22 @@ CREATE TABLE _User_Access (
     AccessNumber TEXT,
     AccessMenu BIT DEFAULT 0
 );
+
+-- ---------------------------------------------------------------------------------------------
+-- Card terminals (ValdaLor.Classes.Pos): one row per terminal. Default is a number (Pos reads it
+-- as Int32 and filters it with =True); Status is Yes/No.
+-- ---------------------------------------------------------------------------------------------
+CREATE TABLE Pos (
+    PosID INT PRIMARY KEY,
+    NameP TEXT,
+    MethodID INT,
+    PSPID INT,
+    DeviceID INT,
+    ConType INT,
+    COM TEXT,
+    IP TEXT,
+    BankID INT,
+    Terminal TEXT,
+    [Default] INT,
+    Status BIT
+);
