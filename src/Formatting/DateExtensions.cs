@@ -19,5 +19,13 @@ namespace Formatting
         {
             return string.Format("{0} {1} {2}", Calendar.GetDayOfMonth(date), DateFormatter.FormatMonth(DateFormatter.GetMonth(date)), DateFormatter.GetYear(date));
         }
+
+        /// <summary>
+        /// The Persian date as yyyy/MM/dd.
+        /// </summary>
+        public static string KDateToStr(this DateTime date)
+        {
+            return DateFormatter.Convert(date);
+        }
     }
 }

@@ -16,7 +16,7 @@ namespace ValdaLor
 
         public event EventHandler ValueChanged;
 
-        public bool CalendarRightToLeft { get; set; }
+        public RightToLeft CalendarRightToLeft { get; set; }
         public Color CalendarTitleBackColor { get; set; }
 
         public bool UsePersianFormat

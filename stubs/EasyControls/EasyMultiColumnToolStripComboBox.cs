@@ -14,5 +14,11 @@ namespace ValdaLor.Controls
         {
             get { return (EasyMultiColumnComboBox)Control; }
         }
+
+        public int SelectedIndex
+        {
+            get { return ComboBox.SelectedIndex; }
+            set { ComboBox.SelectedIndex = value; }
+        }
     }
 }

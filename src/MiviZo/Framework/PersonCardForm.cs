@@ -506,7 +506,7 @@ namespace MiviZo.Framework
 			text5 = text5 + "right:" + this.nameSide + "px'>";
 			if (this.chkClubName.Checked)
 			{
-				text5 = text5 + ReceiptBuilder.StringDrawing(this.nameFont, DateFormatter.ToPersianText(nameText), this.nameColor) + "</div>";
+				text5 = text5 + ReceiptBuilder.FormatColoredFontText(this.nameFont, DateFormatter.ToPersianDigits(nameText), this.nameColor) + "</div>";
 			}
 			else
 			{
@@ -518,7 +518,7 @@ namespace MiviZo.Framework
 			for (int i = 0; i < this.cmbCaptions.Length; i++)
 			{
 				text5 += "<table cellpadding='0' cellspacing='0'>";
-				text5 = text5 + "<tr><td><div style='" + text6 + "'>" + ReceiptBuilder.StringDrawing(this.valueFont, DateFormatter.ToPersianText(array[this.cmbCaptions[i].SelectedIndex]), this.valueColor) + "</div></td></tr>";
+				text5 = text5 + "<tr><td><div style='" + text6 + "'>" + ReceiptBuilder.FormatColoredFontText(this.valueFont, DateFormatter.ToPersianDigits(array[this.cmbCaptions[i].SelectedIndex]), this.valueColor) + "</div></td></tr>";
 				text5 += "</table>";
 			}
 			text5 += "<br>";
@@ -604,7 +604,7 @@ namespace MiviZo.Framework
 			text5 = text5 + "left:" + this.nameSide + "px'>";
 			if (this.chkClubName.Checked)
 			{
-				text5 = text5 + ReceiptBuilder.StringDrawing(this.nameFont, DateFormatter.ToEnglishText(nameText), this.nameColor) + "</div>";
+				text5 = text5 + ReceiptBuilder.FormatColoredFontText(this.nameFont, DateFormatter.ReplaceNumbers(nameText), this.nameColor) + "</div>";
 			}
 			else
 			{
@@ -614,7 +614,7 @@ namespace MiviZo.Framework
 			for (int i = 0; i < this.cmbCaptions.Length; i++)
 			{
 				text5 += "<table cellpadding='0' cellspacing='0'>";
-				text5 = text5 + "<tr><td><div style='" + text7 + "'>" + ReceiptBuilder.StringDrawing(this.valueFont, DateFormatter.ToEnglishText(array[this.cmbCaptions[i].SelectedIndex]), this.valueColor) + "</div></td></tr>";
+				text5 = text5 + "<tr><td><div style='" + text7 + "'>" + ReceiptBuilder.FormatColoredFontText(this.valueFont, DateFormatter.ReplaceNumbers(array[this.cmbCaptions[i].SelectedIndex]), this.valueColor) + "</div></td></tr>";
 				text5 += "</table>";
 			}
 			text5 += "<br>";

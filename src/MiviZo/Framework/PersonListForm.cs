@@ -351,7 +351,7 @@ namespace MiviZo.Framework
             list = Person.GetList(personGroupID, cmbYear.Text, null);
             listView1.SetObjects(list);
 
-            statusCount.Text = DateFormatter.En2Fa(list.Count.ToString());
+            statusCount.Text = DateFormatter.ToPersianDigits(list.Count.ToString());
 
             // The balance total appears only outside Queue, Club and Fitness. In those three,
             // statusSum is never written here.
@@ -411,7 +411,7 @@ namespace MiviZo.Framework
                 int id = ((Person)listView1.SelectedObjects[0]).ID;
                 // The photo path is AppDirectory\SettingText06\{id}.jpg, so person 42 maps to
                 // ...\42.jpg. When that image cannot be used, no-pic.jpg is shown instead.
-                string url = ClubConfiguration.AppDirectory + "\\" + ClubConfiguration.SettingText06 + "\\" + id + ".jpg";
+                string url = System.IO.Path.Combine(ClubConfiguration.AppDirectory, ClubConfiguration.SettingText06, id + ".jpg");
                 ControlHelpers.SetBackgroundImage(lblBG, url, "no-pic.jpg");
             }
             else
@@ -461,27 +461,22 @@ namespace MiviZo.Framework
             {
                 PersonDeleteState stat = Person.CanDelete(x);
                 string str = "";
-                if (stat != PersonDeleteState.CanDelete)
+                if (stat != PersonDeleteState.OK)
                 {
-                    if ((stat & PersonDeleteState.Birthday) > 0)
+                    if (stat == PersonDeleteState.Reminder)
                         str += "تاریخچه تولد,";
                     else
                     {
-                        str = "اطلاعات مالی";
-                        str += ((stat & PersonDeleteState.Sell) > 0) ? "فروش," : "";
-                        str += ((stat & PersonDeleteState.Invoice) > 0) ? "دریافت/پرداخت," : "";
-                        str += ((stat & PersonDeleteState.Costs) > 0) ? "هزینه,": "";
-                        str += ((stat & PersonDeleteState.Reserve) > 0) ? "صندوق," : "";
-                        str += ((stat & PersonDeleteState.Doc) > 0) ? "سند حسابداری," : "";
-                        str += ((stat & PersonDeleteState.Bill) > 0) ? "بالانس," : "";
-                        str += ((stat & PersonDeleteState.Moeen) > 0) ? "ریز گردش حساب," : "";
-                        str += ((stat & PersonDeleteState.Return) > 0) ? "فروش برگشتی," : "";
-                        // Discount is listed only when Return is not also set.
-                        str += ((stat & PersonDeleteState.Discount) > 0 && (stat & PersonDeleteState.Return) <= 0) ? "تخفیف," : "";
-                        str += ((stat & PersonDeleteState.Reference) > 0) ? "معرفی کننده," : "";
-                        str += ((stat & PersonDeleteState.Matrix) > 0) ? "ماتریس," : "";
-                        str += ((stat & PersonDeleteState.SilverRepay) > 0) ? "قسط تسویه نقره ای," : "";
-                        str = str.Substring(0, str.Length - 3) + " ";
+                        str = "اطلاعات ";
+                        str += ((stat & PersonDeleteState.Admin) > 0) ? "مدیر سیستم," : "";
+                        str += ((stat & (PersonDeleteState.Pay | PersonDeleteState.Receive)) > 0) ? "دریافت/پرداخت," : "";
+                        str += ((stat & PersonDeleteState.Factor) > 0) ? "فروش," : "";
+                        str += ((stat & PersonDeleteState.Service) > 0) ? "خدمات," : "";
+                        str += ((stat & PersonDeleteState.Work) > 0) ? "ورود و خروج," : "";
+                        str += ((stat & (PersonDeleteState.PersonClass | PersonDeleteState.CoachPersonClass | PersonDeleteState.CoachClass)) > 0) ? "ثبت نام کلاس," : "";
+                        str += ((stat & (PersonDeleteState.Queue | PersonDeleteState.Home | PersonDeleteState.Charge)) > 0) ? "نوبت/واحد/شارژ," : "";
+                        str += ((stat & (PersonDeleteState.Section | PersonDeleteState.Schedule)) > 0) ? "برنامه کاری," : "";
+                        str = str.Substring(0, str.Length - 1) + " ";
                     }
                 }
                 return str;
@@ -560,7 +555,7 @@ namespace MiviZo.Framework
                 return;
 
             int id = ((Person)listView1.SelectedObjects[0]).ID;
-            PersonCardForm frm = new PersonCardForm(id, Languages.Fa);
+            PersonCardForm frm = new PersonCardForm(id, Languages.Persian);
             frm.ShowDialog();
         }
         private void btnCardEn_Click(object sender, EventArgs e)
@@ -569,7 +564,7 @@ namespace MiviZo.Framework
                 return;
 
             int id = ((Person)listView1.SelectedObjects[0]).ID;
-            PersonCardForm frm = new PersonCardForm(id, Languages.En);
+            PersonCardForm frm = new PersonCardForm(id, Languages.English);
             frm.ShowDialog();
         }
         private void btnBD_Click(object sender, EventArgs e)
@@ -641,28 +636,4 @@ namespace MiviZo.Framework
         }
         #endregion
     }
-    #region enum: PersonDeleteState
-    /// <summary>
-    /// Each flag is a single bit, so several reasons can be combined. The ushort base allows up to
-    /// 16 flags, and 13 are used.
-    /// </summary>
-    [Flags]
-    public enum PersonDeleteState : ushort
-    {
-        CanDelete = 0,
-        Birthday = 1 << 0,
-        Sell = 1 << 1,
-        Invoice = 1 << 2,
-        Reference = 1 << 3,
-        Matrix = 1 << 4,
-        Costs = 1 << 5,
-        Bill = 1 << 6,
-        Reserve = 1 << 7,
-        Doc = 1 << 8,
-        Moeen = 1 << 9,
-        Return = 1 << 10,
-        Discount = 1 << 11,
-        SilverRepay = 1 << 12
-    }
-    #endregion
 }

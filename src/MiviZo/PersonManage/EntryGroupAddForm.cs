@@ -5,9 +5,6 @@ using System.Threading;
 using System.Windows.Forms;
 using App.Database;
 using App.Helpers;
-using MiviZo.Classes;
-using MiviZo.OptionsManage;
-using MiviZo.CashAndCheckManage;
 using ValdaLor.Controls;
 using ValdaLor.Forms;
 using ValdaLor.EasyMaskedTextBox;
@@ -94,7 +91,7 @@ namespace MiviZo.PersonManage
                 chkHasClass.Checked = true;
                 // The member list is rebuilt from the class links so that _personList[i] and
                 // _personClass[i] refer to the same member.
-                _personClass = PersonClass.GetList(null, null, _classList[cboClass.SelectedIndex].ID);
+                _personClass = PersonClass.GetList(null, null, _classList[cboClass.SelectedIndex].ID, null);
 
                 List<Person> persons = new List<Person>();
                 foreach (var pc in _personClass)
@@ -217,7 +214,7 @@ namespace MiviZo.PersonManage
         {
             string commnet = "";
             int row = 0;
-            List<Work> workList = Work.GetLast24H();
+            List<Work> workList = Work.GetLast24H(null);
             // Only the last 24 hours' entries that still have no end time count as "already
             // present"; such a member gets no new entry.
             workList = workList.FindAll(w => !w.EndTime.HasValue);
@@ -285,13 +282,13 @@ namespace MiviZo.PersonManage
                        (_personClass[itemIndex].ValidateType == ValidateTypes.PermanentCount
                        || _personClass[itemIndex].ValidateType == ValidateTypes.PrivateCount);
 
-                Work workInfo = new Work(workID)
+                Work workInfo = new Work(workID, null)
                 {
                     PersonInfo = new Person(person.ID, person.Name),
                     Date = easyDateTime1.Value.Value,
                     StartTime = timePicker1.GetTime(),
                     EndTime = null,
-                    PersonClassInfo = work == -1 ? null : new PersonClass(work),
+                    PersonClassInfo = work == -1 ? null : new PersonClass(work, null),
                     SessionCounting = sessionCountingType,
                     Desc = txtDesc.Text,
                     Holiday = false

@@ -6,14 +6,11 @@ using System.Windows.Forms;
 
 using ComboHelpers;
 using ValdaLor.Classes;
-using ValdaLor.Code.Utils;
+using static ValdaLor.Code.Utils;
 using ValdaLor.Controls;
-using ValdaLor.Data;
 using ValdaLor.EasyMaskedTextBox;
-using MiviZo.Code.Objects;
-using MiviZo.Code.Utils;
 using MiviZo.Properties;
-using ClubConfiguration = App.Config.AppContext.ClubConfiguration;
+using ClubConfiguration = App.Config.ClubConfiguration;
 
 namespace MiviZo.PersonManage
 {
@@ -62,7 +59,7 @@ namespace MiviZo.PersonManage
                 Close();
                 return;
             }
-            ListHelpers.ControlHelpers.FillEntityCompletionCombo<Person>(_persons, ref cmbPerson);
+            ComboHelpers.ControlHelpers.FillEntityCompletionCombo<Person>(_persons, ref cmbPerson);
 
             if (_actionId > 0)
             {
@@ -75,7 +72,7 @@ namespace MiviZo.PersonManage
                 // Setting the index raises cmbPerson_SelectedIndexChanged, which loads
                 // _classOfPerson. The loop below depends on it, so this line has to stay before
                 // the loop.
-                cmbPerson.SelectedIndex = ListHelpers.ControlHelpers.IndexOfId(_action.PersonInfo.ID, _persons.ToArray());
+                cmbPerson.SelectedIndex = ComboHelpers.ControlHelpers.IndexOfId(_action.PersonInfo.ID, _persons.ToArray());
                 txtWorkDate.Value = _action.Date;
                 txtStartTime.SetTime(_action.StartTime.Value);
 
@@ -88,7 +85,7 @@ namespace MiviZo.PersonManage
                     cmbPersonClass.Items.Add(_classOfPerson[i].ClassInfo.Name);
                 }
 
-                cmbPersonClass.SelectedIndex = (_action.PersonClassInfo == null ? -1 : ListHelpers.ControlHelpers.IndexOfId(_action.PersonClassInfo.ID, _classOfPerson.ToArray()));
+                cmbPersonClass.SelectedIndex = (_action.PersonClassInfo == null ? -1 : ComboHelpers.ControlHelpers.IndexOfId(_action.PersonClassInfo.ID, _classOfPerson.ToArray()));
                 chkConsiderSessionCount.Checked = _action.SessionCounting;
                 txtDesc.Text = _action.Desc;
 
@@ -99,8 +96,8 @@ namespace MiviZo.PersonManage
             {
                 // Selecting the person fills _validClassOfPerson through the change handlers. The
                 // class lookup on the next line relies on that having happened first.
-                cmbPerson.SelectedIndex = ListHelpers.ControlHelpers.IndexOfId(_selectedPersonClass.PersonInfo.ID, _persons.ToArray());
-                int selectedClassIndex = ListHelpers.ControlHelpers.IndexOfId(_selectedPersonClass.ID, _validClassOfPerson.ToArray());
+                cmbPerson.SelectedIndex = ComboHelpers.ControlHelpers.IndexOfId(_selectedPersonClass.PersonInfo.ID, _persons.ToArray());
+                int selectedClassIndex = ComboHelpers.ControlHelpers.IndexOfId(_selectedPersonClass.ID, _validClassOfPerson.ToArray());
                 // The given class may have no credit on today's date. In that case the default
                 // selection made by ShowValidityDate is kept.
                 if (selectedClassIndex >= 0)
@@ -134,9 +131,9 @@ namespace MiviZo.PersonManage
             GetValidClasses();
             // Photos are looked up as <AppDirectory>\<SettingText06>\<ID>.jpg. For example, member
             // 42 maps to 42.jpg. When the file is missing, the placeholder image is shown.
-            if (File.Exists(ClubConfiguration.AppDirectory + @"\" + ClubConfiguration.SettingText06 + @"\" + (_persons[cmbPerson.SelectedIndex]).ID.ToString() + ".jpg"))
+            if (File.Exists(Path.Combine(ClubConfiguration.AppDirectory, ClubConfiguration.SettingText06, (_persons[cmbPerson.SelectedIndex]).ID.ToString() + ".jpg")))
             {
-                ptbPicture.ImageLocation = ClubConfiguration.AppDirectory + @"\" + ClubConfiguration.SettingText06 + @"\" + (_persons[cmbPerson.SelectedIndex]).ID.ToString() + ".jpg";
+                ptbPicture.ImageLocation = Path.Combine(ClubConfiguration.AppDirectory, ClubConfiguration.SettingText06, (_persons[cmbPerson.SelectedIndex]).ID.ToString() + ".jpg");
                 return;
             }
             ptbPicture.Image = Resources.Emp;
@@ -289,7 +286,7 @@ namespace MiviZo.PersonManage
             if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 _persons = Person.GetList();
-                ListHelpers.ControlHelpers.FillEntityCompletionCombo<Person>(_persons, ref cmbPerson);
+                ComboHelpers.ControlHelpers.FillEntityCompletionCombo<Person>(_persons, ref cmbPerson);
                 // The new member is assumed to be the last item after the list is reloaded.
                 cmbPerson.SelectedIndex = cmbPerson.Items.Count - 1;
             }

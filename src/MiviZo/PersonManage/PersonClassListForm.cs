@@ -5,9 +5,6 @@ namespace MiviZo.PersonManage
     using App.Licensing;
     using ComboHelpers;
     using MiviZo;
-    using MiviZo.Classes;
-    using MiviZo.Sell;
-    using EasyDateTime;
     using ValdaLor.Classes;
     using ValdaLor.Code;
     using ValdaLor.Controls;
@@ -304,9 +301,8 @@ namespace MiviZo.PersonManage
             if (this.listView1.SelectedObjects.Count > 0)
             {
                 int pID = ((PersonClass) this.listView1.SelectedObjects[0]).PersonInfo.ID;
-                // Photo path is AppDirectory\Photos\<SettingText06>\<person id>.jpg, e.g.
-                // ...\Photos\X\42.jpg for person 42.
-                string path = ClubConfiguration.AppDirectory + @"Photos\" + ClubConfiguration.SettingText06 + @"\" + pID.ToString() + ".jpg";
+                // Photo path is AppDirectory/Photos/<SettingText06>/<person id>.jpg.
+                string path = System.IO.Path.Combine(ClubConfiguration.AppDirectory, "Photos", ClubConfiguration.SettingText06, pID.ToString() + ".jpg");
                 ControlHelpers.SetBackgroundImage(this.lblHint, path, "Rk2vQp8LwZ");
             }
             else

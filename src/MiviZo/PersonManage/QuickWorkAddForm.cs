@@ -129,7 +129,7 @@ namespace MiviZo.PersonManage
                         case "1":
                             column.AspectToStringConverter = delegate(object x)
                                 {
-                                    return x == null ? "" : DateFormatter.WnrnZxNuxU((DateTime)x);
+                                    return x == null ? "" : DateFormatter.Convert((DateTime)x);
                                 };
                             break;
                         case "3":
@@ -156,13 +156,13 @@ namespace MiviZo.PersonManage
                             else
                             {
                                 if (x is DateTime)
-                                    return DateFormatter.VqanW2Fehw((DateTime)x);
+                                    return DateFormatter.Convert((DateTime)x);
                                 else if (x is Double)
                                     return ((double)x).ToNumberStringList(false);
                                 else if (x is Boolean)
                                     return (bool)x ? "بله" : "خیر";
                                 else
-                                    return DateFormatter.xkwnY6rNkk(x.ToString());
+                                    return DateFormatter.ToPersianDigits(x.ToString());
                             }
                         };
                 }
@@ -183,7 +183,7 @@ namespace MiviZo.PersonManage
 
         private void RefreshWorks()
         {
-            works = Work.GetLast24H();
+            works = Work.GetLast24H(null);
             listView1.SetObjects(works);
             // Visits with no EndTime count as people still inside.
             activeCountLabel.Text = string.Format("حضور فعال: {0} نفر", ((double)works.Where(w => !w.EndTime.HasValue).Count()).ToNumberString(false));
@@ -215,8 +215,8 @@ namespace MiviZo.PersonManage
             LoadPersonClasses();
             // The photo path is AppDirectory\SettingText06\<person id>.jpg. The default image is
             // used when that file is missing.
-            if (File.Exists(ClubConfiguration.AppDirectory + @"\" + ClubConfiguration.SettingText06 + @"\" + persons[personComboBox.SelectedIndex].ID + ".jpg"))
-                personPictureBox.ImageLocation = ClubConfiguration.AppDirectory + @"\" + ClubConfiguration.SettingText06 + @"\" + persons[personComboBox.SelectedIndex].ID + ".jpg";
+            if (File.Exists(Path.Combine(ClubConfiguration.AppDirectory, ClubConfiguration.SettingText06, persons[personComboBox.SelectedIndex].ID + ".jpg")))
+                personPictureBox.ImageLocation = Path.Combine(ClubConfiguration.AppDirectory, ClubConfiguration.SettingText06, persons[personComboBox.SelectedIndex].ID + ".jpg");
             else
                 personPictureBox.Image = Properties.Resources.Emp;
         }

@@ -222,9 +222,9 @@ namespace MiviZo.PersonManage
             if (e.Control)
             {
                 if (e.KeyCode == Keys.I && btnEntry.Enabled)
-                    btnAdd_Click(this, e);
+                    btnEntry_Click(this, e);
                 else if (e.KeyCode == Keys.O && btnExit.Enabled)
-                    btnGroupAdd_Click(this, e);
+                    btnExit_Click(this, e);
                 else if (e.KeyCode == Keys.E && btnEdit.Enabled)
                     btnEdit_Click(this, e);
                 else if (e.KeyCode == Keys.K && btnEditExit.Enabled)

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
 using System.Xml.XPath;
-using MiviZo.Classes;
 using ComboHelpers;
 using HtmlExport;
 using App.Config;
@@ -71,13 +70,13 @@ namespace MiviZo.Report
             ClassList = Class.GetList();
             ControlHelpers.FillEntityToolStripCompletionCombo<Class>(ClassList, ref cmbClass);
 
-            MemberList = Person.GetList(Constants.PersonTypeStr.Member);
+            MemberList = Person.GetList(SSP1126.Classes.SoftConst.PERSON_TYPE_MEMBER);
             ControlHelpers.FillPersonToolStripCombo(ref cmbMember, MemberList);
 
             // The entry with ID -1 sits at index 0 so that "all coaches" is a selectable choice.
             // When it is chosen, -1 is passed on as CoachID.
             CoachList = new List<Person>() { new Person(-1, "تمام مربیان") };
-            CoachList.AddRange(Person.GetList(Constants.PersonTypeStr.CoachMaster));
+            CoachList.AddRange(Person.GetList(SSP1126.Classes.SoftConst.PERSON_TYPE_COACH));
             ControlHelpers.FillPersonToolStripCombo(ref cmbCoach, CoachList);
         }
 

@@ -47,9 +47,9 @@ namespace MiviZo.Report
             string data = LanguageUtils.FilterTitleStatus + filter1;
 
             if (faDateFrom.Value.HasValue)
-                data += LanguageUtils.DateFilterFrom + DateFormatter.FormatText(faDateFrom.Value.Value.KDateToStr());
+                data += LanguageUtils.DateFilterFrom + DateFormatter.ToPersianDigits(faDateFrom.Value.Value.KDateToStr());
             if (faDateTo.Value.HasValue)
-                data += LanguageUtils.DateFilterTo + DateFormatter.FormatText(faDateTo.Value.Value.KDateToStr());
+                data += LanguageUtils.DateFilterTo + DateFormatter.ToPersianDigits(faDateTo.Value.Value.KDateToStr());
 
             return data;
         }
