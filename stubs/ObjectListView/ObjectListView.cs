@@ -5,13 +5,14 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
 namespace ValdaLor.Controls
 {
-    public class ObjectListView : ListView
+    public class ObjectListView : ListView, ISupportInitialize
     {
         private List<object> objects = new List<object>();
 
@@ -76,6 +77,14 @@ namespace ValdaLor.Controls
             objects = list == null ? new List<object>() : list.Cast<object>().ToList();
             BuildList();
             ItemsChanged?.Invoke(this, new ItemsChangedEventArgs());
+        }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
         }
 
         public void DeselectAll()

@@ -28,7 +28,7 @@ namespace MiviZo.Framework
         public PersonAddForm(int id, string type)
         {
             InitializeComponent();
-            person = id > 0 ? Person.Get(id) : new Person { Type = type == SoftConst.PERSON_TYPE_COACH ? SoftConst.PERSON_TYPE_COACH : SoftConst.PERSON_TYPE_MEMBER, Status = true };
+            person = id > 0 ? Person.Get(id) : new Person { Type = type == SoftConst.PERSON_TYPE_COACH ? SoftConst.PERSON_TYPE_COACH : SoftConst.PERSON_TYPE_MEMBER, Status = true, GroupInfo = new PersonGroup(0, "") };
             Text = id > 0 ? "ویرایش شخص" : "شخص جدید";
             ShowPerson();
         }
