@@ -25,11 +25,11 @@ namespace MiviZo {
 
         /// <summary>
         /// The tab strip is visible only while at least one tab exists. With no tabs it is hidden,
-        /// and pulmPGHr7D gets mdiContextMenu as its context menu.
+        /// and client gets mdiContextMenu as its context menu.
         /// </summary>
-        private void mdiTabStrip_TabAdded(object sender, ValdaLor.MdiTabStrip.MdiTabStripTabEventArgs e) {
+        private void OnMdiTabRemoved(object sender, ValdaLor.MdiTabStrip.MdiTabStripTabEventArgs e) {
             if (mdiTabStrip.Tabs.Count == 0) {
-                pulmPGHr7D.ContextMenuStrip = mdiContextMenu;
+                client.ContextMenuStrip = mdiContextMenu;
                 mdiTabStrip.Visible = false;
             }
             else
@@ -179,7 +179,7 @@ namespace MiviZo {
             }
         }
 
-        private void TSMenu10030_Click(object sender, EventArgs e) {
+        private void ShowSupportForm(object sender, EventArgs e) {
             if (Validation(PrjString.Menu10030)) {
                 Form form = new CommentListForm { MdiParent = this };
                 form.Show();
@@ -346,7 +346,7 @@ namespace MiviZo {
             }
         }
 
-        private void TSMenu10260_Click(object sender, EventArgs e) {
+        private void ShowCoachList(object sender, EventArgs e) {
             if (Validation(PrjString.Menu10260)) {
                 Form form = new PersonListForm(PrjString.Menu10260) { MdiParent = this };
                 form.Show();
@@ -381,7 +381,7 @@ namespace MiviZo {
             }
         }
 
-        private void TSMenu10310_Click(object sender, EventArgs e) {
+        private void ShowCostTypeList(object sender, EventArgs e) {
             if (Validation(PrjString.Menu10310)) {
                 Form form = new CostTypeListForm { MdiParent = this };
                 form.Show();
@@ -440,7 +440,7 @@ namespace MiviZo {
             }
         }
 
-        private void TSMenu20030_Click(object sender, EventArgs e) {
+        private void ShowWorkDetailList(object sender, EventArgs e) {
             if (Validation(PrjString.Menu20030)) {
                 Form form = new QuickWorkAddForm { MdiParent = this };
                 form.Show();

@@ -1,47 +1,10 @@
 using System;
 using System.Windows.Forms;
-using MiviZo.BasicInfo;
-using MiviZo.BasicInfo.Fighter;
-using MiviZo.BasicInfo.System;
-using MiviZo.Bill;
 using MiviZo.Charting;
-using MiviZo.Charting.Item;
-using MiviZo.Engine;
-using MiviZo.Finance;
-using MiviZo.Finance.BasicInfo;
-using MiviZo.Finance.Chequebook;
-using MiviZo.Finance.Daftar;
-using MiviZo.Finance.Hesab;
-using MiviZo.Finance.Loan;
-using MiviZo.Finance.Loan.Receivable;
-using MiviZo.Finance.Partnership;
-using MiviZo.Finance.Report;
-using MiviZo.Finance.Terms;
-using MiviZo.Forms;
-using MiviZo.MainPanel;
-using MiviZo.Manage;
-using MiviZo.MediaGallery;
 using MiviZo.Report;
-using MiviZo.Sms;
-using MiviZo.System;
-using MiviZo.Visit;
-using MiviZo.Web;
-using MiviZo.Web.Dashboard;
-using EasyDateTime;
-using EasyDateTime.PersianDateTime;
-using EasyDateTime.PersianDateTimeControl;
 using ValdaLor;
-using ValdaLor.EasyEasyDateTimeControl.PersianDateTimeControl;
-using ValdaLor.EasyExcel;
-using ValdaLor.EasyInfoMessageBox;
-using ValdaLor.EasyWebService;
-using ValdaLor.Engine;
 using ValdaLor.Forms;
 using ValdaLor.MdiTabStrip;
-using ValdaLor.PublicFunctions;
-using ValdaLor.ReportWriter;
-using ValdaLor.Reports;
-using ValdaLor.WebServiceHandler;
 using PcPosClassLibrary;
 using Sadad.PcPos.Core;
 using WMPLib;
@@ -155,7 +118,7 @@ namespace MiviZo
             f.Show();
         }
 
-        private void OpenFinanceReport(object sender, EventArgs e)
+        private void ShowReportList(object sender, EventArgs e)
         {
             MiviZo.Report.FinanceReportForm f = new MiviZo.Report.FinanceReportForm();
             f.MdiParent = this;

@@ -12,7 +12,6 @@ using System.Media;
 using System.Drawing;
 using MiviZo.About;
 using Newtonsoft.Json;
-using AForge.Video.DirectShow;
 using ValdaLor.AnalogClock;
 using App.Database;
 using App.Licensing;
@@ -82,20 +81,20 @@ namespace MiviZo
         private System.Windows.Forms.ToolStripMenuItem auditMenuItem;
         private System.Windows.Forms.ToolStripMenuItem languageMenuItem;
         private System.Windows.Forms.ToolStripButton printToolButton;
-        private System.Windows.Forms.ToolStripButton extraToolButton;
-        private System.Windows.Forms.ToolStripButton moreToolButton;
+        private System.Windows.Forms.ToolStripButton workToolButton;
+        private System.Windows.Forms.ToolStripButton servicesToolButton;
         private System.Windows.Forms.ToolStripButton helpToolButton;
         private System.Windows.Forms.ToolStripMenuItem aboutMenuItem;
         private System.Windows.Forms.ToolStripMenuItem contactMenuItem;
         private System.Windows.Forms.ToolStripMenuItem supportMenuItem;
         private System.Windows.Forms.ToolStripMenuItem updatesMenuItem;
         private System.Windows.Forms.ToolStripMenuItem docsMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem resetMenu;
+        private System.Windows.Forms.ToolStripMenuItem profileMenuItem;
         private System.Windows.Forms.ToolStripMenuItem rightsMenuItem;
         private System.Windows.Forms.ToolStripMenuItem logsMenuItem;
         private System.Windows.Forms.ToolStripMenuItem diagnosticsMenuItem;
         private System.Windows.Forms.ToolStripMenuItem exitMenuItem;
-        private System.Windows.Forms.ToolStripButton managementToolButton;
+        private System.Windows.Forms.ToolStripButton activationToolButton;
         private System.Windows.Forms.ToolStripMenuItem dailyMenuItem;
         private System.Windows.Forms.ToolStripMenuItem fileMenu;
         private System.Windows.Forms.ToolStripMenuItem closeAllMenuItem;
@@ -156,7 +155,7 @@ namespace MiviZo
             InitializeComponent();
         }
 
-        private void MainForm_Load(object sender, EventArgs e)
+        private void MainFormLoad(object sender, EventArgs e)
         {
 
             this.Text = ClubConfiguration.SettingText03;
@@ -356,7 +355,7 @@ namespace MiviZo
             if (Bootstrapper.LicenseService.Unlimited)
             {
                 this.licenseMenuItem.Visible = false;
-                this.managementToolButton.Visible = false;
+                this.activationToolButton.Visible = false;
                 this.licenseStatusLabel.Visible = false;
             }
             else if (remainDay < 32)
@@ -389,7 +388,7 @@ namespace MiviZo
             if (User.CurrentUser.ID != 1)
             {
                 developerMenuItem.Visible = developerMenuItem.Enabled = false;
-                resetMenu.Visible = resetMenu.Enabled = false;
+                profileMenuItem.Visible = profileMenuItem.Enabled = false;
                 adminMenuItem.Visible = adminMenuItem.Enabled = false;
                 // Each returned AccessNumber is matched against the position tags built above, so
                 // the stored values must follow the same "menu-item" format.
@@ -476,7 +475,7 @@ namespace MiviZo
             }
         }
 
-        private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
+        private void MainFormClosing(object sender, FormClosingEventArgs e)
         {
             // AutoExit and local mode both close without any prompts or backup runs.
             if (Utils.AutoExit)
@@ -495,7 +494,7 @@ namespace MiviZo
             }
         }
 
-        private void mdiTabStrip1_TabDeactived(object sender, ValdaLor.MdiTabStrip.MdiTabStripTabEventArgs e)
+        private void OnMdiTabAdded(object sender, ValdaLor.MdiTabStrip.MdiTabStripTabEventArgs e)
         {
             // The MDI background context menu is removed once a tab loses activation, and the tab
             // strip is made visible.
