@@ -65,6 +65,14 @@ namespace App.Config
         public static Bitmap ClubLogo;
         public static Softwares SelectedSoftware;
         public static SoftwareGroups SelectedSoftwareGroup;
+
+        /// <summary>
+        /// The product's number, the one the licence checks the database against.
+        /// </summary>
+        public static int SoftwareId
+        {
+            get { return (int)SelectedSoftware; }
+        }
         /// <summary>
         /// Spacing value in pixels as a float. InitializeConfiguration sets it to 20.
         /// </summary>

@@ -22,6 +22,12 @@ namespace App.Licensing
         static System.Windows.Forms.Timer SoftTimer = new System.Windows.Forms.Timer();
         static bool IsTimeChanged = false;
 
+        // A static constructor runs the field initialisers above, and so the configuration,
+        // before Main reads InstallDirectory.
+        static Bootstrapper()
+        {
+        }
+
         [STAThread]
         static void Main(string[] args)
         {
