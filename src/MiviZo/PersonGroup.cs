@@ -45,11 +45,46 @@ namespace MiviZo
         /// </summary>
         public static void InsertPartial(PersonGroup item)
         {
-            DatabaseHelper.UpdateRecord(new List<DBQueryField>
+            DatabaseHelper.UpdateRecord(GetFields(item), "PersonGroup");
+        }
+
+        public static int Insert(PersonGroup item)
+        {
+            return DatabaseHelper.NextIdAndUpdate(GetFields(item), "PersonGroup");
+        }
+
+        public static int Update(PersonGroup item)
+        {
+            return DatabaseHelper.InsertRecord(GetFields(item), "PersonGroup");
+        }
+
+        /// <summary>
+        /// A group is deleted only while no person belongs to it.
+        /// </summary>
+        public static DeleteStates CanDelete(int id)
+        {
+            return DatabaseHelper.HasMatchingRecord("Person", "GroupID", id) ? DeleteStates.Error : DeleteStates.OK;
+        }
+
+        public static void Delete(int id)
+        {
+            Utils.OpenConnection();
+            DatabaseHelper.ExecuteCommand("DELETE FROM PersonGroup WHERE ID=" + id.ToString());
+            DatabaseHelper.MainConnection.Close();
+        }
+
+        public static bool CheckDuplicate(int id, string name)
+        {
+            return DatabaseHelper.RecordExists("PersonGroup", "Name", name.Trim(), "ID", id);
+        }
+
+        private static List<DBQueryField> GetFields(PersonGroup item)
+        {
+            return new List<DBQueryField>
             {
                 new DBQueryField("ID", item.ID, DBDataType.Integer),
                 new DBQueryField("Name", item.Name, DBDataType.StringTrim)
-            }, "PersonGroup");
+            };
         }
     }
 }

@@ -639,3 +639,13 @@ CREATE TABLE _User_Access (
     AccessNumber TEXT,
     AccessMenu BIT DEFAULT 0
 );
+
+-- ---------------------------------------------------------------------------------------------
+-- Holidays (MiviZo/Holiday.cs, HolidayListForm; MainForm.DisplayHoliday shows today's)
+-- ---------------------------------------------------------------------------------------------
+
+CREATE TABLE Holiday (
+    ID INT PRIMARY KEY,
+    Name TEXT,
+    Date DATETIME
+);

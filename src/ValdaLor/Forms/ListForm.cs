@@ -1,6 +1,12 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
+using ComboHelpers;
+using Formatting;
+using ValdaLor.Classes;
 using ValdaLor.Code;
 using ValdaLor.Controls;
 
@@ -154,8 +160,15 @@ namespace ValdaLor.Forms
         {
         }
 
+        /// <summary>
+        /// Enables the tool strip items that act on the selected row (AddTool's onRow).
+        /// </summary>
         protected virtual void ControlsEnable(bool en)
         {
+            foreach (ToolStripItem item in rowItems)
+            {
+                item.Enabled = en;
+            }
         }
 
         protected virtual void btnRefresh_Click(object sender, EventArgs e)
@@ -189,6 +202,209 @@ namespace ValdaLor.Forms
 
         protected virtual void btnSMS_Click(object sender, EventArgs e)
         {
+        }
+
+        private ToolStrip toolStrip;
+        private readonly List<ToolStripItem> rowItems = new List<ToolStripItem>();
+
+        /// <summary>
+        /// Adds an item to the form's tool strip in panel1; an item that acts on the selected row
+        /// (onRow) is enabled only while a row is selected.
+        /// </summary>
+        protected T AddTool<T>(T item, bool onRow) where T : ToolStripItem
+        {
+            if (toolStrip == null)
+            {
+                toolStrip = new ToolStrip { Name = "toolStrip1", GripStyle = ToolStripGripStyle.Hidden };
+                panel1.Controls.Add(toolStrip);
+                panel1.Height = 27;
+            }
+            toolStrip.Items.Add(item);
+            if (onRow)
+            {
+                rowItems.Add(item);
+            }
+            return item;
+        }
+
+        protected ToolStripButton AddButton(string name, string text, EventHandler click, bool onRow)
+        {
+            ToolStripButton button = new ToolStripButton(text) { Name = name };
+            button.Click += click;
+            return AddTool(button, onRow);
+        }
+
+        /// <summary>
+        /// The add, edit and delete buttons with their keys; a double click edits.
+        /// </summary>
+        protected void AddEditButtons()
+        {
+            AddButton("btnAdd", "جدید", btnAdd_Click, false);
+            AddButton("btnEdit", "ویرایش", btnEdit_Click, true);
+            AddButton("btnDelete", "حذف", btnDelete_Click, true);
+            KeyDown += (s, e) => CheckKeyDown(e);
+            listView1.DoubleClick += (s, e) => btnEdit_Click(s, e);
+        }
+
+        /// <summary>
+        /// A filter on the tool strip: its caption and a list whose first entry, "همه", filters
+        /// nothing. Init reloads the list when the choice changes.
+        /// </summary>
+        protected ToolStripComboBox AddFilter(string caption, IEnumerable items)
+        {
+            AddTool(new ToolStripLabel(caption), false);
+            ToolStripComboBox combo = new ToolStripComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
+            combo.Items.Add("همه");
+            combo.Items.AddRange(items.Cast<object>().ToArray());
+            combo.SelectedIndex = 0;
+            return AddTool(combo, false);
+        }
+
+        /// <summary>
+        /// The id of the entity chosen in a filter, null for "همه".
+        /// </summary>
+        protected static int? IdOf(ToolStripComboBox filter)
+        {
+            return (filter.SelectedItem as IEntity)?.ID;
+        }
+
+        /// <summary>
+        /// The status chosen in a filter of "فعال" and "غیرفعال", null for "همه".
+        /// </summary>
+        protected static bool? StatusOf(ToolStripComboBox filter)
+        {
+            return filter.SelectedIndex <= 0 ? (bool?)null : filter.SelectedIndex == 1;
+        }
+
+        /// <summary>
+        /// The columns, as pairs of aspect name and caption: dates show in the Persian calendar,
+        /// amounts as money.
+        /// </summary>
+        protected void AddColumns(params string[] columns)
+        {
+            for (int i = 0; i + 1 < columns.Length; i += 2)
+            {
+                listView1.AllColumns.Add(new OLVColumn { AspectName = columns[i], Text = columns[i + 1], Width = 130, AspectToStringConverter = ShowValue });
+            }
+            listView1.RebuildColumns();
+        }
+
+        private static string ShowValue(object value)
+        {
+            if (value is DateTime)
+            {
+                return DateFormatter.Convert((DateTime)value);
+            }
+            if (value is double)
+            {
+                return Utils.ToNumberString((double)value, true);
+            }
+            return value == null ? "" : value.ToString();
+        }
+
+        /// <summary>
+        /// Rows whose object is not active get the disabled row colour.
+        /// </summary>
+        protected void ShowDisabled<T>(Func<T, bool> active)
+        {
+            listView1.FormatRow += (s, e) =>
+            {
+                if (e.Model != null && !active((T)e.Model))
+                {
+                    e.Item.BackColor = listView1.DisabledRowBackColor;
+                }
+            };
+        }
+
+        /// <summary>
+        /// Shows the rows with their count (and the sum of price, when given) and clears the
+        /// selection.
+        /// </summary>
+        protected void ShowRows<T>(List<T> rows, Func<T, double> price = null)
+        {
+            listView1.SetObjects(rows);
+            statusCount.Text = Utils.ToNumberString(rows.Count, false);
+            if (price != null)
+            {
+                statusSum.Text = "جمع مبلغ: " + Utils.ToNumberString(rows.Sum(price), true) + " " + CurrencyLabel.Currency;
+            }
+            DeselectAll();
+        }
+
+        protected T Selected<T>()
+        {
+            return (T)listView1.SelectedObjects[0];
+        }
+
+        /// <summary>
+        /// Deletes the selected rows after the question: reason tells why a row can't go ("" when
+        /// it can). The list reloads when something was deleted.
+        /// </summary>
+        protected void DeleteSelected(Func<int, string> reason, Action<int> delete)
+        {
+            if (ControlHelpers.ConfirmAndProcessEntities(listView1.SelectedObjects, reason, delete))
+            {
+                FillMethod();
+            }
+        }
+
+        /// <summary>
+        /// The message on a harmless mistake; false keeps the dialog open.
+        /// </summary>
+        protected static bool Refuse(string text)
+        {
+            MessageBoxFa.Show(text, "خطا", MessageBoxFaButtons.OK, MessageBoxFaIcon.Error);
+            return false;
+        }
+
+        /// <summary>
+        /// A drop-down list of entities with the one whose id is given chosen.
+        /// </summary>
+        protected static ComboBox EntityBox<T>(string name, List<T> items, int id) where T : IEntity
+        {
+            ComboBox box = new ComboBox { Name = name, DropDownStyle = ComboBoxStyle.DropDownList };
+            box.Items.AddRange(items.Cast<object>().ToArray());
+            box.SelectedIndex = items.FindIndex(x => x.ID == id);
+            return box;
+        }
+
+        /// <summary>
+        /// The plain add/edit dialog: a caption and a box a row, then Save and Cancel. Save runs
+        /// save, which returns false (after its message) to keep the dialog open. True when saved;
+        /// the list then reloads.
+        /// </summary>
+        protected bool ShowEditDialog(string title, string[] captions, Control[] boxes, Func<bool> save)
+        {
+            using (LocalForm form = new LocalForm { Name = "EditForm", Text = title, FormBorderStyle = FormBorderStyle.FixedDialog, StartPosition = FormStartPosition.CenterParent, MaximizeBox = false, MinimizeBox = false, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink })
+            {
+                TableLayoutPanel table = new TableLayoutPanel { ColumnCount = 2, AutoSize = true, Padding = new Padding(8) };
+                for (int i = 0; i < boxes.Length; i++)
+                {
+                    table.Controls.Add(new Label { Text = captions[i], AutoSize = true, Anchor = AnchorStyles.Right }, 0, i);
+                    boxes[i].Width = 220;
+                    table.Controls.Add(boxes[i], 1, i);
+                }
+                Button btnSave = new Button { Name = "btnSave", Text = "ذخیره" };
+                Button btnCancel = new Button { Name = "btnCancel", Text = "انصراف", DialogResult = DialogResult.Cancel };
+                btnSave.Click += (s, e) =>
+                {
+                    if (save())
+                    {
+                        form.DialogResult = DialogResult.OK;
+                    }
+                };
+                table.Controls.Add(btnSave, 0, boxes.Length);
+                table.Controls.Add(btnCancel, 1, boxes.Length);
+                form.Controls.Add(table);
+                form.AcceptButton = btnSave;
+                form.CancelButton = btnCancel;
+                if (form.ShowDialog() != DialogResult.OK)
+                {
+                    return false;
+                }
+            }
+            FillMethod();
+            return true;
         }
     }
 }

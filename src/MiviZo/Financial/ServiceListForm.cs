@@ -1,0 +1,102 @@
+using System;
+using System.Windows.Forms;
+using ValdaLor;
+using ValdaLor.Classes;
+using ValdaLor.Controls;
+using ValdaLor.Forms;
+
+namespace MiviZo.Financial
+{
+    /// <summary>
+    /// The services given to people in a date range, by kind, group, person and bank, with their
+    /// sum: add, edit and delete.
+    /// </summary>
+    public class ServiceListForm : ListForm
+    {
+        private readonly ToolStripComboBox cmbServiceType;
+        private readonly ToolStripComboBox cmbGroup;
+        private readonly ToolStripComboBox cmbPerson;
+        private readonly ToolStripComboBox cmbBank;
+
+        public ServiceListForm()
+        {
+            Name = "ServiceListForm";
+            Text = "خدمات";
+            DisplayDate = true;
+            AddEditButtons();
+            cmbServiceType = AddFilter("نوع خدمت", ServiceType.GetList());
+            cmbGroup = AddFilter("گروه", PersonGroup.GetList());
+            cmbPerson = AddFilter("شخص", Person.GetList());
+            cmbBank = AddFilter("بانک", Bank.GetList());
+            AddColumns("ID", "کد", "Date", "تاریخ", "ServiceTypeInfo.Name", "نوع خدمت", "PersonInfo.Name", "شخص", "PersonGroupInfo.Name", "گروه",
+                "Price", "مبلغ", "Validate", "اعتبار تا", "BankInfo.Name", "بانک", "Detail", "شرح", "Desc", "توضیحات");
+            Init(this);
+        }
+
+        protected override void FillMethod()
+        {
+            ShowRows(Service.GetList(new SearchFilter { DateFrom = faDateFrom.Value, DateTo = faDateTo.Value, ServiceTypeID = IdOf(cmbServiceType), PersonGroupID = IdOf(cmbGroup), PersonID = IdOf(cmbPerson), BankID = IdOf(cmbBank) }), x => x.Price);
+        }
+
+        protected override void btnAdd_Click(object sender, EventArgs e)
+        {
+            Edit(new Service { Date = DateTime.Today });
+        }
+
+        protected override void btnEdit_Click(object sender, EventArgs e)
+        {
+            if (listView1.SelectedIndices.Count > 0)
+            {
+                Edit(Selected<Service>());
+            }
+        }
+
+        protected override void btnDelete_Click(object sender, EventArgs e)
+        {
+            DeleteSelected(id => Service.CanDelete(id) == DeleteStates.OK ? "" : "این خدمت قابل حذف نیست", Service.Delete);
+        }
+
+        private void Edit(Service item)
+        {
+            ComboBox cmbType = EntityBox("cmbServiceType", ServiceType.GetList(), item.ServiceTypeInfo == null ? -1 : item.ServiceTypeInfo.ID);
+            ComboBox cmbPersonBox = EntityBox("cmbPerson", Person.GetList(), item.PersonInfo == null ? -1 : item.PersonInfo.ID);
+            EasyDateTime txtDate = new EasyDateTime { Name = "txtDate", Value = item.Date };
+            NumericTextBox txtPrice = new NumericTextBox { Name = "txtPrice", Text = item.Price.ToString() };
+            EasyDateTime txtValidate = new EasyDateTime { Name = "txtValidate", Value = item.Validate };
+            ComboBox cmbBankBox = EntityBox("cmbBank", Bank.GetList(), item.BankInfo == null ? -1 : item.BankInfo.ID);
+            TextBox txtDetail = new TextBox { Name = "txtDetail", Text = item.Detail };
+            TextBox txtDesc = new TextBox { Name = "txtDesc", Text = item.Desc };
+            // A new service takes its kind's price.
+            cmbType.SelectedIndexChanged += (s, e) =>
+            {
+                if (item.ID == 0 && cmbType.SelectedItem != null)
+                    txtPrice.Text = ((ServiceType)cmbType.SelectedItem).Price.ToString();
+            };
+            ShowEditDialog(item.ID > 0 ? "ویرایش خدمت" : "خدمت جدید", new[] { "نوع خدمت", "شخص", "تاریخ", "مبلغ", "اعتبار تا", "بانک", "شرح", "توضیحات" },
+                new Control[] { cmbType, cmbPersonBox, txtDate, txtPrice, txtValidate, cmbBankBox, txtDetail, txtDesc }, () =>
+            {
+                if (cmbType.SelectedItem == null)
+                    return Refuse("نوع خدمت را انتخاب کنید");
+                if (cmbPersonBox.SelectedItem == null)
+                    return Refuse("شخص را انتخاب کنید");
+                if (!txtDate.Value.HasValue)
+                    return Refuse("تاریخ را وارد کنید");
+                if (cmbBankBox.SelectedItem == null)
+                    return Refuse("بانک را انتخاب کنید");
+                item.ServiceTypeInfo = (ServiceType)cmbType.SelectedItem;
+                item.PersonInfo = (Person)cmbPersonBox.SelectedItem;
+                item.Date = txtDate.Value.Value;
+                item.Price = txtPrice.GetValue();
+                item.Validate = txtValidate.Value;
+                item.BankInfo = (Bank)cmbBankBox.SelectedItem;
+                item.Detail = txtDetail.Text.Trim();
+                item.Desc = txtDesc.Text.Trim();
+                if (item.ID > 0)
+                    Service.Update(item);
+                else
+                    Service.Insert(item);
+                return true;
+            });
+        }
+    }
+}
