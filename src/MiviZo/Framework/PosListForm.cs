@@ -55,9 +55,10 @@ namespace MiviZo.Framework {
         }
         private void Start_Load(object sender, EventArgs e) {
             // The order these images are added sets their indexes: 0 is used for USB rows and 1
-            // for LANSD rows in ListRefresh.
-            ilsIN.Images.Add("", MiviZo.Properties.Resources.Star_16);
-            ilsIN.Images.Add("", MiviZo.Properties.Resources.StarSilver_16);
+            // for LANSD rows in ListRefresh. Art whose resource key is hidden comes back null: a
+            // blank image stands in for it.
+            ilsIN.Images.Add("", MiviZo.Properties.Resources.Star_16 ?? new Bitmap(16, 16));
+            ilsIN.Images.Add("", MiviZo.Properties.Resources.StarSilver_16 ?? new Bitmap(16, 16));
             ListRefresh();
         }
         /// <summary>
@@ -70,49 +71,48 @@ namespace MiviZo.Framework {
             tmpList.Clear();
             Utils.OpenConnection();
             #region 検索開始
-            string sqlTxt = @"SELECT ポス機.*, 管理メソッド.メソッド名, 管理ポスログ.ポスログ名 FROM 管理ポスログ, メソッド, 管理メソッド, ポス機 "
-                + " WHERE 管理メソッド.メソッドID = メソッド.メソッドID AND ポス機.メソッドID = メソッド.メソッドID AND 管理ポスログ.ポスログID = ポス機.ポスログID";
+            string sqlTxt = @"SELECT Pos.* FROM Pos";
             OleDbCommand cmd = new OleDbCommand(sqlTxt, App.Database.DatabaseHelper.MainConnection);
             OleDbDataReader sdr = cmd.ExecuteReader();
             while (sdr.Read()) {
                 string[] s = new string[lstPos.Columns.Count];
                 s[0] = "";
-                s[1] = sdr["ポスID"].ToString();
-                s[2] = sdr["ポス名"].ToString();
+                s[1] = sdr["PosID"].ToString();
+                s[2] = sdr["NameP"].ToString();
                 // The stored method id is 1-based and indexes MethodList directly. An id of 0, or
                 // one past the list, throws here and aborts the reload.
-                s[3] = ValdaLor.Classes.Pos.MethodList[int.Parse(sdr["メソッドID"].ToString()) - 1];
-                s[4] = ValdaLor.Classes.Pos.PosDeviceList[int.Parse(sdr["管理ポスログ"].ToString()) - 1].Name;
+                s[3] = ValdaLor.Classes.Pos.MethodList[int.Parse(sdr["MethodID"].ToString()) - 1];
+                s[4] = ValdaLor.Classes.Pos.PosDeviceList[int.Parse(sdr["DeviceID"].ToString()) - 1].Name;
                 // The line value takes these forms: 0 shows blank, 1 shows one line, 2 is split by
                 // the extension value (0 full, 1 first half, 2 second half), and 3 with extension
                 // 0 shows block. Any other combination leaves the cell null, which the list shows
                 // as empty.
-                if (sdr["行番号"].ToString() == "0")
+                if (sdr["ConType"].ToString() == "0")
                     s[5] = "";
-                else if (sdr["行番号"].ToString() == "1")
+                else if (sdr["ConType"].ToString() == "1")
                     s[5] = "1 行目";
-                else if (sdr["行番号"].ToString() == "2") {
-                    if (sdr["拡張行"].ToString() == "0")
+                else if (sdr["ConType"].ToString() == "2") {
+                    if (sdr["PSPID"].ToString() == "0")
                         s[5] = "full";
-                    else if (sdr["拡張行"].ToString() == "1")
+                    else if (sdr["PSPID"].ToString() == "1")
                         s[5] = "1/2";
-                    else if (sdr["拡張行"].ToString() == "2")
+                    else if (sdr["PSPID"].ToString() == "2")
                         s[5] = "2/2";
                 }
-                else if (sdr["行番号"].ToString() == "3" && sdr["拡張行"].ToString() == "0")
+                else if (sdr["ConType"].ToString() == "3" && sdr["PSPID"].ToString() == "0")
                     s[5] = "block";
-                s[6] = sdr["通貨"].ToString();
-                s[7] = sdr["ポス機のID"].ToString();
-                s[8] = sdr["行番号"].ToString();
+                s[6] = sdr["BankID"].ToString();
+                s[7] = sdr["Terminal"].ToString();
+                s[8] = sdr["ConType"].ToString();
 
                 ListViewItem item = new ListViewItem(s);
                 // The database id is kept as a boxed int. Edit, delete and the state buttons unbox
                 // it with an int cast.
-                item.Tag = (int)sdr["ポスID"];
-                if (sdr["メソッド名"].ToString() == "USB") item.ImageIndex = 0;
-                else if (sdr["メソッド名"].ToString() == "LANSD") item.ImageIndex = 1;
+                item.Tag = (int)sdr["PosID"];
+                if (s[3] == "USB") item.ImageIndex = 0;
+                else if (s[3] == "LANSD") item.ImageIndex = 1;
                 // Rows whose state is false are greyed out.
-                bool b = (bool)sdr["状態"];
+                bool b = (bool)sdr["Status"];
                 if (!b) item.BackColor = Color.Silver;
                 tmpList.Add(item);
 
@@ -158,7 +158,7 @@ namespace MiviZo.Framework {
             if (ValdaLor.Controls.MessageBoxFa.Show("削除しますか。", "削除", ValdaLor.Controls.MessageBoxFaButtons.YesNo, ValdaLor.Controls.MessageBoxFaIcon.Information) == ValdaLor.Controls.MBFDialogResult.Yes) {
                 Utils.OpenConnection();
                 // The id comes from an int Tag, so only digits are appended to the statement.
-                string sqlTxt = "DELETE FROM ポス機 WHERE ポスID =" + id;
+                string sqlTxt = "DELETE FROM Pos WHERE PosID =" + id;
                 OleDbCommand cmd = new OleDbCommand(sqlTxt, App.Database.DatabaseHelper.MainConnection);
                 cmd.ExecuteNonQuery();
                 App.Database.DatabaseHelper.MainConnection.Close();
@@ -176,14 +176,14 @@ namespace MiviZo.Framework {
         private void txtSearch_TextChanged(object sender, EventArgs e) {
             lstPos.Items.Clear();
             System.Text.StringBuilder sb = new System.Text.StringBuilder(txtSearch.Text);
-            string sSQL = Formatting.DateFormatter.NormalizeText(sb.ToString());
+            string sSQL = Formatting.DateFormatter.ReplaceNumbers(sb.ToString());
             // Checked after normalising, so text that normalises to empty also shows all rows.
             if (string.IsNullOrEmpty(sSQL)) {
                 lstPos.Items.AddRange(tmpList.ToArray());
             } else {
                 foreach (ListViewItem item in tmpList) {
                     for (int i = 0; i < item.SubItems.Count; i++) {
-                        if (Formatting.DateFormatter.NormalizeText(item.SubItems[i].Text).Contains(sSQL)) {
+                        if (Formatting.DateFormatter.ReplaceNumbers(item.SubItems[i].Text).Contains(sSQL)) {
                             lstPos.Items.Add(item);
                             break;
                         }
@@ -235,14 +235,14 @@ namespace MiviZo.Framework {
             // the same open connection.
             int id = (int)lstPos.SelectedItems[0].Tag;
             Utils.OpenConnection();
-            string sqlTxt = "SELECT 状態 FROM ポス機 WHERE ポスID =" + id;
+            string sqlTxt = "SELECT Status FROM Pos WHERE PosID =" + id;
             OleDbCommand cmd = new OleDbCommand(sqlTxt, App.Database.DatabaseHelper.MainConnection);
             // The cast requires the row to still exist with a non-null state.
             bool Selected = (bool)cmd.ExecuteScalar();
             Selected = !Selected;
             string bSelected = "false";
             if (Selected) bSelected = "true";
-            sqlTxt = "UPDATE ポス機 SET 状態 =" + bSelected + " WHERE ポスID =" + id;
+            sqlTxt = "UPDATE Pos SET Status =" + bSelected + " WHERE PosID =" + id;
             cmd = new OleDbCommand(sqlTxt, App.Database.DatabaseHelper.MainConnection);
             cmd.ExecuteNonQuery();
             App.Database.DatabaseHelper.MainConnection.Close();
@@ -251,18 +251,17 @@ namespace MiviZo.Framework {
         private void btnItemDefault_Click(object sender, EventArgs e) {
             int id = (int)lstPos.SelectedItems[0].Tag;
             Utils.OpenConnection();
-            // Clears every row first, so this id ends up as the only row with its state set to
-            // true.
-            App.Database.DatabaseHelper.ExecuteCommand("update ポス機 set 状態 = false");
-            App.Database.DatabaseHelper.ExecuteCommand(string.Format("UPDATE ポス機 SET 状態 = true WHERE ポスID ={0}", id));
+            // Clears every row first, so this id ends up as the only row marked default.
+            App.Database.DatabaseHelper.ExecuteCommand("update Pos set [Default] = false");
+            App.Database.DatabaseHelper.ExecuteCommand(string.Format("UPDATE Pos SET [Default] = true WHERE PosID ={0}", id));
             App.Database.DatabaseHelper.MainConnection.Close();
             ListRefresh();
         }
         private void btnReleaseDefault_Click(object sender, EventArgs e) {
             int id = (int)lstPos.SelectedItems[0].Tag;
             Utils.OpenConnection();
-            App.Database.DatabaseHelper.ExecuteCommand("update ポス機 set 状態 = false");
-            App.Database.DatabaseHelper.ExecuteCommand(string.Format("UPDATE ポス機 SET 状態 = false WHERE ポスID ={0}", id));
+            App.Database.DatabaseHelper.ExecuteCommand("update Pos set [Default] = false");
+            App.Database.DatabaseHelper.ExecuteCommand(string.Format("UPDATE Pos SET [Default] = false WHERE PosID ={0}", id));
             App.Database.DatabaseHelper.MainConnection.Close();
             ListRefresh();
         }

@@ -1,3 +1,5 @@
+using System;
+using System.Drawing;
 using System.Windows.Forms;
 using ValdaLor.Code;
 
@@ -14,6 +16,34 @@ namespace ValdaLor.Classes
         public static void SetFormFont(Form form)
         {
             form.Font = Utils.DisplayData.SoftwareFont;
+        }
+
+        /// <summary>
+        /// The small toolbar: each button's image at 16 pixels beside its text, in place of the
+        /// large image above it.
+        /// </summary>
+        public static void SetToolStripImage(ToolStrip toolStrip)
+        {
+            toolStrip.ImageScalingSize = new Size(16, 16);
+            foreach (ToolStripItem item in toolStrip.Items)
+            {
+                item.ImageScaling = ToolStripItemImageScaling.SizeToFit;
+                item.TextImageRelation = TextImageRelation.ImageBeforeText;
+            }
+        }
+
+        /// <summary>
+        /// Widens or narrows each column of the list to fit both its header and its cells.
+        /// </summary>
+        public static void ListAutoSizeColumns(ListView list)
+        {
+            foreach (ColumnHeader column in list.Columns)
+            {
+                column.AutoResize(ColumnHeaderAutoResizeStyle.HeaderSize);
+                int header = column.Width;
+                column.AutoResize(ColumnHeaderAutoResizeStyle.ColumnContent);
+                column.Width = Math.Max(header, column.Width);
+            }
         }
     }
 }
