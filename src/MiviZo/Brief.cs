@@ -94,7 +94,7 @@ namespace MiviZo
             // The inner join drops invoices with no lines. FDate is in the GROUP BY alongside the
             // key so the column named in GetDateCmd can be used by the date filter.
             string sql = @"select FBronze.ID, FBronze.Name, sum(price) from FBronze, BBronze 
-                           where FBronze.ID=BBronze.IDFactor 
+                           where FBronze.ID=BBronze.IDFactor AND {date}
                            Group by FBronze.ID, FBronze.FDate, FBronze.Name";
             // Only the sanitized column text reaches the SQL. Direction comes from asc, never from
             // the sort string.
@@ -129,7 +129,7 @@ namespace MiviZo
             List<Brief> list = new List<Brief>();
             Utils.OpenConnection();
             string sql = @"select TblSilverSales.ID, TblSilverSales.Name, sum(price) from TblSilverSales, TblSilverBrief 
-                           where TblSilverSales.ID=TblSilverBrief.IDFactor 
+                           where TblSilverSales.ID=TblSilverBrief.IDFactor AND {date}
                            Group by TblSilverSales.ID, TblSilverSales.Date, TblSilverSales.Name";
             sql += " order by " + SafeSort(sort);
             if (!asc)
@@ -158,7 +158,7 @@ namespace MiviZo
             List<Brief> list = new List<Brief>();
             Utils.OpenConnection();
             string sql = @"select TblGoldSales.ID, TblGoldSales.Name, sum(price) from TblGoldSales, TblGoldBrief 
-                           where TblGoldSales.ID=TblGoldBrief.IDFactor 
+                           where TblGoldSales.ID=TblGoldBrief.IDFactor AND {date}
                            Group by TblGoldSales.ID, TblGoldSales.Date, TblGoldSales.Name";
             sql += " order by " + SafeSort(sort);
             if (!asc)
@@ -187,7 +187,7 @@ namespace MiviZo
             List<Brief> list = new List<Brief>();
             Utils.OpenConnection();
             string sql = @"select TblSportSales.ID, TblSportSales.Name, sum(price) from TblSportSales, TblSportBrief 
-                           where TblSportSales.ID=TblSportBrief.IDFactor 
+                           where TblSportSales.ID=TblSportBrief.IDFactor AND {date}
                            Group by TblSportSales.ID, TblSportSales.Date, TblSportSales.Name";
             sql += " order by " + SafeSort(sort);
             if (!asc)
@@ -216,7 +216,7 @@ namespace MiviZo
             List<Brief> list = new List<Brief>();
             Utils.OpenConnection();
             string sql = @"select TblAcademySales.ID, TblAcademySales.Name, sum(price) from TblAcademySales, TblAcademyBrief 
-                           where TblAcademySales.ID=TblAcademyBrief.IDFactor 
+                           where TblAcademySales.ID=TblAcademyBrief.IDFactor AND {date}
                            Group by TblAcademySales.ID, TblAcademySales.Date, TblAcademySales.Name";
             sql += " order by " + SafeSort(sort);
             if (!asc)
@@ -245,7 +245,7 @@ namespace MiviZo
             List<Brief> list = new List<Brief>();
             Utils.OpenConnection();
             string sql = @"select TblSalleManageSales.ID, TblSalleManageSales.Name, sum(price) from TblSalleManageSales, TblSalleManageBrief 
-                           where TblSalleManageSales.ID=TblSalleManageBrief.IDFactor 
+                           where TblSalleManageSales.ID=TblSalleManageBrief.IDFactor AND {date}
                            Group by TblSalleManageSales.ID, TblSalleManageSales.Date, TblSalleManageSales.Name";
             sql += " order by " + SafeSort(sort);
             if (!asc)
@@ -276,12 +276,12 @@ namespace MiviZo
         /// <summary>
         /// Keeps only letters, digits, '_' and '.', so "FBronze.ID" passes unchanged. "SumPrice
         /// DESC" becomes "SumPriceDESC", so the direction cannot be embedded in the sort string.
-        /// Null or empty input is returned as is.
+        /// Null or empty input gives ID.
         /// </summary>
         private static string SafeSort(string sort)
         {
             if (string.IsNullOrEmpty(sort))
-                return sort;
+                return "ID";
             return new string(sort.Where(ch => char.IsLetterOrDigit(ch) || ch == '_' || ch == '.').ToArray());
         }
 

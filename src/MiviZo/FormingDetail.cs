@@ -125,6 +125,13 @@ namespace MiviZo
             return GetList(new SearchFilter() { Sort1 = sort, SortAsc1 = asc, FormingID = formingID, PersonID = personID });
         }
 
+        /// <summary>
+        /// A record with its session's date and class and its person's name and code. The class is
+        /// the session's: FormingDetail stores none of its own.
+        /// </summary>
+        private const string SelectSql = "select FormingDetail.*, Forming.ClassID, Forming.Date, Person.FirstName, Person.LastName, Person.Code, Class.Name AS ClassName " +
+            "from FormingDetail, Forming, Person, Class where FormingDetail.FormingID=Forming.ID and Person.ID=FormingDetail.PersonID and Forming.ClassID=Class.ID";
+
         public static List<FormingDetail> GetList(SearchFilter sf)
         {
             List<FormingDetail> list = new List<FormingDetail>();
@@ -132,13 +139,13 @@ namespace MiviZo
 
             // The four tables are joined in the where clause, so a record whose forming, person or
             // class row is missing is left out of the list.
-            string query = "select * from FormingDetail, Forming, People, Class where FormingDetail.FormingID=Forming.ID and People.ID=FormingDetail.PersonID and FormingDetail.ClassID=Class.ID";
+            string query = SelectSql + " AND {date}";
             // The filter values are nullable ints, so only digits reach the query text; null means
             // the filter is not applied.
             query += sf.FormingID == null ? "" : string.Format(" and FormingDetail.FormingID={0}", sf.FormingID);
             query += sf.PersonID == null ? "" : string.Format(" and FormingDetail.PersonID={0}", sf.PersonID);
-            query += sf.ClassID == null ? "" : string.Format(" and FormingDetail.ClassID={0}", sf.ClassID);
-            query += " and " + AttendanceBatch.BuildOrderBy("FormingDetail", false, sf);
+            query += sf.ClassID == null ? "" : string.Format(" and Forming.ClassID={0}", sf.ClassID);
+            query += AttendanceBatch.BuildOrderBy("FormingDetail.ID", false, sf);
 
             // The date range is applied to the session date, not to RegTime or EditTime.
             OleDbCommand cmd = Utils.GetDateCmd(query, "Forming.Date", sf.DateFrom, sf.DateTo);
@@ -157,18 +164,20 @@ namespace MiviZo
 
         /// <summary>
         /// Totals present records per person and class. The CInt of a boolean feeds Sum, so only
-        /// records marked present add to a member's total.
+        /// records marked present add to a member's total; Jet's True is -1, so the total is
+        /// taken as its Abs.
         /// </summary>
         public static List<FormingDetail> GetListSum(SearchFilter sf)
         {
             List<FormingDetail> list = new List<FormingDetail>();
             Utils.OpenConnection();
 
-            string query = "select People.ID, People.Name, Class.Name, Sum(CInt(IsPresent)) AS SumPresent from FormingDetail, Forming, People, Class where FormingDetail.FormingID=Forming.ID and People.ID=FormingDetail.PersonID and FormingDetail.ClassID=Class.ID";
+            string query = "select Person.ID, Person.FirstName, Person.LastName, Person.Code, Class.ID AS ClassID, Class.Name AS ClassName, Abs(Sum(CInt(IsPresent))) AS SumPresent " +
+                "from FormingDetail, Forming, Person, Class where FormingDetail.FormingID=Forming.ID and Person.ID=FormingDetail.PersonID and Forming.ClassID=Class.ID AND {date}";
             query += sf.PersonID == null ? "" : string.Format(" and FormingDetail.PersonID={0}", sf.PersonID);
-            query += sf.ClassID == null ? "" : string.Format(" and FormingDetail.ClassID={0}", sf.ClassID);
-            query += " group by People.ID, People.Name, Class.Name Order by Name";
-            query += AttendanceBatch.BuildOrderBy("FormingDetail", false, sf);
+            query += sf.ClassID == null ? "" : string.Format(" and Forming.ClassID={0}", sf.ClassID);
+            query += " group by Person.ID, Person.FirstName, Person.LastName, Person.Code, Class.ID, Class.Name";
+            query += AttendanceBatch.BuildOrderBy("Person.FirstName, Person.LastName", true, sf);
 
             OleDbCommand cmd = Utils.GetDateCmd(query, "Forming.Date", sf.DateFrom, sf.DateTo);
             OleDbDataReader reader = cmd.ExecuteReader();
@@ -176,8 +185,8 @@ namespace MiviZo
             {
                 FormingDetail item = new FormingDetail(0, "")
                 {
-                    PersonInfo = new Person((int)reader["People.ID"], reader["Name"].ToString(), reader["Class.Name"].ToString(), "", "", reader["Other"].ToString()),
-                    ClassInfo = new Class((int)reader["Class.ID"], reader["Class.Name"].ToString()),
+                    PersonInfo = new Person((int)reader["ID"], reader["FirstName"].ToString(), reader["LastName"].ToString(), "", "", reader["Code"].ToString()),
+                    ClassInfo = new Class((int)reader["ClassID"], reader["ClassName"].ToString()),
                     SumPresent = (int)reader["SumPresent"]
                 };
                 list.Add(item);
@@ -196,7 +205,7 @@ namespace MiviZo
             List<FormingDetail> list = new List<FormingDetail>();
             Utils.OpenConnection();
 
-            string query = "select FormingDetail.*, People.Name, People.Other, Class.Name from FormingDetail, Forming, People, Class where FormingDetail.FormingID=Forming.ID and People.ID=FormingDetail.PersonID and FormingDetail.ClassID=Class.ID and FormingID=@FormingID";
+            string query = SelectSql + " and FormingID=@FormingID";
 
             OleDbCommand cmd = new OleDbCommand(query, DatabaseHelper.MainConnection);
             // OleDb binds parameters by position, not by name, so the order of AddWithValue calls
@@ -207,7 +216,7 @@ namespace MiviZo
             {
                 FormingDetail item = new FormingDetail()
                 {
-                    PersonInfo = new Person(0, reader["Name"].ToString(), reader["Class.Name"].ToString(), "", "", reader["Other"].ToString()),
+                    PersonInfo = new Person(0, reader["FirstName"].ToString(), reader["LastName"].ToString(), "", "", reader["Code"].ToString()),
                     State = reader["State"].ToString()
                 };
                 list.Add(item);
@@ -223,7 +232,7 @@ namespace MiviZo
             FormingDetail item = null;
             Utils.OpenConnection();
 
-            string query = "select * from FormingDetail where ID=" + id.ToString();
+            string query = SelectSql + " and FormingDetail.ID=" + id.ToString();
 
             OleDbCommand cmd = new OleDbCommand(query, DatabaseHelper.MainConnection);
             OleDbDataReader reader = cmd.ExecuteReader();
@@ -336,17 +345,16 @@ namespace MiviZo
         }
 
         /// <summary>
-        /// Columns that exist in more than one joined table, such as ID and Name, are read with
-        /// their table prefix. Unprefixed names like FormingID and IsPresent are unique to
-        /// FormingDetail.
+        /// Reads a row of SelectSql, where every column name is unique: the class name comes as
+        /// ClassName. FormingID and IsPresent are FormingDetail's own.
         /// </summary>
         private static FormingDetail Read(OleDbDataReader reader)
         {
             FormingDetail item = new FormingDetail((int)reader["ID"], "")
             {
                 FormingInfo = new Forming((int)reader["FormingID"], "") { Date= (DateTime)reader["Date"] },
-                PersonInfo = new Person ((int)reader["People.ID"], reader["People.Name"].ToString(), reader["Class.Name"].ToString(), "", "", reader["People.Other"].ToString()),
-                ClassInfo = new Class((int)reader["ClassID"], reader["Class.Name"].ToString()),
+                PersonInfo = new Person ((int)reader["PersonID"], reader["FirstName"].ToString(), reader["LastName"].ToString(), "", "", reader["Code"].ToString()),
+                ClassInfo = new Class((int)reader["ClassID"], reader["ClassName"].ToString()),
                 IsPresent = (bool)reader["IsPresent"],
                 RegTime = (DateTime)reader["RegTime"],
                 EditTime = (DateTime)reader["EditTime"],

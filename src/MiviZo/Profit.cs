@@ -80,10 +80,10 @@ namespace MiviZo
         {
             List<Profit> list = new List<Profit>();
             Utils.OpenConnection();
-            // "where 1=1" keeps the text valid when GetDateCmd adds date conditions after it.
-            string sql = "select ID, TITLE, SUM(AMOUNT) as SUM_PRICE from SSP_TB_Bronze_CreditDailyReport where 1=1 ";
-            // The ORDER BY is appended before GetDateCmd runs, so the date conditions are placed
-            // by GetDateCmd in relation to this complete text.
+            // "where 1=1" keeps the text valid when GetDateCmd fills or drops "AND {date}".
+            string sql = "select ID, TITLE, SUM(AMOUNT) as SUM_PRICE from SSP_TB_Bronze_CreditDailyReport where 1=1 AND {date} group by ID, TITLE ";
+            // The ORDER BY is appended before GetDateCmd runs; the date conditions go in place of
+            // "{date}", ahead of the grouping.
             sql += "order by " + SafeSort(sort) + (asc ? "" : " desc");
             OleDbCommand cmd2 = Utils.GetDateCmd(sql, "DATE_", from, to);
             OleDbDataReader rd = cmd2.ExecuteReader();
@@ -98,7 +98,7 @@ namespace MiviZo
         {
             List<Profit> list = new List<Profit>();
             Utils.OpenConnection();
-            string sql = "select ID, TITLE, SUM(AMOUNT) as SUM_PRICE from SSP_TB_Silver_CreditDailyReport where 1=1 ";
+            string sql = "select ID, TITLE, SUM(AMOUNT) as SUM_PRICE from SSP_TB_Silver_CreditDailyReport where 1=1 AND {date} group by ID, TITLE ";
             sql += "order by " + SafeSort(sort) + (asc ? "" : " desc");
             OleDbCommand cmd2 = Utils.GetDateCmd(sql, "DATE_", from, to);
             OleDbDataReader rd = cmd2.ExecuteReader();
@@ -113,7 +113,7 @@ namespace MiviZo
         {
             List<Profit> list = new List<Profit>();
             Utils.OpenConnection();
-            string sql = "select ID, TITLE, SUM(AMOUNT) as SUM_PRICE from SSP_TB_Gold_CreditDailyReport where 1=1 ";
+            string sql = "select ID, TITLE, SUM(AMOUNT) as SUM_PRICE from SSP_TB_Gold_CreditDailyReport where 1=1 AND {date} group by ID, TITLE ";
             sql += "order by " + SafeSort(sort) + (asc ? "" : " desc");
             OleDbCommand cmd2 = Utils.GetDateCmd(sql, "DATE_", from, to);
             OleDbDataReader rd = cmd2.ExecuteReader();
@@ -130,7 +130,7 @@ namespace MiviZo
             Utils.OpenConnection();
             // Club, Academy and GameClub read the same table and differ only in FIN_TYPE_ID: 1, 5
             // and 0 here.
-            string sql = "select ID, TITLE, SUM(AMOUNT) as SUM_PRICE from SSP_TB_PersonCredit_DailyReport where FIN_TYPE_ID=1 ";
+            string sql = "select ID, TITLE, SUM(AMOUNT) as SUM_PRICE from SSP_TB_PersonCredit_DailyReport where FIN_TYPE_ID=1 AND {date} group by ID, TITLE ";
             sql += "order by " + SafeSort(sort) + (asc ? "" : " desc");
             OleDbCommand cmd2 = Utils.GetDateCmd(sql, "DATE_", from, to);
             OleDbDataReader rd = cmd2.ExecuteReader();
@@ -145,7 +145,7 @@ namespace MiviZo
         {
             List<Profit> list = new List<Profit>();
             Utils.OpenConnection();
-            string sql = "select ID, TITLE, SUM(AMOUNT) as SUM_PRICE from SSP_TB_PersonCredit_DailyReport where FIN_TYPE_ID=5 ";
+            string sql = "select ID, TITLE, SUM(AMOUNT) as SUM_PRICE from SSP_TB_PersonCredit_DailyReport where FIN_TYPE_ID=5 AND {date} group by ID, TITLE ";
             sql += "order by " + SafeSort(sort) + (asc ? "" : " desc");
             OleDbCommand cmd2 = Utils.GetDateCmd(sql, "DATE_", from, to);
             OleDbDataReader rd = cmd2.ExecuteReader();
@@ -160,7 +160,7 @@ namespace MiviZo
         {
             List<Profit> list = new List<Profit>();
             Utils.OpenConnection();
-            string sql = "select ID, TITLE, SUM(AMOUNT) as SUM_PRICE from SSP_TB_PersonCredit_DailyReport where FIN_TYPE_ID=0 ";
+            string sql = "select ID, TITLE, SUM(AMOUNT) as SUM_PRICE from SSP_TB_PersonCredit_DailyReport where FIN_TYPE_ID=0 AND {date} group by ID, TITLE ";
             sql += "order by " + SafeSort(sort) + (asc ? "" : " desc");
             OleDbCommand cmd2 = Utils.GetDateCmd(sql, "DATE_", from, to);
             OleDbDataReader rd = cmd2.ExecuteReader();

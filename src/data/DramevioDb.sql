@@ -350,7 +350,6 @@ CREATE TABLE FormingDetail (
     ID INT PRIMARY KEY,
     FormingID INT,
     PersonID INT,
-    ClassID INT,
     IsPresent BIT DEFAULT 0,
     State TEXT,
     RegTime DATETIME DEFAULT (datetime('now','localtime')),

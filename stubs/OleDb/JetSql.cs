@@ -2,6 +2,7 @@
 // parameter values and dates are carried over to SQLite.
 using System.Globalization;
 using System.Text;
+using System.Text.RegularExpressions;
 using Mono.Data.Sqlite;
 
 namespace System.Data.OleDb
@@ -24,6 +25,7 @@ namespace System.Data.OleDb
                     SqliteFunction.RegisterFunction(typeof(JetDateFunction));
                     SqliteFunction.RegisterFunction(typeof(JetDateAddFunction));
                     SqliteFunction.RegisterFunction(typeof(JetNzFunction));
+                    SqliteFunction.RegisterFunction(typeof(JetCIntFunction));
                     functionsRegistered = true;
                 }
             }
@@ -99,7 +101,7 @@ namespace System.Data.OleDb
         /// <summary>
         /// Jet binds parameters by position: every "@name" outside string literals and [brackets]
         /// becomes "?", each one taking the next parameter in the order they were added. Jet's "&"
-        /// joins texts: it becomes SQLite's "||".
+        /// joins texts: it becomes SQLite's "||". Jet's "DELETE * FROM" becomes "DELETE FROM".
         /// </summary>
         public static string RewritePlaceholders(string text)
         {
@@ -107,6 +109,7 @@ namespace System.Data.OleDb
             {
                 return "";
             }
+            text = Regex.Replace(text, @"^\s*delete\s+\*\s+from\b", "DELETE FROM", RegexOptions.IgnoreCase);
             StringBuilder sql = new StringBuilder(text.Length);
             int i = 0;
             while (i < text.Length)

@@ -18,7 +18,7 @@ namespace MiviZo.Tests
             return Bank.Insert(new Bank(1, name) { FirstAmount = first, No = "1", Cart = "2", Shaba = "3", Desc = "d" });
         }
 
-        private static void NewPeople()
+        internal static void NewPeople()
         {
             Execute("INSERT INTO PersonGroup (ID, Name) VALUES (1, 'بانوان')");
             Execute("INSERT INTO Person (ID, GroupID, FirstName, LastName, Code, Mobile, NationalCode) VALUES (1, 1, 'علی', 'رضایی', '12', '0912', '001')");
