@@ -219,7 +219,7 @@ namespace MiviZo
             statement += sf.ClassID == null ? "" : string.Format(Resources.Strings.A_AND_CDID_EQUAL, sf.ClassID);
             statement += sf.MemberID == null ? "" : string.Format(Resources.Strings.A_AND_PDID_EQUAL, sf.MemberID);
             statement += sf.CoachID == null ? "" : sf.CoachID == -1 ? Resources.Strings.A_AND_CI_IS_NULL : string.Format(Resources.Strings.A_AND_CI_EQUAL, sf.CoachID);
-            // Rows are ordered by start date first, then by the filter's own sort, which falls
+            // The date range goes in here; rows are ordered by the filter's own sort, which falls
             // back to PCD_P_DATE.
             statement += Resources.Strings.A_AND_ORDER_BY_START_DATE;
             statement += PersonPresenceMaintenance.AttendanceBatch.BuildOrderBy(Resources.Strings.PCD_P_DATE, false, sf);
@@ -340,13 +340,12 @@ namespace MiviZo
 			PersonClassDetail pcd = Get(id);
 			int rc = GetRegisterCount(pcd.PersonClassID);
 			// A count of 1 means this detail is the only one registered under its person class.
-			// The whole person class is then removed through DeleteCascade, and none of the
-			// separate receive and detail deletes below run.
+			// The whole person class is then removed through DeleteCascade, before the receive
+			// and detail deletes below.
 			if (rc == 1)
 			{
 				PersonClass.DeleteCascade(pcd.PersonClassID);
 			}
-			else
 			{
 				// These steps share one opened connection, which is closed only after the detail
 				// row itself is removed. If any command throws, the connection stays open.
@@ -436,6 +435,7 @@ namespace MiviZo
 				
 				UserInfo = new ValdaLor.Classes.User((int)dataReader[Resources.Strings.PCD_U_ID], "")
 			};
+			pcd.ReceiveInfo.BankInfo = pcd.BankInfo;
 
 			return pcd;
 		}

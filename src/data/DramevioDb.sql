@@ -639,3 +639,29 @@ CREATE TABLE _User_Access (
     AccessNumber TEXT,
     AccessMenu BIT DEFAULT 0
 );
+
+-- ---------------------------------------------------------------------------------------------
+-- Issue 3b: the instalments of an enrolment (PersonClassDetail.cs through Resources.Strings.cs;
+-- Receive.HasPersonClassDetail reads ReceiveID)
+-- ---------------------------------------------------------------------------------------------
+
+CREATE TABLE PersonClassDetails (
+    ID INT PRIMARY KEY,
+    PersonClassID INT,
+    CoachID INT NULL,
+    Sessions DOUBLE DEFAULT 0,
+    Price DOUBLE DEFAULT 0,
+    TaxPrice DOUBLE DEFAULT 0,
+    DiscountPrice DOUBLE DEFAULT 0,
+    MainPrice DOUBLE DEFAULT 0,
+    StartDate DATETIME,
+    FinishDate DATETIME NULL,
+    Description TEXT,
+    ReceiveID INT,
+    ReceiveType INT,
+    BankID INT,
+    Deleted BIT DEFAULT 0,
+    RegTime DATETIME DEFAULT (datetime('now','localtime')),
+    EditTime DATETIME DEFAULT (datetime('now','localtime')),
+    UserID INT
+);

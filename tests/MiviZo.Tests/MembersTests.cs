@@ -19,17 +19,17 @@ namespace MiviZo.Tests
             Execute("INSERT INTO PersonGroup (ID, Name) VALUES (2, 'ب')");
         }
 
-        private static int AddPerson(string first, string last, string code, string type = "Member", int group = 1)
+        internal static int AddPerson(string first, string last, string code, string type = "Member", int group = 1)
         {
             return Person.Insert(new Person(0, first, last, "0912", "", code) { GroupInfo = new PersonGroup(group, ""), Type = type, Sex = "0" });
         }
 
-        private static int AddClass(string name, int coach, ValidateTypes vt = ValidateTypes.LimitedCount)
+        internal static int AddClass(string name, int coach, ValidateTypes vt = ValidateTypes.LimitedCount)
         {
             return Class.Insert(new Class(0, name) { SportInfo = new Sport(1, ""), CoachInfo = new Person(coach, ""), Sessions = 12, StartDate = new DateTime(2024, 1, 1), ClassType = 1, Desc = "d" });
         }
 
-        private static int Enrol(int member, int cls, ValidateTypes vt)
+        internal static int Enrol(int member, int cls, ValidateTypes vt)
         {
             return PersonClass.Insert(new PersonClass(0, "") { PersonInfo = new Person(member, ""), ClassInfo = new Class(cls, ""), ValidateType = vt, FirstStartDate = new DateTime(2024, 1, 1), LastStartDate = new DateTime(2024, 1, 1) });
         }
