@@ -43,15 +43,13 @@ namespace ValdaLor.Code
                     System.Threading.Thread.Sleep(20);
 
                 Utils.OpenConnectionLocal();
-                string query = "SELECT Serial, EMail, LastCheck, Acted FROM Setting";
+                string query = "SELECT Serial, ACode, Lcheck, LastCheck, Acted FROM Setting";
                 OleDbCommand cmd = new OleDbCommand(query, DatabaseHelper.LocalConnection);
                 OleDbDataReader reader = cmd.ExecuteReader();
                 reader.Read();
                 string mserial = reader["Serial"].ToString();
-                reader.Read();
                 string ACode = reader["ACode"].ToString();
-                reader.Read();
-                string mems = reader["EMail"].ToString();
+                string mems = reader["Lcheck"].ToString();
                 bool macted = bool.Parse(reader["Acted"].ToString());
                 reader.Close();
                 DatabaseHelper.LocalConnection.Close();
