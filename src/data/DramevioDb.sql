@@ -396,10 +396,6 @@ CREATE TABLE Service (
     UserID INT
 );
 
-CREATE TABLE Receive (
-    ID INT PRIMARY KEY
-);
-
 CREATE TABLE Reminder (
     ID INT PRIMARY KEY,
     Name TEXT,
@@ -548,12 +544,34 @@ CREATE TABLE Factors (
 
 CREATE TABLE SubscribeFactors (
     CustomerID INT,
+    ReceiveID INT,
     BankID INT,
     FactorDate DATETIME,
     PricePayment DOUBLE DEFAULT 0,
     Confirm INT DEFAULT 0,
     Deleted BIT DEFAULT 0
 );
+
+-- Issue 4: receipts (Receive.cs through Resources.Receive.cs) and the saved query VIncome that
+-- Income.GetList and Get read: an income with its type's, bank's and user's names.
+CREATE TABLE Receives (
+    ReceiveID INT PRIMARY KEY,
+    Person INT,
+    Date DATETIME,
+    Price DOUBLE DEFAULT 0,
+    Type INT,
+    Bank INT,
+    Description TEXT,
+    Deleted BIT DEFAULT 0,
+    InsertTime DATETIME DEFAULT (datetime('now','localtime')),
+    EditTime DATETIME DEFAULT (datetime('now','localtime')),
+    Registrar INT
+);
+
+CREATE VIEW VIncome AS
+SELECT I.*, T.Name AS IncomeTypeName, B.BankName AS BankName, U.Name AS UserName
+FROM ((Income AS I LEFT JOIN Club_IncomeTypes AS T ON I.IncomeTypeID = T.ID)
+LEFT JOIN Banks AS B ON I.BankID = B.BankID) LEFT JOIN users AS U ON I.UserID = U.id;
 
 -- ---------------------------------------------------------------------------------------------
 -- Report tables, read only (Brief.cs, Profit.cs, FinanceChart.cs)
@@ -599,11 +617,10 @@ INSERT INTO Connect (Address, ServerMode) VALUES ('', 0);
 -- Not activated: no serial, no activation code, no saved machine fingerprints.
 INSERT INTO Setting (Serial, ACode, LastCheck, Acted, Lcheck) VALUES ('', '', NULL, 0, '');
 
--- Rows Utils.CorrectItemValues cannot create itself: without 113 it reads four rows of Items
--- (ItemID 1 or 10) that cannot exist; without 138 it runs a Persian sentence as SQL; 243 is only
--- updated, never inserted.
+-- Rows Utils.CorrectItemValues cannot create itself: without 113 it reads Items rows 1 to 4 and
+-- saves the display settings through DisplayInfo.Save, whose SQL is hidden; 243 is only updated,
+-- never inserted.
 INSERT INTO ItemsInformation (ItemID, ItemName) VALUES (113, '0');
-INSERT INTO ItemsInformation (ItemID, ItemName) VALUES (138, '0');
 INSERT INTO ItemsInformation (ItemID, ItemName) VALUES (243, '0');
 -- The attendance alarm flags Settings.WorkSettings reads: PlayOk, then 4 x 3 error flags.
 INSERT INTO ItemsInformation (ItemID, ItemName) VALUES (140, 'True#False#False#False#False#False#False#False#False#False#False#False#False');
@@ -611,3 +628,33 @@ INSERT INTO ItemsInformation (ItemID, ItemName) VALUES (140, 'True#False#False#F
 -- The administrator (id 1 cannot be deleted and alone may open the admin menus), the default login.
 INSERT INTO users (id, Name, Password, FirstName, LastName, [Default], SaveName, SavePass)
 VALUES (1, 'admin', 'admin', 'مدیر', 'سیستم', 1, 0, 0);
+
+-- ---------------------------------------------------------------------------------------------
+-- Forms library (LocalForm.Validation; MainForm's access rules read the same table)
+-- ---------------------------------------------------------------------------------------------
+
+-- A row with AccessMenu false denies user _UserID the part numbered AccessNumber.
+CREATE TABLE _User_Access (
+    _UserID INT,
+    AccessNumber TEXT,
+    AccessMenu BIT DEFAULT 0
+);
+
+-- ---------------------------------------------------------------------------------------------
+-- Card terminals (ValdaLor.Classes.Pos): one row per terminal. Default is a number (Pos reads it
+-- as Int32 and filters it with =True); Status is Yes/No.
+-- ---------------------------------------------------------------------------------------------
+CREATE TABLE Pos (
+    PosID INT PRIMARY KEY,
+    NameP TEXT,
+    MethodID INT,
+    PSPID INT,
+    DeviceID INT,
+    ConType INT,
+    COM TEXT,
+    IP TEXT,
+    BankID INT,
+    Terminal TEXT,
+    [Default] INT,
+    Status BIT
+);

@@ -22,6 +22,8 @@ namespace System.Data.OleDb
                 {
                     SqliteFunction.RegisterFunction(typeof(JetNowFunction));
                     SqliteFunction.RegisterFunction(typeof(JetDateFunction));
+                    SqliteFunction.RegisterFunction(typeof(JetDateAddFunction));
+                    SqliteFunction.RegisterFunction(typeof(JetNzFunction));
                     functionsRegistered = true;
                 }
             }
@@ -36,6 +38,14 @@ namespace System.Data.OleDb
         {
             string format = value.Second == 0 ? "yyyy-MM-dd HH:mm" : "yyyy-MM-dd HH:mm:ss";
             return value.ToString(format, CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// Text in exactly the form FormatDate writes, read back as the date it stores.
+        /// </summary>
+        public static bool TryParseDate(string text, out DateTime value)
+        {
+            return DateTime.TryParseExact(text, new[] { "yyyy-MM-dd HH:mm", "yyyy-MM-dd HH:mm:ss" }, CultureInfo.InvariantCulture, DateTimeStyles.None, out value);
         }
 
         /// <summary>
@@ -88,7 +98,8 @@ namespace System.Data.OleDb
 
         /// <summary>
         /// Jet binds parameters by position: every "@name" outside string literals and [brackets]
-        /// becomes "?", each one taking the next parameter in the order they were added.
+        /// becomes "?", each one taking the next parameter in the order they were added. Jet's "&"
+        /// joins texts: it becomes SQLite's "||".
         /// </summary>
         public static string RewritePlaceholders(string text)
         {
@@ -120,6 +131,12 @@ namespace System.Data.OleDb
                         i++;
                     }
                     sql.Append('?');
+                }
+                else if (c == '&')
+                {
+                    // Jet's string concatenation.
+                    sql.Append("||");
+                    i++;
                 }
                 else
                 {
