@@ -5,6 +5,7 @@ using System.Threading;
 using System.Windows.Forms;
 using App.Config;
 using App.Database;
+using App.Helpers;
 using ValdaLor.Classes;
 using ValdaLor.Code;
 using ValdaLor.Controls;
@@ -173,7 +174,7 @@ namespace MiviZo
             if (b)
             {
                 MessageBoxFa.Show(StringTable.Lookup((-849624218 << 6) ^ 1459186154), StringTable.Lookup(651865786 ^ 651863678));
-                FormHelper.SetControlEnabled(btnForgotPassword, false);
+                FormHelper.SetEnabled(btnForgotPassword, false);
             }
             else
             {
@@ -245,6 +246,7 @@ namespace MiviZo
             this.btnExit = new System.Windows.Forms.Button();
             this.ToolTip = new ValdaLor.Controls.EasyToolTip();
             this.ValidatorExtender = new ValdaLor.Controls.ValidatorExtender(this.components);
+            this.ValidatorExtender.ValidatePro += new System.EventHandler<ValdaLor.Controls.ValidateProEventArgs>(this.ValidatorExtender_ValidateError);
             this.pnlTop = new System.Windows.Forms.Panel();
             this.lblSep2 = new System.Windows.Forms.Label();
             this.pbxApp = new System.Windows.Forms.PictureBox();
@@ -395,6 +397,8 @@ namespace MiviZo
             this.txtUsername.Size = new System.Drawing.Size(134, 21);
             this.txtUsername.TabIndex = 1;
             this.txtUsername.Text = "424";
+            this.ValidatorExtender.SetRequired(this.txtUsername, true);
+            this.ValidatorExtender.SetRequired(this.txtPassword, true);
             // 
             // lblDemo
             // 
