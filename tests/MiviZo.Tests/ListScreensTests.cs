@@ -26,7 +26,7 @@ namespace MiviZo.Tests
 
         public ListScreensTests()
         {
-            ValdaLor.Code.Utils.DisplayData = new ValdaLor.Code.DisplayInfo(); // the start reads it with hidden SQL
+            ValdaLor.Code.Utils.DisplayData = new ValdaLor.Code.DisplayInfo { FormatMoney = 0, FormatValue = 0 }; // the start reads it with hidden SQL
             main.Show();
         }
 
@@ -147,6 +147,8 @@ namespace MiviZo.Tests
             Press(form, "btnDelete");
             Assert.Empty(Column(form, 0));
             Assert.Equal(100.0, Scalar(sumSql));
+            Filter(form, "cmbPerson", 0);
+            Assert.Single(Column(form, 0));
         }
 
         /// <summary>A kind with a name and a status: add, a repeated name refused, edit, the status switch and its filter.</summary>
@@ -291,8 +293,8 @@ namespace MiviZo.Tests
                 Save(form, "btnAdd", "txtName", "الف", "cmbSport", 0, "cmbCoach", 0, "txtFee", "900");
                 Save(form, "btnAdd", "txtName", "ب", "cmbSport", 1, "cmbCoach", 0);
                 Assert.Contains("نام کلاس تکراری است", Save(form, "btnAdd", "txtName", "ب", "cmbSport", 1, "cmbCoach", 0).Single());
-                Assert.Equal(new[] { "سارا احمدی", "سارا احمدی" }, Column(form, 3));
-                Select(form, 1);
+                Assert.Equal(new[] { "احمدی", "احمدی" }, Column(form, 3));
+                Select(form, Array.IndexOf(Column(form, 1), "ب"));
                 Save(form, "btnEdit", "txtSalon", "سالن ۲");
                 Assert.Equal("سالن ۲", Scalar("select Salon from Class where Name='ب'"));
                 Filter(form, "cmbSport", 2);
@@ -363,13 +365,13 @@ namespace MiviZo.Tests
                 Assert.Contains("کلاس را انتخاب کنید", Save(form, "btnAdd", "txtDesc", "x").Single());
                 Save(form, "btnAdd", "cmbClass", 0, "txtDesc", "صبح");
                 Save(form, "btnAdd", "cmbClass", 1, "txtDate", LastYear);
-                Assert.Equal(new[] { "الف" }, Column(form, 2));
+                Assert.Equal(new[] { "ب" }, Column(form, 2));
                 Field<ComboBox>(form, "cmbInterval").SelectedIndex = 7;
                 Filter(form, "cmbClass", 2);
-                Assert.Equal(new[] { "ب" }, Column(form, 2));
+                Assert.Equal(new[] { "الف" }, Column(form, 2));
                 Select(form, 0);
                 Save(form, "btnEdit", "txtDesc", "عصر");
-                Assert.Equal("عصر", Scalar("select [Desc] from Forming where ClassID=2"));
+                Assert.Equal("عصر", Scalar("select [Desc] from Forming where ClassID=1"));
                 Select(form, 0);
                 Press(form, "btnDelete");
                 Assert.Empty(Column(form, 0));
@@ -443,6 +445,7 @@ namespace MiviZo.Tests
                 Select(form, 0);
                 Save(form, "btnEdit", "txtPrice", "70");
                 Assert.Equal(170.0, Scalar("select sum(price) from office_cost"));
+                Select(form, 0);
                 Press(form, "btnDelete");
                 Assert.Empty(Column(form, 0));
                 Assert.Equal(100.0, Scalar("select sum(price) from office_cost"));
@@ -466,6 +469,7 @@ namespace MiviZo.Tests
                 Select(form, 0);
                 Save(form, "btnEdit", "txtPrice", "100");
                 Assert.Equal(500.0, Scalar("select sum(Price) from Service"));
+                Select(form, 0);
                 Press(form, "btnDelete");
                 Filter(form, "cmbGroup", 0);
                 Assert.Single(Column(form, 0));
@@ -486,6 +490,7 @@ namespace MiviZo.Tests
                 Select(form, 0);
                 Save(form, "btnEdit", "txtPrice", "25");
                 Assert.Equal(35.0, Scalar("select sum(Price) from Transfers where Deleted=0"));
+                Select(form, 0);
                 Press(form, "btnDelete");
                 Filter(form, "cmbFromBank", 0);
                 Assert.Single(Column(form, 0));

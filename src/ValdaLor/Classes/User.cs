@@ -268,7 +268,8 @@ namespace ValdaLor.Classes
                 return "خطا : نام کاربری مدیر سیستم را نمی توانید حذف کنید";
             }
 
-            string[] tables = new[]{ "payments", "shares", "schedule", "log", "peoples", "persons"};
+            string[] tables = new[]{ "Payments", "shares", "schedule", "log", "Person", "Person"};
+            string[] columns = new[]{ "Registrar", "userid", "userid", "userid", "userid", "userid"};
             string[] errors = new[]{ "نام کاربری استفاده شده قابل حذف نمی باشد", 
                                          "نام کاربری استفاده شده قابل حذف نمی باشد", 
                                          "نام کاربری استفاده شده قابل حذف نمی باشد", 
@@ -284,7 +285,7 @@ namespace ValdaLor.Classes
 
             for (int i = 0; i < tables.Length; i++)
             {
-                ct = (int)DatabaseHelper.QueryScalar(String.Format("select count(*) from {0} where [userid]={1}", tables[i], id.ToString()));
+                ct = (int)DatabaseHelper.QueryScalar(String.Format("select count(*) from {0} where [{1}]={2}", tables[i], columns[i], id.ToString()));
 
                 if (ct > 0)
                 {
