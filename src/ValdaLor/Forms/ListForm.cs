@@ -34,6 +34,8 @@ namespace ValdaLor.Forms
         protected StatusStrip statusStrip1;
         protected ToolStripStatusLabel statusCount;
         protected ToolStripStatusLabel statusSum;
+        private ToolStrip toolStrip;
+        private readonly List<ToolStripItem> rowItems = new List<ToolStripItem>();
 
         public ListForm()
         {
@@ -203,9 +205,6 @@ namespace ValdaLor.Forms
         protected virtual void btnSMS_Click(object sender, EventArgs e)
         {
         }
-
-        private ToolStrip toolStrip;
-        private readonly List<ToolStripItem> rowItems = new List<ToolStripItem>();
 
         /// <summary>
         /// Adds an item to the form's tool strip in panel1; an item that acts on the selected row
