@@ -3,8 +3,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Media;
-using ValdaLor.DataBase.Home;
-using MiviZo.BL;
 using ValdaLor.Forms;
 using ValdaLor.Classes;
 using ValdaLor.Controls;
@@ -14,10 +12,8 @@ using MiviZo.Financial;
 using MiviZo.Framework;
 using MiviZo.Setting;
 using MiviZo.Backup;
-using MiviZo.Barcode;
 using MiviZo.Report;
 using MiviZo.About;
-using MiviZo.Evidence;
 using ValdaLor.Code;
 
 namespace MiviZo {
