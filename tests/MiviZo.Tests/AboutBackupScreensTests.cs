@@ -120,6 +120,29 @@ namespace MiviZo.Tests
         }
 
         [Fact]
+        public void WebBackupForm_SettingsAreReadByRunWebBackup()
+        {
+            // The FTP server is a folder here: the copy RunWebBackup uploads lands in it.
+            string target = Path.Combine(Folder, "web");
+            Directory.CreateDirectory(target);
+            using (Dialogs d = Press())
+            using (WebBackupForm form = new WebBackupForm())
+            {
+                Field<CheckBox>(form, "chkAuto").Checked = true;
+                Field<NumericUpDown>(form, "numDays").Value = 2;
+                Field<ComboBox>(form, "cmbType").SelectedIndex = 0;
+                Field<TextBox>(form, "txtFtpServer").Text = new Uri(target).AbsoluteUri;
+                Call(form, "btnSave_Click");
+            }
+            using (new Dialogs(f => f is WebBackupLoadingForm ? DialogResult.None : DialogResult.OK))
+            {
+                Assert.True(DatabaseHelper.RunWebBackup());
+            }
+            Assert.Single(Directory.GetFiles(target, "DramevioDb_*.mdb"));
+            Assert.Equal(DateTime.Today, Scalar("SELECT LastBackupWeb FROM Finance"));
+        }
+
+        [Fact]
         public void DatabaseOptimiseForm_CompactsTheFileAndItStillOpens()
         {
             Execute("CREATE TABLE Filler (Text TEXT)");
