@@ -61,6 +61,15 @@ namespace Licensing2
             return false;
         }
 
+        /// <summary>
+        /// Refuses the code: only the maker's activation service could issue one, so no code
+        /// activates or extends this copy, and nothing is written.
+        /// </summary>
+        public bool Activate(ValdaLor.EasyLock.ActivationType type, string code, OleDbConnection connection)
+        {
+            return false;
+        }
+
         public static bool CheckSoftwareId(OleDbConnection connection, int softwareId)
         {
             return false;

@@ -4,9 +4,16 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Net;
+using System.Net.Sockets;
+using App.Config;
 using App.Database;
+using MiviZo.About;
 using MiviZo.Backup;
+using MiviZo.Tools;
 using ValdaLor.Code;
+using ValdaLor.Forms;
+using WebServiceStandIn;
 using Xunit;
 
 namespace MiviZo.Tests
@@ -28,9 +35,29 @@ namespace MiviZo.Tests
             return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
         }
 
-        private static void Call(object form, string name)
+        // Runs the handler named, or clicks the button named where the form wires a lambda.
+        private static void Call(Form form, string name)
         {
-            form.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, EventArgs.Empty });
+            MethodInfo handler = form.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic);
+            if (handler == null)
+            {
+                ((Button)form.Controls.Find(name, true).Single()).PerformClick();
+                return;
+            }
+            handler.Invoke(form, new object[] { form, EventArgs.Empty });
+        }
+
+        // The loopback stand-in service on a free port, the settings pointed at it.
+        private static LoopbackService StartService()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            ServiceSettings.PointAt(port);
+            LoopbackService service = new LoopbackService(port);
+            service.Start();
+            return service;
         }
 
         /// <summary>
@@ -51,8 +78,14 @@ namespace MiviZo.Tests
                 {
                     f.BeginInvoke((Action)(() =>
                     {
-                        Call(f, press.handler);
-                        f.Close();
+                        try
+                        {
+                            Call(f, press.handler);
+                        }
+                        finally
+                        {
+                            f.Close();
+                        }
                     }));
                 }
                 return DialogResult.None;
@@ -156,6 +189,112 @@ namespace MiviZo.Tests
             }
             Assert.True(new FileInfo(Database).Length < before);
             Assert.Equal("شنا", Scalar("SELECT Name FROM PersonGroup WHERE ID = 7"));
+        }
+    
+        [Fact]
+        public void AboutForm_HistoryForm_ShowTheProgramAndItsVersionHistory()
+        {
+            using (Dialogs d = Dialogs.Answer(DialogResult.OK))
+            {
+                new AboutForm().ShowDialog();
+                Assert.Contains(d.Shown, s => s.Contains("MiviZo") && s.Contains("نسخه v3.5.0.0") && s.Contains(ClubConfiguration.SettingText10));
+            }
+            using (Form main = new Form { IsMdiContainer = true })
+            {
+                main.Show();
+                Form form = new HistoryForm { MdiParent = main };
+                form.Show();
+                // The history is a hidden text: the stand-in's markers stand in its place.
+                Assert.Equal(ClubConfiguration.BuildChangelogText(), form.Controls["txtHistory"].Text);
+            }
+        }
+
+        [Fact]
+        public void ProfileForm_SetsTheProfileTheReceiptsHeadWith()
+        {
+            Utils.DisplayData.NameText = "باشگاه قدیم";
+            using (Dialogs d = Press())
+            using (ProfileForm form = new ProfileForm())
+            {
+                Assert.Equal("باشگاه قدیم", Field<TextBox>(form, "txtName").Text);
+                Field<TextBox>(form, "txtName").Text = "باشگاه نو";
+                Field<TextBox>(form, "txtTel").Text = "021-123";
+                Call(form, "btnSave_Click");
+                // DisplayInfo.Save's command is a hidden string, which the database refuses.
+                Assert.Contains(d.Shown, s => s.Contains("تنظیمات ذخیره نشد"));
+            }
+            Assert.Equal("باشگاه نو", Utils.DisplayData.NameText);
+            Assert.Equal("021-123", Utils.DisplayData.TelText);
+            Assert.Equal(System.Data.ConnectionState.Closed, DatabaseHelper.MainConnection.State);
+        }
+
+        [Fact]
+        public void CommentListForm_ListsAddsAndSendsComments()
+        {
+            using (LoopbackService service = StartService())
+            using (Dialogs d = Press())
+            using (Form main = new Form { IsMdiContainer = true })
+            {
+                main.Show();
+                CommentListForm form = new CommentListForm { MdiParent = main };
+                form.Show();
+                Assert.Equal("GetComments", service.Calls.Single().Method);
+                Field<TextBox>(form, "txtText").Text = "برنامه خوبی است";
+                Call(form, "btnAdd_Click");
+                Assert.Equal("admin: برنامه خوبی است", Field<TextBox>(form, "txtComments").Text);
+                Field<TextBox>(form, "txtText").Text = "راهنما";
+                Field<TextBox>(form, "txtEmail").Text = "club@example.org";
+                Call(form, "btnSend_Click");
+                Assert.Equal(new[] { "MiviZo", "admin", "club@example.org", "راهنما" }, service.Calls.Last().Fields.Values.ToArray());
+                Assert.Contains(d.Shown, s => s.Contains("پیام شما برای پشتیبانی ارسال شد"));
+            }
+        }
+
+        [Fact]
+        public void SMSGroupSendForm_SendsTheTextToTheGroupsMembers()
+        {
+            Execute("INSERT INTO PersonGroup (ID, Name) VALUES (7, 'شنا')");
+            Execute("INSERT INTO PersonGroup (ID, Name) VALUES (8, 'کشتی')");
+            Person.Insert(new Person(0, "سارا", "کریمی", "09120000001", "", "1") { GroupInfo = new PersonGroup(7, ""), Type = "Member", Sex = "0" });
+            Person.Insert(new Person(0, "علی", "رضایی", "", "", "2") { GroupInfo = new PersonGroup(7, ""), Type = "Member", Sex = "0" });
+            Person.Insert(new Person(0, "مینا", "احمدی", "09120000003", "", "3") { GroupInfo = new PersonGroup(8, ""), Type = "Member", Sex = "0" });
+            using (LoopbackService service = StartService())
+            using (Press((typeof(SMSGroupSendForm), "btnSend_Click"), (typeof(SMSSendingForm), "btnSend")))
+            {
+                SMSGroupSendForm form = new SMSGroupSendForm();
+                Field<TextBox>(form, "txtText").Text = "کلاس فردا تعطیل است";
+                Assert.Equal(DialogResult.OK, form.ShowDialog());
+                LoopbackService.Call call = service.Calls.Single();
+                Assert.Equal("SendSMS", call.Method);
+                Assert.Equal(new[] { "09120000001", "کلاس فردا تعطیل است" }, call.Fields.Values.ToArray());
+            }
+        }
+
+        [Fact]
+        public void PdfForm_OpensTheHelpInTheSystemViewerOrSaysItIsMissing()
+        {
+            using (Form main = new Form { IsMdiContainer = true })
+            {
+                main.Show();
+                Form missing = new PdfForm(Path.Combine(Folder, "help.pdf"), "راهنما") { MdiParent = main };
+                missing.Show();
+                Assert.StartsWith("فایل راهنما یافت نشد", missing.Controls["lblStatus"].Text);
+            }
+        }
+
+        [Fact]
+        public void ActivationForm_RefusesTheCodeAndTheLicenceStaysRefused()
+        {
+            Licensing2.ApiCredentials licence = new Licensing2.ApiCredentials(ClubConfiguration.SettingText09);
+            using (Dialogs d = Press((typeof(ActivationForm), "btnActivate_Click")))
+            {
+                ActivationForm form = new ActivationForm(ValdaLor.EasyLock.ActivationType.Extension, licence, DatabaseHelper.LocalConnection);
+                Field<TextBox>(form, "txtCode").Text = Licensing2.ApiCredentials.GetSystemSerial() + "00000" + Licensing2.ApiCredentials.GetCuur();
+                Assert.NotEqual(DialogResult.OK, form.ShowDialog());
+                Assert.Contains(d.Shown, s => s.Contains("کد فعال سازی معتبر نیست"));
+            }
+            Assert.False(licence.IsRegistered);
+            Assert.False((bool)Scalar("SELECT Acted FROM Setting"));
         }
     }
 }
