@@ -13,6 +13,7 @@ using MiviZo.Backup;
 using MiviZo.Tools;
 using ValdaLor.Code;
 using ValdaLor.Forms;
+using UpdateServiceStandIn;
 using WebServiceStandIn;
 using Xunit;
 
@@ -210,6 +211,23 @@ namespace MiviZo.Tests
         }
 
         [Fact]
+        public void UpdateForm_SaysThereIsNoUpdate()
+        {
+            using (VersionService service = new VersionService())
+            using (Dialogs d = Dialogs.Answer(DialogResult.Cancel))
+            {
+                service.Start();
+                Utils.CheckUpdatesNet();
+                Assert.Empty(d.Shown);
+                new UpdateForm(false).ShowDialog();
+                Assert.Contains("نرم افزار به روز است.", d.Shown.Single());
+                service.Newest = new Version(99, 0);
+                Utils.CheckUpdatesNet();
+                Assert.Contains("نسخه جدید نرم افزار آماده است.", d.Shown.Last());
+            }
+        }
+
+        [Fact]
         public void ProfileForm_SetsTheProfileTheReceiptsHeadWith()
         {
             Utils.DisplayData.NameText = "باشگاه قدیم";
@@ -279,6 +297,21 @@ namespace MiviZo.Tests
                 Form missing = new PdfForm(Path.Combine(Folder, "help.pdf"), "راهنما") { MdiParent = main };
                 missing.Show();
                 Assert.StartsWith("فایل راهنما یافت نشد", missing.Controls["lblStatus"].Text);
+                // The system's viewer, here a script that notes the file it was asked to open.
+                File.WriteAllText(Path.Combine(Folder, "help.pdf"), "%PDF-1.4");
+                string bin = Directory.CreateDirectory(Path.Combine(Folder, "bin")).FullName;
+                File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" > " + Path.Combine(Folder, "opened") + "\n");
+                System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
+                string path = Environment.GetEnvironmentVariable("PATH");
+                Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+                Form help = new PdfForm(Path.Combine(Folder, "help.pdf"), "راهنما") { MdiParent = main };
+                help.Show();
+                Environment.SetEnvironmentVariable("PATH", path);
+                for (int i = 0; i < 100 && !File.Exists(Path.Combine(Folder, "opened")); i++)
+                {
+                    System.Threading.Thread.Sleep(50);
+                }
+                Assert.Equal(Path.Combine(Folder, "help.pdf"), File.ReadAllText(Path.Combine(Folder, "opened")).Trim());
             }
         }
 

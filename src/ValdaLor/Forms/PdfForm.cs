@@ -6,8 +6,8 @@ using System.Windows.Forms;
 namespace ValdaLor.Forms
 {
     /// <summary>
-    /// A PDF file, such as the help: it opens in the system's PDF viewer, or the form says the
-    /// file is missing.
+    /// A PDF file, such as the help: the system has no PDF control here, so the file opens in
+    /// the system's viewer (xdg-open), or the form says the file is missing.
     /// </summary>
     public class PdfForm : LocalForm
     {
@@ -33,7 +33,7 @@ namespace ValdaLor.Forms
             }
             try
             {
-                Process.Start(path);
+                Process.Start(new ProcessStartInfo("xdg-open", "\"" + path + "\"") { UseShellExecute = false });
                 lblStatus.Text = "فایل در نمایشگر PDF سیستم باز شد\r\n" + path;
             }
             catch (Exception ex)
