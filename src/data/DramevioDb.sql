@@ -683,3 +683,13 @@ CREATE TABLE PersonClassDetails (
     EditTime DATETIME DEFAULT (datetime('now','localtime')),
     UserID INT
 );
+
+-- ---------------------------------------------------------------------------------------------
+-- Holidays (MiviZo/Holiday.cs, HolidayListForm; MainForm.DisplayHoliday shows today's)
+-- ---------------------------------------------------------------------------------------------
+
+CREATE TABLE Holiday (
+    ID INT PRIMARY KEY,
+    Name TEXT,
+    Date DATETIME
+);
