@@ -125,6 +125,20 @@ namespace MiviZo.Tests
         }
 
         [Fact]
+        public void BackupForm_AFolderThatCantBeMadeGivesTheMessageAndNoStamp()
+        {
+            File.WriteAllText(Path.Combine(Folder, "file"), "");
+            Utils.DisplayData.ManualBackupPath = Path.Combine(Folder, "file");
+            using (Dialogs d = Press((typeof(BackupForm), "btnBackup_Click")))
+            {
+                Assert.NotEqual(DialogResult.OK, new BackupForm().ShowDialog());
+                Assert.Contains(d.Shown, s => s.Contains("پشتیبان گیری انجام نشد"));
+            }
+            Assert.Equal(DBNull.Value, Scalar("SELECT DumpDate FROM Finance"));
+            Assert.Equal(-1, BackupAge());
+        }
+
+        [Fact]
         public void CheckBackupForm_BacksUpAnOldDatabaseAndTheReminderStops()
         {
             Execute("UPDATE Finance SET DumpDate = '" + DateTime.Today.AddDays(-10).ToString("yyyy-MM-dd HH:mm") + "'");
@@ -285,6 +299,22 @@ namespace MiviZo.Tests
                 LoopbackService.Call call = service.Calls.Single();
                 Assert.Equal("SendSMS", call.Method);
                 Assert.Equal(new[] { "09120000001", "کلاس فردا تعطیل است" }, call.Fields.Values.ToArray());
+            }
+        }
+
+        [Fact]
+        public void SMSGroupSendForm_AGroupWithoutMobilesSendsNothing()
+        {
+            Execute("INSERT INTO PersonGroup (ID, Name) VALUES (7, 'شنا')");
+            Person.Insert(new Person(0, "علی", "رضایی", "", "", "2") { GroupInfo = new PersonGroup(7, ""), Type = "Member", Sex = "0" });
+            using (LoopbackService service = StartService())
+            using (Dialogs d = Press((typeof(SMSGroupSendForm), "btnSend_Click")))
+            {
+                SMSGroupSendForm form = new SMSGroupSendForm();
+                Field<TextBox>(form, "txtText").Text = "سلام";
+                form.ShowDialog();
+                Assert.Contains(d.Shown, s => s.Contains("در این گروه عضوی با شماره همراه نیست"));
+                Assert.Empty(service.Calls);
             }
         }
 
