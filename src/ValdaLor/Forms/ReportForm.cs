@@ -3,6 +3,10 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using ComboHelpers;
+using Formatting;
+using HtmlExport;
+using MiviZo;
 using ValdaLor.Classes;
 using ValdaLor.Code;
 using ValdaLor.Controls;
@@ -41,8 +45,13 @@ namespace ValdaLor.Forms
         protected CheckedListBox chkListOperations;
         protected PageBrowser webBrowser1;
 
+        protected ToolStrip tsFilter;
+        protected List<Person> Persons;
+        protected EasyMultiColumnToolStripComboBox cbPerson;
+
         protected List<string> HeadersExcel = new List<string>();
         protected List<string[]> DataExcel = new List<string[]>();
+        protected string[] Totals;
 
         public ReportForm()
         {
@@ -171,6 +180,121 @@ namespace ValdaLor.Forms
 
         protected virtual void FillFilters()
         {
+        }
+
+        /// <summary>
+        /// Puts a labelled filter on the strip above the report.
+        /// </summary>
+        protected T AddFilter<T>(string caption, T item) where T : ToolStripItem
+        {
+            if (tsFilter == null)
+            {
+                tsFilter = new ToolStrip { CanOverflow = false, Dock = DockStyle.Fill };
+                panel1.Controls.Add(tsFilter);
+            }
+            tsFilter.Items.Add(new ToolStripLabel(caption));
+            tsFilter.Items.Add(item);
+            return item;
+        }
+
+        /// <summary>
+        /// A list filter filled with the entities given; nothing chosen means all of them.
+        /// </summary>
+        protected ToolStripComboBox AddFilter<T>(string caption, List<T> items)
+        {
+            ToolStripComboBox combo = AddFilter(caption, new ToolStripComboBox { DropDownStyle = ComboBoxStyle.DropDownList });
+            ControlHelpers.FillEntityToolStripCombo(items, ref combo);
+            return combo;
+        }
+
+        /// <summary>
+        /// The member filter, filled with every person.
+        /// </summary>
+        protected void AddPersonFilter()
+        {
+            cbPerson = AddFilter("عضو :", new EasyMultiColumnToolStripComboBox { Size = new Size(170, 22) });
+            Persons = Person.GetList();
+            ControlHelpers.FillPersonToolStripCombo(ref cbPerson, Persons);
+        }
+
+        protected int? SelectedPersonId
+        {
+            get { return cbPerson == null || cbPerson.ComboBox.SelectedIndex < 0 ? null : (int?)Persons[cbPerson.ComboBox.SelectedIndex].ID; }
+        }
+
+        protected static int? SelectedId(ToolStripComboBox combo)
+        {
+            return combo.SelectedItem == null ? null : (int?)((IEntity)combo.SelectedItem).ID;
+        }
+
+        /// <summary>
+        /// The chosen sort levels and date range, which each report's list takes.
+        /// </summary>
+        protected SearchFilter NewFilter()
+        {
+            return new SearchFilter
+            {
+                Sort1 = SelectedSort1.DBName,
+                SortAsc1 = Asc1,
+                Sort2 = SelectedSort2.DBName,
+                SortAsc2 = Asc2,
+                DateFrom = faDateFrom.Value,
+                DateTo = faDateTo.Value,
+                PersonID = SelectedPersonId
+            };
+        }
+
+        /// <summary>
+        /// Adds one record to the report: of its cells, one per column of the list, the ticked
+        /// columns' cells in order.
+        /// </summary>
+        protected void AddRow(params string[] row)
+        {
+            List<string> data = new List<string>();
+            for (int j = 0; j < chkListItems.Items.Count; j++)
+            {
+                if (chkListItems.GetItemChecked(j))
+                {
+                    data.Add(row[j]);
+                }
+            }
+            DataExcel.Add(data.ToArray());
+        }
+
+        /// <summary>
+        /// Hands the rows to the page, with a totals row under the last columns when there are
+        /// rows and more columns than sums; a sum whose column is not ticked is left out.
+        /// </summary>
+        protected void ShowReport(params double[] sums)
+        {
+            Totals = null;
+            if (DataExcel.Count > 0 && sums.Length > 0 && Count > sums.Length)
+            {
+                Totals = new string[sums.Length + 1];
+                Totals[0] = "جمع";
+                for (int i = 0; i < sums.Length; i++)
+                {
+                    Totals[i + 1] = chkListItems.GetItemChecked(chkListItems.Items.Count - sums.Length + i) ? Utils.ToNumberString(sums[i], true) : "";
+                }
+            }
+            webBrowser1.DocumentText = ReceiptBuilder.BuildReceipt(ReportTitle(), HeadersExcel, DataExcel, Totals, A4);
+        }
+
+        /// <summary>
+        /// The report's title: its name and the date range chosen.
+        /// </summary>
+        protected string ReportTitle()
+        {
+            string title = "گزارش " + Text;
+            if (faDateFrom.Value.HasValue)
+            {
+                title += " - از تاریخ : " + DateFormatter.ToPersianDigits(DateFormatter.Convert(faDateFrom.Value.Value));
+            }
+            if (faDateTo.Value.HasValue)
+            {
+                title += " - تا تاریخ : " + DateFormatter.ToPersianDigits(DateFormatter.Convert(faDateTo.Value.Value));
+            }
+            return title;
         }
 
         protected virtual void btnReport_Click(object sender, EventArgs e)
