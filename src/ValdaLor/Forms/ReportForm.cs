@@ -217,6 +217,19 @@ namespace ValdaLor.Forms
             ControlHelpers.FillPersonToolStripCombo(ref cbPerson, Persons);
         }
 
+        /// <summary>
+        /// The edition whose sales a report reads (Bronze, Silver, Gold, Club, Academy, GameClub),
+        /// the running one chosen.
+        /// </summary>
+        protected ToolStripComboBox AddEditionFilter()
+        {
+            ToolStripComboBox combo = AddFilter("نسخه :", new ToolStripComboBox { DropDownStyle = ComboBoxStyle.DropDownList });
+            combo.Items.AddRange(new object[] { "برنزی", "نقره ای", "طلایی", "باشگاه", "آموزشگاه", "گیم نت" });
+            Constants.Softwares software = App.Config.ClubConfiguration.SelectedSoftware;
+            combo.SelectedIndex = software == Constants.Softwares.Academy ? 4 : software == Constants.Softwares.GameClub ? 5 : 3;
+            return combo;
+        }
+
         protected int? SelectedPersonId
         {
             get { return cbPerson == null || cbPerson.ComboBox.SelectedIndex < 0 ? null : (int?)Persons[cbPerson.ComboBox.SelectedIndex].ID; }
@@ -262,21 +275,30 @@ namespace ValdaLor.Forms
         }
 
         /// <summary>
-        /// Hands the rows to the page, with a totals row under the last columns when there are
-        /// rows and more columns than sums; a sum whose column is not ticked is left out.
+        /// The totals row under the last columns, when there are rows and more columns than sums;
+        /// a sum whose column is not ticked is left out.
+        /// </summary>
+        protected string[] TotalsRow(params double[] sums)
+        {
+            if (DataExcel.Count == 0 || sums.Length == 0 || Count <= sums.Length)
+            {
+                return null;
+            }
+            string[] row = new string[sums.Length + 1];
+            row[0] = "جمع";
+            for (int i = 0; i < sums.Length; i++)
+            {
+                row[i + 1] = chkListItems.GetItemChecked(chkListItems.Items.Count - sums.Length + i) ? Utils.ToNumberString(sums[i], true) : "";
+            }
+            return row;
+        }
+
+        /// <summary>
+        /// Hands the rows, and the totals row of the sums given, to the page.
         /// </summary>
         protected void ShowReport(params double[] sums)
         {
-            Totals = null;
-            if (DataExcel.Count > 0 && sums.Length > 0 && Count > sums.Length)
-            {
-                Totals = new string[sums.Length + 1];
-                Totals[0] = "جمع";
-                for (int i = 0; i < sums.Length; i++)
-                {
-                    Totals[i + 1] = chkListItems.GetItemChecked(chkListItems.Items.Count - sums.Length + i) ? Utils.ToNumberString(sums[i], true) : "";
-                }
-            }
+            Totals = TotalsRow(sums);
             webBrowser1.DocumentText = ReceiptBuilder.BuildReceipt(ReportTitle(), HeadersExcel, DataExcel, Totals, A4);
         }
 

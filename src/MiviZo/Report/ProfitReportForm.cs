@@ -1,0 +1,51 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using Formatting;
+using ValdaLor.Code;
+using ValdaLor.Forms;
+
+namespace MiviZo.Report
+{
+    /// <summary>
+    /// The credit totals of a date range, one row a report line, from the edition chosen, with
+    /// the grand total.
+    /// </summary>
+    public class ProfitReportForm : ReportForm
+    {
+        private static readonly SortItem[] Columns = { Profit.SortItems[0], new SortItem("TITLE", "عنوان", true), Profit.SortItems[1] };
+        private static readonly Func<string, bool, DateTime?, DateTime?, List<Profit>>[] Lists = { Profit.GetListBronze, Profit.GetListSilver, Profit.GetListGold, Profit.GetListClub, Profit.GetListAcademy, Profit.GetListGameClub };
+        private ToolStripComboBox cbEdition;
+
+        public ProfitReportForm()
+        {
+            Name = "ProfitReportForm";
+            Text = "سود";
+            ClientSize = new Size(896, 402);
+            FillCheckedList(Name, Columns, 0, true, 0, true);
+            Init(this);
+        }
+
+        protected override void FillFilters()
+        {
+            cbEdition = AddEditionFilter();
+        }
+
+        protected override void btnReport_Click(object sender, EventArgs e)
+        {
+            if (!BeginReport())
+            {
+                return;
+            }
+            double sum = 0;
+            foreach (Profit item in Lists[cbEdition.SelectedIndex](SelectedSort1.DBName, Asc1, faDateFrom.Value, faDateTo.Value))
+            {
+                AddRow((DataExcel.Count + 1).ToString(), item.ID.ToString(), item.Name, Utils.ToNumberString(item.SumPrice, true));
+                sum += item.SumPrice;
+            }
+            ShowReport(sum);
+        }
+    }
+}
