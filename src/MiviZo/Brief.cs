@@ -187,7 +187,7 @@ namespace MiviZo
             List<Brief> list = new List<Brief>();
             Utils.OpenConnection();
             string sql = @"select TblSportSales.ID, TblSportSales.Name, sum(price) from TblSportSales, TblSportBrief 
-                           where TblSportSales.ID=TblSportBrief.IDFactor 
+                           where TblSportSales.ID=TblSportBrief.IDFactor AND {date}
                            Group by TblSportSales.ID, TblSportSales.Date, TblSportSales.Name";
             sql += " order by " + SafeSort(sort);
             if (!asc)

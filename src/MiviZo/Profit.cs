@@ -130,7 +130,7 @@ namespace MiviZo
             Utils.OpenConnection();
             // Club, Academy and GameClub read the same table and differ only in FIN_TYPE_ID: 1, 5
             // and 0 here.
-            string sql = "select ID, TITLE, SUM(AMOUNT) as SUM_PRICE from SSP_TB_PersonCredit_DailyReport where FIN_TYPE_ID=1 ";
+            string sql = "select ID, TITLE, SUM(AMOUNT) as SUM_PRICE from SSP_TB_PersonCredit_DailyReport where FIN_TYPE_ID=1 AND {date} group by ID, TITLE ";
             sql += "order by " + SafeSort(sort) + (asc ? "" : " desc");
             OleDbCommand cmd2 = Utils.GetDateCmd(sql, "DATE_", from, to);
             OleDbDataReader rd = cmd2.ExecuteReader();
