@@ -658,3 +658,17 @@ CREATE TABLE Pos (
     [Default] INT,
     Status BIT
 );
+
+-- ---------------------------------------------------------------------------------------------
+-- Member, enrolment and attendance screens (issue 7): the card layouts PersonCardForm reads and
+-- saves, one '#'-separated string per language (GetReport's field order); the first layout takes
+-- the form's own defaults on an 85 x 54 mm card, rows name, card number, valid until, registration.
+-- ---------------------------------------------------------------------------------------------
+CREATE TABLE Reports (
+    PageName TEXT,
+    Report TEXT,
+    EngReport TEXT
+);
+INSERT INTO Reports (PageName, Report, EngReport) VALUES ('PersonCard',
+    '1#0#85#54#0#0#1#10#0#0#0#1#90#0#0#0#1#filling2; 12pt#FFFF80#0#0#0#Antonio; 12pt; style=Bold#cccccc#20#0#0#1#4#5#6#0',
+    '1#0#85#54#0#0#1#10#0#0#0#1#90#0#0#0#1#filling2; 12pt#FFFF80#0#0#0#Antonio; 12pt; style=Bold#cccccc#20#0#0#1#4#5#6#0');

@@ -1,10 +1,14 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using MiviZo.Framework;
 using MiviZo.PersonManage;
 using MiviZo.Report;
+using App.Config;
+using ValdaLor.Classes;
+using ValdaLor.Code;
 using ValdaLor.Controls;
 using Xunit;
 
@@ -15,6 +19,20 @@ namespace MiviZo.Tests
     /// </summary>
     public class MemberScreensTests : TestDatabase
     {
+        public MemberScreensTests()
+        {
+            Utils.DisplayData = new DisplayInfo(); // the login reads it with hidden SQL: its fonts and signatures as DisplayInfo.Read's fallbacks
+            for (int i = 0; i < 15; i++)
+            {
+                Utils.DisplayData.Fonts[i] = new System.Drawing.Font("DejaVu Sans", 10f);
+            }
+            for (int i = 0; i < 5; i++)
+            {
+                Utils.DisplayData.SignDescList[i] = new SignDesc();
+            }
+            App.Licensing.Bootstrapper.LicenseService = new Licensing2.ApiCredentials(ClubConfiguration.SettingText09);
+        }
+
         private static T Field<T>(object form, string name)
         {
             for (Type t = form.GetType(); t != null; t = t.BaseType)
@@ -31,6 +49,51 @@ namespace MiviZo.Tests
         private static void Call(object form, string name, params object[] args)
         {
             form.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(form, args);
+        }
+
+        private static void Click(object form, string handler)
+        {
+            Call(form, handler, form, EventArgs.Empty);
+        }
+
+        private static int AddPerson(string first, string last, string code, int group = 1, string type = "Member")
+        {
+            return Person.Insert(new Person(0, first, last, "0912", "", code) { GroupInfo = new PersonGroup(group, ""), Type = type, Sex = "0" });
+        }
+
+        private static int AddClass(string name)
+        {
+            Execute("INSERT INTO Sports (ID, Name, UserID) SELECT 1, 'عام', 1 WHERE NOT EXISTS (SELECT 1 FROM Sports)");
+            return Class.Insert(new Class(0, name) { SportInfo = new Sport(1, ""), CoachInfo = new Person(0, ""), Sessions = 12, StartDate = new DateTime(2024, 1, 1), ClassType = 1, Desc = "" });
+        }
+
+        private static int Enrol(int member, int cls)
+        {
+            return PersonClass.Insert(new PersonClass(0, "") { PersonInfo = new Person(member, ""), ClassInfo = new Class(cls, ""), ValidateType = ValidateTypes.LimitedCount, FirstStartDate = new DateTime(2024, 1, 1), LastStartDate = new DateTime(2024, 1, 1) });
+        }
+
+        /// <summary>
+        /// Answers a save dialog with its Save button (the name set beforehand) and any message after it with OK.
+        /// </summary>
+        private static Dialogs SaveAs()
+        {
+            return new Dialogs(f =>
+            {
+                Button save = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "Save");
+                save?.PerformClick();
+                return DialogResult.OK;
+            });
+        }
+
+        private static string[] Rows(ListView list, int column)
+        {
+            return list.Items.Cast<ListViewItem>().Select(i => i.SubItems[column].Text).ToArray();
+        }
+
+        private static void Select(ListView list, int index)
+        {
+            list.SelectedIndices.Clear();
+            list.SelectedIndices.Add(index);
         }
 
         [Fact]
@@ -70,6 +133,110 @@ namespace MiviZo.Tests
                 Assert.False(form.Validation("2-2"));
                 Assert.True(form.Validation("2-3"));
                 Assert.Single(d.Shown);
+            }
+        }
+
+        [Fact]
+        public void PersonListForm_ListsAndFiltersByGroup()
+        {
+            Execute("INSERT INTO PersonGroup (ID, Name) VALUES (1, 'الف'), (2, 'ب')");
+            AddPerson("علی", "رضایی", "10");
+            AddPerson("سارا", "احمدی", "11", 2);
+            using (PersonListForm form = new PersonListForm(""))
+            {
+                form.Show();
+                ListView list = Field<ListView>(form, "listView1");
+                Assert.Equal(2, list.Items.Count);
+                Assert.Equal("۲", Field<ToolStripStatusLabel>(form, "statusCount").Text);
+                Field<ToolStripComboBox>(form, "copPersonGroup").SelectedIndex = 1;
+                Assert.Equal(1, list.Items.Count);
+                Assert.Equal("سارا احمدی(11)", ((Person)list.Items[0].Tag).FullName);
+            }
+        }
+
+        [Fact]
+        public void PersonListForm_DeletesWithItsRule()
+        {
+            ClubConfiguration.SelectedSoftware = ValdaLor.Classes.Constants.Softwares.Accounting; // its rule keeps only the admin (person 1); Club's reads hidden tables
+            int admin = AddPerson("مدیر", "سیستم", "1");
+            int a = AddPerson("علی", "رضایی", "10");
+            using (PersonListForm form = new PersonListForm(""))
+            {
+                form.Show();
+                ListView list = Field<ListView>(form, "listView1");
+                Select(list, 0);
+                using (Dialogs d = Dialogs.Answer(DialogResult.OK))
+                {
+                    Field<ToolStripButton>(form, "btnDelete").PerformClick();
+                    Assert.Equal(new[] { "اطلاعات مدیر سیستم" }, d.Shown.Select(x => x.Trim()));
+                }
+                Select(list, 1);
+                using (Dialogs d = Dialogs.Answer(DialogResult.Yes))
+                {
+                    Field<ToolStripButton>(form, "btnDelete").PerformClick();
+                }
+                Assert.Equal(1, list.Items.Count);
+            }
+            Assert.Equal(new object[] { 1, 0 }, new[] { Scalar("select count(*) from Person where ID=" + admin), Scalar("select count(*) from Person where ID=" + a) });
+        }
+
+        [Fact]
+        public void PersonListForm_OpensTheMemberCard()
+        {
+            AddPerson("علی", "رضایی", "10");
+            string page = null;
+            using (PersonListForm form = new PersonListForm(""))
+            {
+                form.Show();
+                Select(Field<ListView>(form, "listView1"), 0);
+                using (new Dialogs(f => { page = Field<PageBrowser>(f, "webBrowser1").DocumentText; return DialogResult.Cancel; }))
+                {
+                    Field<ToolStripButton>(form, "btnPrint").PerformClick();
+                }
+            }
+            Assert.Contains("<html dir='rtl'>", page);
+        }
+
+        [Fact]
+        public void PersonCardForm_ShowsAndSavesTheCard()
+        {
+            int a = AddPerson("علی", "رضایی", "10");
+            using (PersonCardForm form = new PersonCardForm(a, Languages.Persian))
+            {
+                form.Show();
+                Field<ComboBox>(form, "cmbRow5").SelectedIndex = 7;
+                string page = Field<PageBrowser>(form, "webBrowser1").DocumentText;
+                Assert.Contains("علی رضایی", page);
+                Assert.Contains("۱۰", page);
+                Click(form, "btnSave_Click");
+            }
+            Assert.EndsWith("#1#4#5#6#7", (string)Scalar("select Report from Reports where PageName='PersonCard'"));
+        }
+
+        [Fact]
+        public void ClassMembersPrintForm_PrintsTheClassMembers()
+        {
+            int cls = AddClass("شنا");
+            Enrol(AddPerson("علی", "رضایی", "10"), cls);
+            Enrol(AddPerson("سارا", "احمدی", "11"), cls);
+            string file = System.IO.Path.Combine(Folder, "members.xlsx");
+            using (ClassMembersPrintForm form = new ClassMembersPrintForm(PersonClass.GetList(null, null, cls, null), PrintTypes.A4))
+            {
+                form.Show();
+                Field<ToolStripCheckBox>(form, "cbCode").Checked = true;
+                string page = Field<PageBrowser>(form, "webBrowserControl").DocumentText;
+                Assert.True(page.IndexOf("رضایی") < page.IndexOf("احمدی") && page.Contains("شنا"));
+                Field<SaveFileDialog>(form, "saveFileDialogExcel").FileName = file;
+                using (SaveAs())
+                {
+                    Field<ToolStripButton>(form, "btnExcel").PerformClick();
+                }
+            }
+            using (var package = new OfficeOpenXml.ExcelPackage(new System.IO.FileInfo(file)))
+            {
+                var sheet = package.Workbook.Worksheets[1];
+                Assert.Equal(new object[] { "ردیف", "نام", "نام خانوادگی", " کد سیستم", "" }, Enumerable.Range(1, 5).Select(c => sheet.Cells[1, c].Value ?? "").ToArray());
+                Assert.Equal(new object[] { "علی", "رضایی", 10d }, Enumerable.Range(2, 3).Select(c => sheet.Cells[2, c].Value).ToArray());
             }
         }
     }

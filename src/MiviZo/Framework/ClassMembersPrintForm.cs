@@ -25,10 +25,7 @@ namespace MiviZo.Framework
 
         private readonly List<PersonClass> pcList;
         private List<string[]> printData;
-        private readonly List<string> titles = new List<string>
-        {
-            "ردیف", " کد سیستم", "نام", "نام خانوادگی"
-        };
+        private List<string> titles;
         private IContainer components;
         private ToolStripButton btnPreview;
         private ToolStripButton btnPrint;
@@ -38,7 +35,7 @@ namespace MiviZo.Framework
         private ToolStripComboBox cboPrintMode;
         private ToolStripButton btnPdf;
         private ToolStrip toolStrip3;
-        private WebBrowser webBrowserControl;
+        private PageBrowser webBrowserControl;
         private ToolStripLabel labelDocType;
         private ToolStripComboBox comboBoxDocType;
         private ToolStripLabel toolStripLabel3;
@@ -165,9 +162,9 @@ namespace MiviZo.Framework
             // Each blank column's header carries the day-count comment.
             for (var i = 0; i < comboBoxDocType.SelectedIndex; i++)
             {
-                titles.Add("");
                 texts[r].Add(new LabeledToken("", CellKind.Header, 1, comment));
             }
+            titles = texts[r].ConvertAll(t => t.Text);
 
             // The counter carries on into the blank rows, so their row numbers continue after the
             // last member.
@@ -355,7 +352,7 @@ namespace MiviZo.Framework
             cboEmptyCount = new ToolStripComboBox();
             toolStripLabel5 = new ToolStripLabel();
             cboEmptyRow = new ToolStripComboBox();
-            webBrowserControl = new WebBrowser();
+            webBrowserControl = new PageBrowser();
             saveFileDialogExcel = new SaveFileDialog();
             toolStrip2 = new ToolStrip();
             cbCode = new ToolStripCheckBox();

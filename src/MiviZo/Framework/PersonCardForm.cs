@@ -35,7 +35,7 @@ namespace MiviZo.Framework
 
 		private SplitContainer splitter;
 
-		private WebBrowser webBrowser1;
+		private PageBrowser webBrowser1;
 
 		private GroupBox gbStyle;
 
@@ -465,21 +465,21 @@ namespace MiviZo.Framework
 			{
 				text += this.cmbReport.SelectedIndex.ToString();
 			}
-			string text2 = ClubConfiguration.AppDirectory + "Reports/" + text + ".jpg";
+			string text2 = System.IO.Path.Combine(ClubConfiguration.AppDirectory, "Reports", text + ".jpg");
 			// An empty path marks an image to leave out: either the file is absent or its checkbox
 			// is cleared.
 			if (!System.IO.File.Exists(text2) || !this.chkBackground.Checked)
 			{
 				text2 = "";
 			}
-			string text3 = ClubConfiguration.AppDirectory + "Reports/Logo.jpg";
+			string text3 = System.IO.Path.Combine(ClubConfiguration.AppDirectory, "Reports", "Logo.jpg");
 			if (!System.IO.File.Exists(text3) || !this.chkLogo.Checked)
 			{
 				text3 = "";
 			}
 			// The member photo file is named from SettingText06, an underscore and the member id;
 			// for pid 42 that is SettingText06 + "_42.jpg".
-			string text4 = ClubConfiguration.AppDirectory + "Reports/" + ClubConfiguration.SettingText06 + "_" + this.pid.ToString() + ".jpg";
+			string text4 = System.IO.Path.Combine(ClubConfiguration.AppDirectory, "Reports", ClubConfiguration.SettingText06 + "_" + this.pid.ToString() + ".jpg");
 			if (!System.IO.File.Exists(text4) || !this.chkPhoto.Checked)
 			{
 				text4 = "";
@@ -571,17 +571,17 @@ namespace MiviZo.Framework
 			{
 				text += this.cmbReport.SelectedIndex.ToString();
 			}
-			string text2 = ClubConfiguration.AppDirectory + "Reports/" + text + ".jpg";
+			string text2 = System.IO.Path.Combine(ClubConfiguration.AppDirectory, "Reports", text + ".jpg");
 			if (!System.IO.File.Exists(text2) || !this.chkBackground.Checked)
 			{
 				text2 = "";
 			}
-			string text3 = ClubConfiguration.AppDirectory + "Reports/LogoEng.jpg";
+			string text3 = System.IO.Path.Combine(ClubConfiguration.AppDirectory, "Reports", "LogoEng.jpg");
 			if (!System.IO.File.Exists(text3) || !this.chkLogo.Checked)
 			{
 				text3 = "";
 			}
-			string text4 = ClubConfiguration.AppDirectory + "Reports/" + ClubConfiguration.SettingText06 + "_" + this.pid.ToString() + ".jpg";
+			string text4 = System.IO.Path.Combine(ClubConfiguration.AppDirectory, "Reports", ClubConfiguration.SettingText06 + "_" + this.pid.ToString() + ".jpg");
 			if (!System.IO.File.Exists(text4) || !this.chkPhoto.Checked)
 			{
 				text4 = "";
@@ -730,11 +730,11 @@ namespace MiviZo.Framework
 			{
 				if (this.lang == Languages.Persian)
 				{
-					System.IO.File.Copy(this.ofdPicture.FileName, ClubConfiguration.AppDirectory + "Reports\\Logo.jpg", true);
+					System.IO.File.Copy(this.ofdPicture.FileName, System.IO.Path.Combine(ClubConfiguration.AppDirectory, "Reports", "Logo.jpg"), true);
 				}
 				else
 				{
-					System.IO.File.Copy(this.ofdPicture.FileName, ClubConfiguration.AppDirectory + "Reports\\LogoEng.jpg", true);
+					System.IO.File.Copy(this.ofdPicture.FileName, System.IO.Path.Combine(ClubConfiguration.AppDirectory, "Reports", "LogoEng.jpg"), true);
 				}
 				this.PresentReport();
 			}
@@ -815,7 +815,7 @@ namespace MiviZo.Framework
 			this.chkClubName = new CheckBox();
 			this.chkPhoto = new CheckBox();
 			this.chkLogo = new CheckBox();
-			this.webBrowser1 = new WebBrowser();
+			this.webBrowser1 = new PageBrowser();
 			this.cdFore = new ColorDialog();
 			this.fdEng = new FontDialog();
 			this.btnSave = new Button();
