@@ -64,7 +64,7 @@ namespace MiviZo.Tests
         private static int AddClass(string name)
         {
             Execute("INSERT INTO Sports (ID, Name, UserID) SELECT 1, 'عام', 1 WHERE NOT EXISTS (SELECT 1 FROM Sports)");
-            return Class.Insert(new Class(0, name) { SportInfo = new Sport(1, ""), CoachInfo = new Person(0, ""), Sessions = 12, StartDate = new DateTime(2024, 1, 1), ClassType = 1, Desc = "" });
+            return Class.Insert(new Class(0, name) { SportInfo = new Sport(1, ""), CoachInfo = new Person(AddPerson("رضا", "مربی", "1", 1, "Coach"), ""), Sessions = 12, StartDate = new DateTime(2024, 1, 1), ClassType = 1, Desc = "" });
         }
 
         private static int Enrol(int member, int cls)
@@ -238,6 +238,50 @@ namespace MiviZo.Tests
                 Assert.Equal(new object[] { "ردیف", "نام", "نام خانوادگی", " کد سیستم", "" }, Enumerable.Range(1, 5).Select(c => sheet.Cells[1, c].Value ?? "").ToArray());
                 Assert.Equal(new object[] { "علی", "رضایی", 10d }, Enumerable.Range(2, 3).Select(c => sheet.Cells[2, c].Value).ToArray());
             }
+        }
+
+        [Fact]
+        public void PersonClassListForm_ListsPerClass()
+        {
+            int swim = AddClass("شنا"), judo = AddClass("جودو");
+            int a = AddPerson("علی", "رضایی", "10"), b = AddPerson("سارا", "احمدی", "11");
+            Enrol(a, swim);
+            Enrol(b, swim);
+            Enrol(a, judo);
+            using (PersonClassListForm form = new PersonClassListForm(judo, 0))
+            {
+                form.Show();
+                Assert.Equal(new[] { a }, Field<ListView>(form, "listView1").Items.Cast<ListViewItem>().Select(i => ((PersonClass)i.Tag).PersonInfo.ID));
+            }
+            using (PersonClassListForm form = new PersonClassListForm(0, 0))
+            {
+                form.Show();
+                ListView list = Field<ListView>(form, "listView1");
+                Assert.Equal(3, list.Items.Count);
+                Field<ToolStripComboBox>(form, "toolStripCbClasses").SelectedIndex = Field<List<Class>>(form, "classes").FindIndex(c => c.ID == swim);
+                Assert.Equal(new[] { a, b }, list.Items.Cast<ListViewItem>().Select(i => ((PersonClass)i.Tag).PersonInfo.ID).OrderBy(x => x));
+            }
+        }
+
+        [Fact]
+        public void PersonClassListForm_DeletesAnEnrolment()
+        {
+            int swim = AddClass("شنا");
+            int a = AddPerson("علی", "رضایی", "10"), b = AddPerson("سارا", "احمدی", "11");
+            int pa = Enrol(a, swim), pb = Enrol(b, swim);
+            using (PersonClassListForm form = new PersonClassListForm(swim, 0))
+            {
+                form.Show();
+                ListView list = Field<ListView>(form, "listView1");
+                Select(list, list.Items.Cast<ListViewItem>().ToList().FindIndex(i => ((PersonClass)i.Tag).ID == pb));
+                using (Dialogs d = Dialogs.Answer(DialogResult.Yes))
+                {
+                    Field<ToolStripButton>(form, "btnDeleteGroupClass").PerformClick();
+                    Assert.Single(d.Shown);
+                }
+                Assert.Equal(new[] { pa }, list.Items.Cast<ListViewItem>().Select(i => ((PersonClass)i.Tag).ID));
+            }
+            Assert.Equal(new object[] { 1, 0 }, new[] { Scalar("select count(*) from PersonClasses where ID=" + pa), Scalar("select count(*) from PersonClasses where ID=" + pb) });
         }
     }
 }

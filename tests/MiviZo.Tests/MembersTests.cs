@@ -303,7 +303,7 @@ namespace MiviZo.Tests
             Assert.Equal(new[] { pa, pb }, Ids(PersonClass.GetList("Members.LastName", false), x => x.ID));
             Assert.Equal(new[] { pb }, Ids(PersonClass.GetList(null, null, cls, b), x => x.ID));
             Assert.Empty(PersonClass.GetList(DateTime.Today.AddDays(1), null));
-            Assert.Equal(DeleteStates.None, PersonClass.CanDelete(pa));
+            Assert.Equal(DeleteStates.OK, PersonClass.CanDelete(pa));
         }
 
         [Fact]

@@ -102,7 +102,7 @@ namespace MiviZo.PersonManage
             {
                 PersonClass item = (PersonClass) this.listView1.SelectedObjects[0];
                 // Nothing is asked or deleted unless CanDelete reports no blocking state.
-                if (PersonClass.CanDelete(item.ID) == DeleteStates.None)
+                if (PersonClass.CanDelete(item.ID) == DeleteStates.OK)
                 {
                     // For class type 3 the whole class is deleted through Class.DeleteCascade, not
                     // just this enrolment.

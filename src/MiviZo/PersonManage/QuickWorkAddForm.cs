@@ -433,7 +433,7 @@ namespace MiviZo.PersonManage
 
             // Deletion is offered only when CanDelete reports no blocking state. Otherwise the
             // click does nothing.
-            if (Work.CanDelete(work.ID) == DeleteStates.None &&
+            if (Work.CanDelete(work.ID) == DeleteStates.OK &&
                 MessageBoxFa.Show("آیا از حذف این رکورد اطمینان دارید؟", "هشدار", MessageBoxFaButtons.YesNo, MessageBoxFaIcon.Information) == MBFDialogResult.Yes)
             {
                 Work.Delete(work, false);

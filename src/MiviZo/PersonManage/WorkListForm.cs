@@ -170,7 +170,7 @@ namespace MiviZo.PersonManage
             // state does nothing.
             DeleteStates st = Work.CanDelete(work.ID);
 
-            if (st == DeleteStates.Normal)
+            if (st == DeleteStates.OK)
             {
                 if (MessageBoxFa.Show("您确认要删除该工作人员？", "提示", MessageBoxFaButtons.YesNo, MessageBoxFaIcon.Information)
                     == MBFDialogResult.Yes)
