@@ -61,10 +61,10 @@ namespace MiviZo.Tests
             return Person.Insert(new Person(0, first, last, "0912", "", code) { GroupInfo = new PersonGroup(group, ""), Type = type, Sex = "0" });
         }
 
-        private static int AddClass(string name)
+        private static int AddClass(string name, int type = 1)
         {
             Execute("INSERT INTO Sports (ID, Name, UserID) SELECT 1, 'عام', 1 WHERE NOT EXISTS (SELECT 1 FROM Sports)");
-            return Class.Insert(new Class(0, name) { SportInfo = new Sport(1, ""), CoachInfo = new Person(AddPerson("رضا", "مربی", "1", 1, "Coach"), ""), Sessions = 12, StartDate = new DateTime(2024, 1, 1), ClassType = 1, Desc = "" });
+            return Class.Insert(new Class(0, name) { SportInfo = new Sport(1, ""), CoachInfo = new Person(AddPerson("رضا", "مربی", "1", 1, "Coach"), ""), Sessions = 12, StartDate = new DateTime(2024, 1, 1), ClassType = type, Desc = "" });
         }
 
         private static int Enrol(int member, int cls)
@@ -282,6 +282,80 @@ namespace MiviZo.Tests
                 Assert.Equal(new[] { pa }, list.Items.Cast<ListViewItem>().Select(i => ((PersonClass)i.Tag).ID));
             }
             Assert.Equal(new object[] { 1, 0 }, new[] { Scalar("select count(*) from PersonClasses where ID=" + pa), Scalar("select count(*) from PersonClasses where ID=" + pb) });
+        }
+
+        [Fact]
+        public void PersonClassDetailListForm_ListsAddsEditsAndDeletesInstalments()
+        {
+            int swim = AddClass("شنا");
+            int a = AddPerson("علی", "رضایی", "10");
+            int pc = Enrol(a, swim);
+            Func<string, Dialogs> fill = price => new Dialogs(f =>
+            {
+                Field<NumericTextBox>(f, "txtPrice").Text = price;
+                Click(f, "btnSave_Click");
+                return DialogResult.OK;
+            });
+            using (PersonClassListForm list = new PersonClassListForm(swim, 0))
+            {
+                list.Show();
+                Select(Field<ListView>(list, "listView1"), 0);
+                Field<ToolStripButton>(list, "btnDetail").PerformClick();
+            }
+            using (PersonClassDetailListForm form = Application.OpenForms.OfType<PersonClassDetailListForm>().Single())
+            {
+                ListView rows = Field<ListView>(form, "listView1");
+                Assert.Empty(rows.Items);
+                using (fill("500"))
+                {
+                    Field<ToolStripButton>(form, "btnAdd").PerformClick();
+                }
+                Assert.Equal(new[] { "500" }, Rows(rows, 3));
+                Select(rows, 0);
+                using (fill("700"))
+                {
+                    Field<ToolStripButton>(form, "btnEdit").PerformClick();
+                }
+                Assert.Equal(new object[] { 700d, pc }, new[] { Scalar("select Price from PersonClassDetails"), Scalar("select PersonClassID from PersonClassDetails") });
+                Select(rows, 0);
+                using (Dialogs.Answer(DialogResult.Yes))
+                {
+                    Field<ToolStripButton>(form, "btnDelete").PerformClick();
+                }
+                Assert.Empty(rows.Items);
+            }
+            Assert.Equal(0, Scalar("select count(*) from PersonClassDetails where Deleted = 0"));
+        }
+
+        [Fact]
+        public void PersonClassListForm_AddsARenewalOutsideLimitedClasses()
+        {
+            int limited = AddClass("شنا"), permanent = AddClass("جودو", 2);
+            int a = AddPerson("علی", "رضایی", "10");
+            int pl = Enrol(a, limited), pp = Enrol(a, permanent);
+            using (PersonClassListForm form = new PersonClassListForm(0, 0))
+            {
+                form.Show();
+                ListView list = Field<ListView>(form, "listView1");
+                foreach (int pc in new[] { pl, pp })
+                {
+                    Select(list, list.Items.Cast<ListViewItem>().ToList().FindIndex(i => ((PersonClass)i.Tag).ID == pc));
+                    using (Dialogs d = new Dialogs(f =>
+                    {
+                        if (f is PersonClassDetailAddForm)
+                        {
+                            Field<NumericTextBox>(f, "txtSessions").Text = "8";
+                            Click(f, "btnSave_Click");
+                        }
+                        return DialogResult.OK;
+                    }))
+                    {
+                        Field<ToolStripButton>(form, "btnAddGroupClass").PerformClick();
+                        Assert.Equal(pc == pl, d.Shown.Single().Contains("NIW5rqvDJ")); // a limited class only says so (its text is a hidden token)
+                    }
+                }
+            }
+            Assert.Equal(new object[] { pp.ToString(), 8d }, new[] { Scalar("select group_concat(PersonClassID) from PersonClassDetails"), Scalar("select Sessions from PersonClassDetails") });
         }
     }
 }
