@@ -268,11 +268,23 @@ namespace MiviZo.PersonManage
 
                 #region ایجاد وقت برای پرسن
                 // Credit is checked before the insert so the new Work can be tied to the member's
-                // class; class index 0 is the "all" entry and has no PersonClass.
+                // class, and a member without credit is skipped (chkNotHasClass) before anything is
+                // saved; class index 0 is the "all" entry and has no PersonClass.
                 if (hasClass && classIndex > 0)
                 {
                     work = PersonClass.HasCredit(_personClass[itemIndex], easyDateTime1.Value, out desc) ?
                     _personClass[itemIndex].ID : -1;
+
+                    if (chkNotHasClass.Checked && work <= 0)
+                    {
+                        data[3] = Resources2.StringTable.Lookup(1511300783 ^ 1511959613);
+                        FormHelper.AddRow(lvResult, data, null);
+                        FormHelper.StepIt(progressBar1);
+                        continue;
+                    }
+
+                    if (work <= 0)
+                        commnet = Resources2.StringTable.Lookup(1579218386 << 2 ^ 2022342476);
                 }
 
                 // Sessions are counted only for count-based validity types and only when a
@@ -298,25 +310,6 @@ namespace MiviZo.PersonManage
                 Work.InsertPartial(workInfo);
 
                 #endregion
-
-                // Credit is checked again after the insert. With chkNotHasClass ticked, a member
-                // without credit is reported as skipped, but the Work row above is already saved.
-                if (hasClass && classIndex > 0)
-                {
-                    work = PersonClass.HasCredit(_personClass[itemIndex], easyDateTime1.Value, out desc) ?
-                    _personClass[itemIndex].ID : -1;
-
-                    if (chkNotHasClass.Checked && work <= 0)
-                    {
-                        data[3] = Resources2.StringTable.Lookup(1511300783 ^ 1511959613);
-                        FormHelper.AddRow(lvResult, data, null);
-                        FormHelper.StepIt(progressBar1);
-                        continue;
-                    }
-
-                    if (work <= 0)
-                        commnet = Resources2.StringTable.Lookup(1579218386 << 2 ^ 2022342476);
-                }
 
                 PersonClass personClass = null;
                 // work stays -1 when no class was chosen or no credit was found, and then no class
