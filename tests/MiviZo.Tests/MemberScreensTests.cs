@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using MiviZo.Framework;
+using ValdaLor;
 using MiviZo.PersonManage;
 using MiviZo.Report;
 using App.Config;
@@ -356,6 +357,59 @@ namespace MiviZo.Tests
                 }
             }
             Assert.Equal(new object[] { pp.ToString(), 8d }, new[] { Scalar("select group_concat(PersonClassID) from PersonClassDetails"), Scalar("select Sessions from PersonClassDetails") });
+        }
+
+        [Fact]
+        public void PersonClassReportForm_ReportsARangeAndMemberAndExportsIt()
+        {
+            int swim = AddClass("شنا");
+            int a = AddPerson("علی", "رضایی", "10"), b = AddPerson("سارا", "احمدی", "11");
+            Enrol(a, swim);
+            Enrol(b, swim);
+            string file = System.IO.Path.Combine(Folder, "report.xlsx");
+            using (PersonClassReportForm form = new PersonClassReportForm())
+            {
+                form.Show();
+                Field<EasyDateTime>(form, "faDateFrom").Value = Field<EasyDateTime>(form, "faDateTo").Value = DateTime.Today;
+                Field<EasyMultiColumnToolStripComboBox>(form, "cmbMember").SelectedIndex = Field<List<Person>>(form, "MemberList").FindIndex(p => p.ID == b);
+                // The page build stops in DisplayInfo.Read (hidden SQL) after the rows are collected.
+                Assert.ThrowsAny<System.Data.Common.DbException>(() => Field<ToolStripButton>(form, "btnReport").PerformClick());
+                List<string[]> rows = Field<List<string[]>>(form, "DataExcel");
+                Assert.Equal(new[] { "1", "شنا", "11", "سارا", "احمدی" }, new[] { rows[0][0], rows[0][2], rows[0][3], rows[0][4], rows[0][5] });
+                Assert.Single(rows);
+                Field<SaveFileDialog>(form, "saveFileDialogExcel").FileName = file;
+                using (SaveAs())
+                {
+                    Click(form, "btnExcel_Click");
+                }
+            }
+            using (var package = new OfficeOpenXml.ExcelPackage(new System.IO.FileInfo(file)))
+            {
+                var sheet = package.Workbook.Worksheets[1];
+                Assert.Equal(new object[] { "ردیف", "سارا" }, new[] { sheet.Cells[1, 1].Value, sheet.Cells[2, 5].Value });
+            }
+        }
+
+        [Fact]
+        public void EntryWorkForm_ShowsTheCreditAndAsksForAnExpiredMember()
+        {
+            int swim = AddClass("شنا");
+            int a = AddPerson("علی", "رضایی", "10");
+            int pc = Enrol(a, swim);
+            Execute("UPDATE PersonClasses SET SumRemainSessions = 5 WHERE ID = " + pc);
+            Execute("UPDATE Person SET Validate = '" + DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd") + " 00:00' WHERE ID = " + a);
+            using (EntryWorkForm form = new EntryWorkForm(PersonClass.Get(pc)))
+            {
+                form.Show();
+                Assert.Equal(new[] { "شنا" }, Field<ComboBox>(form, "cmbPersonClass").Items.Cast<string>());
+                Assert.Equal(0, Field<ComboBox>(form, "cmbPersonClass").SelectedIndex);
+                Assert.Contains("5", Field<TextBox>(form, "txtClassDesc").Text);
+                using (Dialogs d = Dialogs.Answer(DialogResult.No))
+                {
+                    Click(form, "btnSave_Click"); // refused before Work's (hidden) SQL runs
+                    Assert.Contains(d.Shown, x => x.Contains("بعد از تاریخ اشتراک"));
+                }
+            }
         }
     }
 }
