@@ -685,6 +685,16 @@ CREATE TABLE PersonClassDetails (
 );
 
 -- ---------------------------------------------------------------------------------------------
+-- Holidays (MiviZo/Holiday.cs, HolidayListForm; MainForm.DisplayHoliday shows today's)
+-- ---------------------------------------------------------------------------------------------
+
+CREATE TABLE Holiday (
+    ID INT PRIMARY KEY,
+    Name TEXT,
+    Date DATETIME
+);
+
+-- ---------------------------------------------------------------------------------------------
 -- Member, enrolment and attendance screens (issue 7): the card layouts PersonCardForm reads and
 -- saves, one '#'-separated string per language (GetReport's field order); the first layout takes
 -- the form's own defaults on an 85 x 54 mm card, rows name, card number, valid until, registration.
