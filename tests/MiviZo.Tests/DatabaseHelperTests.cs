@@ -347,5 +347,14 @@ namespace MiviZo.Tests
             CustomShow.InsertGroup("PersonList", new List<CustomShow>());
             Assert.Empty(CustomShow.GetList("PersonList"));
         }
+
+        [Fact]
+        public void ToNumberString_RoundsToTheDisplayUnitOrShowsDecimals()
+        {
+            ValdaLor.Code.DisplayInfo info = new ValdaLor.Code.DisplayInfo();
+            Assert.Equal("12000", ValdaLor.Code.Utils.ToNumberString(12345, true, info));
+            info.FormatValue = -2;
+            Assert.Equal(12.5.ToString("0.00"), ValdaLor.Code.Utils.ToNumberString(12.5, false, info));
+        }
     }
 }

@@ -310,7 +310,7 @@ namespace MiviZo.Tests
         public void Numeral_ToNumberStringDouble()
         {
             Utils.DisplayData.FormatMoney = -2;
-            Utils.DisplayData.FormatValue = 2;
+            Utils.DisplayData.FormatValue = 100;
             Assert.Equal(1234.57, Numeral.ToNumberStringDouble(1234.567, true));
             Assert.Equal(-1234.57, Numeral.ToNumberStringDouble(-1234.567, true));
             Assert.Equal(1200, Numeral.ToNumberStringDouble(1249, false));

@@ -652,7 +652,7 @@ namespace ValdaLor.Code
         /// <summary>
         /// The digits setting has two meanings. Zero or below is the number of decimal places to
         /// show, so -2 gives format "0.00". Above zero, the value is rounded to a multiple of
-        /// 10^digits: with digits = 3, 12345 becomes 12000 and prints as "12000".
+        /// digits: with digits = 1000 (the default), 12345 becomes 12000 and prints as "12000".
         /// </summary>
         public static string ToNumberString(double value, bool money, DisplayInfo info)
         {
@@ -670,7 +670,7 @@ namespace ValdaLor.Code
             else
             {
                 ss = "0";
-                finalValue = Math.Round(finalValue / Math.Pow(10, digits), 0) * Math.Pow(10, digits);
+                finalValue = Math.Round(finalValue / digits, 0) * digits;
             }
 
             if (!money)
@@ -703,7 +703,7 @@ namespace ValdaLor.Code
             else
             {
                 ss = "#";
-                finalValue = Math.Round(finalValue / Math.Pow(10, digits), 0) * Math.Pow(10, digits);
+                finalValue = Math.Round(finalValue / digits, 0) * digits;
             }
 
             if (!money)
