@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using ValdaLor;
-using ValdaLor.Controls;
 using ValdaLor.Forms;
 
 namespace MiviZo.Financial
@@ -21,7 +19,7 @@ namespace MiviZo.Financial
             Name = "ReceiveListForm";
             Text = "دریافت ها";
             DisplayDate = true;
-            AddEditButtons();
+            AddEditButtons(() => new Receive { Date = DateTime.Today }, Edit, DeleteRefusal, Receive.Delete);
             cmbGroup = AddFilter("گروه", PersonGroup.GetList());
             cmbPerson = AddFilter("شخص", Person.GetList());
             cmbBank = AddFilter("بانک", Bank.GetList());
@@ -34,60 +32,31 @@ namespace MiviZo.Financial
             ShowRows(Receive.GetList(new SearchFilter { DateFrom = faDateFrom.Value, DateTo = faDateTo.Value, PersonGroupID = IdOf(cmbGroup), PersonID = IdOf(cmbPerson), BankID = IdOf(cmbBank) }), x => x.Price);
         }
 
-        protected override void btnAdd_Click(object sender, EventArgs e)
+        private static string DeleteRefusal(int id)
         {
-            Edit(new Receive { Date = DateTime.Today });
-        }
-
-        protected override void btnEdit_Click(object sender, EventArgs e)
-        {
-            if (listView1.SelectedIndices.Count > 0)
-            {
-                Edit(Selected<Receive>());
-            }
-        }
-
-        protected override void btnDelete_Click(object sender, EventArgs e)
-        {
-            DeleteSelected(id =>
-            {
-                ReceiveDeleteState state = Receive.CanDelete(id);
-                string str = "";
-                str += (state & ReceiveDeleteState.HasService) > 0 ? "خدمات," : "";
-                str += (state & ReceiveDeleteState.HasPersonClassDetail) > 0 ? "ثبت نام کلاس," : "";
-                str += (state & ReceiveDeleteState.HasFactor) > 0 ? "فاکتور," : "";
-                return str == "" ? "" : "این دریافت برای " + str.TrimEnd(',') + " ثبت شده است و قابل حذف نیست";
-            }, Receive.Delete);
+            ReceiveDeleteState state = Receive.CanDelete(id);
+            string str = "";
+            str += (state & ReceiveDeleteState.HasService) > 0 ? "خدمات," : "";
+            str += (state & ReceiveDeleteState.HasPersonClassDetail) > 0 ? "ثبت نام کلاس," : "";
+            str += (state & ReceiveDeleteState.HasFactor) > 0 ? "فاکتور," : "";
+            return str == "" ? "" : "این دریافت برای " + str.TrimEnd(',') + " ثبت شده است و قابل حذف نیست";
         }
 
         private void Edit(Receive item)
         {
             ComboBox cmbPersonBox = EntityBox("cmbPerson", Person.GetList(), item.PersonInfo == null ? -1 : item.PersonInfo.ID);
-            EasyDateTime txtDate = new EasyDateTime { Name = "txtDate", Value = item.Date };
-            NumericTextBox txtPrice = new NumericTextBox { Name = "txtPrice", Text = item.Price.ToString() };
             ComboBox cmbBankBox = EntityBox("cmbBank", Bank.GetList(), item.BankInfo == null ? -1 : item.BankInfo.ID);
-            TextBox txtDesc = new TextBox { Name = "txtDesc", Text = item.Desc };
-            ShowEditDialog(item.ID > 0 ? "ویرایش دریافت" : "دریافت جدید", new[] { "شخص", "تاریخ", "مبلغ", "بانک", "توضیحات" },
-                new Control[] { cmbPersonBox, txtDate, txtPrice, cmbBankBox, txtDesc }, () =>
+            ShowAmountDialog(item.ID > 0 ? "ویرایش دریافت" : "دریافت جدید", "شخص", cmbPersonBox, cmbBankBox, item.Date, item.Price, item.Desc, (date, price, desc) =>
             {
-                if (cmbPersonBox.SelectedItem == null)
-                    return Refuse("شخص را انتخاب کنید");
-                if (!txtDate.Value.HasValue)
-                    return Refuse("تاریخ را وارد کنید");
-                if (txtPrice.GetValue() <= 0)
-                    return Refuse("مبلغ را وارد کنید");
-                if (cmbBankBox.SelectedItem == null)
-                    return Refuse("بانک را انتخاب کنید");
                 item.PersonInfo = (Person)cmbPersonBox.SelectedItem;
-                item.Date = txtDate.Value.Value;
-                item.Price = txtPrice.GetValue();
+                item.Date = date;
+                item.Price = price;
                 item.BankInfo = (Bank)cmbBankBox.SelectedItem;
-                item.Desc = txtDesc.Text.Trim();
+                item.Desc = desc;
                 if (item.ID > 0)
                     Receive.Update(item);
                 else
                     Receive.Insert(item);
-                return true;
             });
         }
     }

@@ -23,7 +23,7 @@ namespace MiviZo.Financial
             Name = "ServiceListForm";
             Text = "خدمات";
             DisplayDate = true;
-            AddEditButtons();
+            AddEditButtons(() => new Service { Date = DateTime.Today }, Edit, id => Service.CanDelete(id) == DeleteStates.OK ? "" : "این خدمت قابل حذف نیست", Service.Delete);
             cmbServiceType = AddFilter("نوع خدمت", ServiceType.GetList());
             cmbGroup = AddFilter("گروه", PersonGroup.GetList());
             cmbPerson = AddFilter("شخص", Person.GetList());
@@ -36,24 +36,6 @@ namespace MiviZo.Financial
         protected override void FillMethod()
         {
             ShowRows(Service.GetList(new SearchFilter { DateFrom = faDateFrom.Value, DateTo = faDateTo.Value, ServiceTypeID = IdOf(cmbServiceType), PersonGroupID = IdOf(cmbGroup), PersonID = IdOf(cmbPerson), BankID = IdOf(cmbBank) }), x => x.Price);
-        }
-
-        protected override void btnAdd_Click(object sender, EventArgs e)
-        {
-            Edit(new Service { Date = DateTime.Today });
-        }
-
-        protected override void btnEdit_Click(object sender, EventArgs e)
-        {
-            if (listView1.SelectedIndices.Count > 0)
-            {
-                Edit(Selected<Service>());
-            }
-        }
-
-        protected override void btnDelete_Click(object sender, EventArgs e)
-        {
-            DeleteSelected(id => Service.CanDelete(id) == DeleteStates.OK ? "" : "این خدمت قابل حذف نیست", Service.Delete);
         }
 
         private void Edit(Service item)

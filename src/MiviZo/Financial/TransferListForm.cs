@@ -21,7 +21,7 @@ namespace MiviZo.Financial
             Name = "TransferListForm";
             Text = "انتقال بین بانک ها";
             DisplayDate = true;
-            AddEditButtons();
+            AddEditButtons(() => new Transfer { Date = DateTime.Today }, Edit, id => Transfer.CanDelete(id) == DeleteStates.OK ? "" : "این انتقال قابل حذف نیست", Transfer.Delete);
             cmbFromBank = AddFilter("از بانک", Bank.GetList());
             cmbToBank = AddFilter("به بانک", Bank.GetList());
             AddColumns("ID", "کد", "Date", "تاریخ", "BankInfo1.Name", "از بانک", "BankInfo2.Name", "به بانک", "Price", "مبلغ", "Desc", "توضیحات");
@@ -31,24 +31,6 @@ namespace MiviZo.Financial
         protected override void FillMethod()
         {
             ShowRows(Transfer.GetList(faDateFrom.Value, faDateTo.Value, IdOf(cmbFromBank), IdOf(cmbToBank)), x => x.Price);
-        }
-
-        protected override void btnAdd_Click(object sender, EventArgs e)
-        {
-            Edit(new Transfer { Date = DateTime.Today });
-        }
-
-        protected override void btnEdit_Click(object sender, EventArgs e)
-        {
-            if (listView1.SelectedIndices.Count > 0)
-            {
-                Edit(Selected<Transfer>());
-            }
-        }
-
-        protected override void btnDelete_Click(object sender, EventArgs e)
-        {
-            DeleteSelected(id => Transfer.CanDelete(id) == DeleteStates.OK ? "" : "این انتقال قابل حذف نیست", Transfer.Delete);
         }
 
         private void Edit(Transfer item)

@@ -17,11 +17,10 @@ namespace MiviZo.Framework
         {
             Name = "BankListForm";
             Text = "بانک ها و صندوق ها";
-            AddEditButtons();
-            AddButton("btnStatus", "فعال / غیرفعال", btnStatus_Click, true);
+            AddEditButtons(() => new Bank(), Edit, DeleteRefusal, Bank.Delete);
+            AddStatusSwitch<Bank>(x => x.Status, Bank.ChangeStatus);
             cmbStatus = AddFilter("وضعیت", new[] { "فعال", "غیرفعال" });
             AddColumns("ID", "کد", "Name", "نام", "No", "شماره حساب", "Cart", "شماره کارت", "Shaba", "شبا", "FirstAmount", "موجودی اولیه", "Amount", "موجودی", "Desc", "توضیحات");
-            ShowDisabled<Bank>(x => x.Status);
             Init(this);
         }
 
@@ -30,40 +29,18 @@ namespace MiviZo.Framework
             ShowRows(Bank.GetList(new SearchFilter { Status = StatusOf(cmbStatus) }), x => x.Amount);
         }
 
-        protected override void btnAdd_Click(object sender, EventArgs e)
+        private static string DeleteRefusal(int id)
         {
-            Edit(new Bank());
-        }
-
-        protected override void btnEdit_Click(object sender, EventArgs e)
-        {
-            if (listView1.SelectedIndices.Count > 0)
-            {
-                Edit(Selected<Bank>());
-            }
-        }
-
-        protected override void btnDelete_Click(object sender, EventArgs e)
-        {
-            DeleteSelected(id =>
-            {
-                BankDeleteState state = Bank.CanDelete(id);
-                if ((state & BankDeleteState.SystemBank) > 0)
-                    return "این بانک قابل حذف نیست";
-                string str = "";
-                str += (state & BankDeleteState.Payment) > 0 ? "پرداخت," : "";
-                str += (state & BankDeleteState.Receive) > 0 ? "دریافت," : "";
-                str += (state & BankDeleteState.Cost) > 0 ? "هزینه," : "";
-                str += (state & BankDeleteState.Transfer) > 0 ? "انتقال," : "";
-                str += (state & (BankDeleteState.Income | BankDeleteState.Factor)) > 0 ? "فاکتور," : "";
-                return str == "" ? "" : "برای این بانک " + str.TrimEnd(',') + " ثبت شده است و قابل حذف نیست";
-            }, Bank.Delete);
-        }
-
-        private void btnStatus_Click(object sender, EventArgs e)
-        {
-            Bank.ChangeStatus(Selected<Bank>().ID);
-            FillMethod();
+            BankDeleteState state = Bank.CanDelete(id);
+            if ((state & BankDeleteState.SystemBank) > 0)
+                return "این بانک قابل حذف نیست";
+            string str = "";
+            str += (state & BankDeleteState.Payment) > 0 ? "پرداخت," : "";
+            str += (state & BankDeleteState.Receive) > 0 ? "دریافت," : "";
+            str += (state & BankDeleteState.Cost) > 0 ? "هزینه," : "";
+            str += (state & BankDeleteState.Transfer) > 0 ? "انتقال," : "";
+            str += (state & (BankDeleteState.Income | BankDeleteState.Factor)) > 0 ? "فاکتور," : "";
+            return str == "" ? "" : "برای این بانک " + str.TrimEnd(',') + " ثبت شده است و قابل حذف نیست";
         }
 
         private void Edit(Bank item)

@@ -19,43 +19,18 @@ namespace MiviZo.Framework
         {
             Name = "ClassListForm";
             Text = "کلاس ها";
-            AddEditButtons();
-            AddButton("btnStatus", "فعال / غیرفعال", btnStatus_Click, true);
+            AddEditButtons(() => new Class { StartDate = DateTime.Today, ClassType = 3 }, Edit, id => Class.CanDelete(id) == ValdaLor.Classes.DeleteStates.OK ? "" : "این کلاس قابل حذف نیست", Class.Delete);
+            AddStatusSwitch<Class>(x => x.Status, Class.ChangeStatus);
             cmbSport = AddFilter("رشته", Sport.GetList((bool?)null));
             cmbStatus = AddFilter("وضعیت", new[] { "فعال", "غیرفعال" });
             AddColumns("ID", "کد", "Name", "نام کلاس", "SportInfo.Name", "رشته ورزشی", "CoachName", "مربی", "Salon", "سالن", "Schedule", "برنامه",
                 "FixedFee", "شهریه", "Sessions", "تعداد جلسات", "StartDate", "تاریخ شروع", "MaxCapacity", "ظرفیت", "Desc", "توضیحات");
-            ShowDisabled<Class>(x => x.Status);
             Init(this);
         }
 
         protected override void FillMethod()
         {
             ShowRows(Class.GetList(IdOf(cmbSport), StatusOf(cmbStatus)));
-        }
-
-        protected override void btnAdd_Click(object sender, EventArgs e)
-        {
-            Edit(new Class { StartDate = DateTime.Today, ClassType = 3 });
-        }
-
-        protected override void btnEdit_Click(object sender, EventArgs e)
-        {
-            if (listView1.SelectedIndices.Count > 0)
-            {
-                Edit(Selected<Class>());
-            }
-        }
-
-        protected override void btnDelete_Click(object sender, EventArgs e)
-        {
-            DeleteSelected(id => Class.CanDelete(id) == ValdaLor.Classes.DeleteStates.OK ? "" : "این کلاس قابل حذف نیست", Class.Delete);
-        }
-
-        private void btnStatus_Click(object sender, EventArgs e)
-        {
-            Class.ChangeStatus(Selected<Class>().ID);
-            FillMethod();
         }
 
         private void Edit(Class item)

@@ -16,11 +16,10 @@ namespace MiviZo.Framework
         {
             Name = "CostTypeListForm";
             Text = "انواع هزینه";
-            AddEditButtons();
-            AddButton("btnStatus", "فعال / غیرفعال", btnStatus_Click, true);
+            AddEditButtons(() => new CostType(), Edit, DeleteRefusal, CostType.Delete);
+            AddStatusSwitch<CostType>(x => x.Status, CostType.ChangeStatus);
             cmbStatus = AddFilter("وضعیت", new[] { "فعال", "غیرفعال" });
             AddColumns("ID", "کد", "Name", "نوع هزینه");
-            ShowDisabled<CostType>(x => x.Status);
             Init(this);
         }
 
@@ -29,33 +28,11 @@ namespace MiviZo.Framework
             ShowRows(CostType.GetList(StatusOf(cmbStatus)));
         }
 
-        protected override void btnAdd_Click(object sender, EventArgs e)
+        private static string DeleteRefusal(int id)
         {
-            Edit(new CostType());
-        }
-
-        protected override void btnEdit_Click(object sender, EventArgs e)
-        {
-            if (listView1.SelectedIndices.Count > 0)
-            {
-                Edit(Selected<CostType>());
-            }
-        }
-
-        protected override void btnDelete_Click(object sender, EventArgs e)
-        {
-            DeleteSelected(id =>
-            {
-                CostTypeDeleteState state = CostType.CanDelete(id);
-                return (state & CostTypeDeleteState.ProtectedValue) > 0 ? "این نوع هزینه قابل حذف نیست"
-                    : (state & CostTypeDeleteState.HasCost) > 0 ? "برای این نوع هزینه، هزینه ثبت شده است و قابل حذف نیست" : "";
-            }, CostType.Delete);
-        }
-
-        private void btnStatus_Click(object sender, EventArgs e)
-        {
-            CostType.ChangeStatus(Selected<CostType>().ID);
-            FillMethod();
+            CostTypeDeleteState state = CostType.CanDelete(id);
+            return (state & CostTypeDeleteState.ProtectedValue) > 0 ? "این نوع هزینه قابل حذف نیست"
+                : (state & CostTypeDeleteState.HasCost) > 0 ? "برای این نوع هزینه، هزینه ثبت شده است و قابل حذف نیست" : "";
         }
 
         private void Edit(CostType item)

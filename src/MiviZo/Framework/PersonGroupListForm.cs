@@ -14,7 +14,7 @@ namespace MiviZo.Framework
         {
             Name = "PersonGroupListForm";
             Text = "گروه های اشخاص";
-            AddEditButtons();
+            AddEditButtons(() => new PersonGroup(0, ""), Edit, id => PersonGroup.CanDelete(id) == DeleteStates.OK ? "" : "این گروه دارای شخص است و قابل حذف نیست", PersonGroup.Delete);
             AddColumns("ID", "کد", "Name", "نام گروه");
             Init(this);
         }
@@ -22,24 +22,6 @@ namespace MiviZo.Framework
         protected override void FillMethod()
         {
             ShowRows(PersonGroup.GetList());
-        }
-
-        protected override void btnAdd_Click(object sender, EventArgs e)
-        {
-            Edit(new PersonGroup(0, ""));
-        }
-
-        protected override void btnEdit_Click(object sender, EventArgs e)
-        {
-            if (listView1.SelectedIndices.Count > 0)
-            {
-                Edit(Selected<PersonGroup>());
-            }
-        }
-
-        protected override void btnDelete_Click(object sender, EventArgs e)
-        {
-            DeleteSelected(id => PersonGroup.CanDelete(id) == DeleteStates.OK ? "" : "این گروه دارای شخص است و قابل حذف نیست", PersonGroup.Delete);
         }
 
         private void Edit(PersonGroup item)

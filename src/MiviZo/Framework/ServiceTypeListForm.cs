@@ -17,11 +17,10 @@ namespace MiviZo.Framework
         {
             Name = "ServiceTypeListForm";
             Text = "انواع خدمات";
-            AddEditButtons();
-            AddButton("btnStatus", "فعال / غیرفعال", btnStatus_Click, true);
+            AddEditButtons(() => new ServiceType(), Edit, DeleteRefusal, ServiceType.Delete);
+            AddStatusSwitch<ServiceType>(x => x.Status, ServiceType.ChangeStatus);
             cmbStatus = AddFilter("وضعیت", new[] { "فعال", "غیرفعال" });
             AddColumns("ID", "کد", "Name", "نوع خدمت", "Price", "مبلغ", "Desc", "توضیحات");
-            ShowDisabled<ServiceType>(x => x.Status);
             Init(this);
         }
 
@@ -30,33 +29,11 @@ namespace MiviZo.Framework
             ShowRows(ServiceType.GetList(StatusOf(cmbStatus)));
         }
 
-        protected override void btnAdd_Click(object sender, EventArgs e)
+        private static string DeleteRefusal(int id)
         {
-            Edit(new ServiceType());
-        }
-
-        protected override void btnEdit_Click(object sender, EventArgs e)
-        {
-            if (listView1.SelectedIndices.Count > 0)
-            {
-                Edit(Selected<ServiceType>());
-            }
-        }
-
-        protected override void btnDelete_Click(object sender, EventArgs e)
-        {
-            DeleteSelected(id =>
-            {
-                ServiceTypeDeleteState state = ServiceType.CanDelete(id);
-                return (state & ServiceTypeDeleteState.IsSystem) > 0 ? "این نوع خدمت قابل حذف نیست"
-                    : (state & ServiceTypeDeleteState.HasService) > 0 ? "برای این نوع خدمت، خدمات ثبت شده است و قابل حذف نیست" : "";
-            }, ServiceType.Delete);
-        }
-
-        private void btnStatus_Click(object sender, EventArgs e)
-        {
-            ServiceType.ChangeStatus(Selected<ServiceType>().ID);
-            FillMethod();
+            ServiceTypeDeleteState state = ServiceType.CanDelete(id);
+            return (state & ServiceTypeDeleteState.IsSystem) > 0 ? "این نوع خدمت قابل حذف نیست"
+                : (state & ServiceTypeDeleteState.HasService) > 0 ? "برای این نوع خدمت، خدمات ثبت شده است و قابل حذف نیست" : "";
         }
 
         private void Edit(ServiceType item)

@@ -16,11 +16,10 @@ namespace MiviZo.Framework
         {
             Name = "SportListForm";
             Text = "رشته های ورزشی";
-            AddEditButtons();
-            AddButton("btnStatus", "فعال / غیرفعال", btnStatus_Click, true);
+            AddEditButtons(() => new Sport(), Edit, DeleteRefusal, Sport.Delete);
+            AddStatusSwitch<Sport>(x => x.Status, Sport.ChangeStatus);
             cmbStatus = AddFilter("وضعیت", new[] { "فعال", "غیرفعال" });
             AddColumns("ID", "کد", "Name", "نام رشته");
-            ShowDisabled<Sport>(x => x.Status);
             Init(this);
         }
 
@@ -29,33 +28,11 @@ namespace MiviZo.Framework
             ShowRows(Sport.GetList(StatusOf(cmbStatus)));
         }
 
-        protected override void btnAdd_Click(object sender, EventArgs e)
+        private static string DeleteRefusal(int id)
         {
-            Edit(new Sport());
-        }
-
-        protected override void btnEdit_Click(object sender, EventArgs e)
-        {
-            if (listView1.SelectedIndices.Count > 0)
-            {
-                Edit(Selected<Sport>());
-            }
-        }
-
-        protected override void btnDelete_Click(object sender, EventArgs e)
-        {
-            DeleteSelected(id =>
-            {
-                SportDeleteState state = Sport.CanDelete(id);
-                return (state & SportDeleteState.NotAllowToDelete) > 0 ? "این رشته قابل حذف نیست"
-                    : (state & SportDeleteState.HasClass) > 0 ? "برای این رشته کلاس ثبت شده است و قابل حذف نیست" : "";
-            }, Sport.Delete);
-        }
-
-        private void btnStatus_Click(object sender, EventArgs e)
-        {
-            Sport.ChangeStatus(Selected<Sport>().ID);
-            FillMethod();
+            SportDeleteState state = Sport.CanDelete(id);
+            return (state & SportDeleteState.NotAllowToDelete) > 0 ? "این رشته قابل حذف نیست"
+                : (state & SportDeleteState.HasClass) > 0 ? "برای این رشته کلاس ثبت شده است و قابل حذف نیست" : "";
         }
 
         private void Edit(Sport item)

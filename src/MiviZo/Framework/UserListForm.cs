@@ -16,7 +16,7 @@ namespace MiviZo.Framework
         {
             Name = "UserListForm";
             Text = "کاربران";
-            AddEditButtons();
+            AddEditButtons(() => new User { AccessList = new List<string>() }, Edit, User.GetHasError, id => User.Delete(id));
             AddColumns("ID", "کد", "Name", "نام کاربری", "FirstName", "نام", "LastName", "نام خانوادگی");
             Init(this);
         }
@@ -24,24 +24,6 @@ namespace MiviZo.Framework
         protected override void FillMethod()
         {
             ShowRows(User.GetList());
-        }
-
-        protected override void btnAdd_Click(object sender, EventArgs e)
-        {
-            Edit(new User { AccessList = new List<string>() });
-        }
-
-        protected override void btnEdit_Click(object sender, EventArgs e)
-        {
-            if (listView1.SelectedIndices.Count > 0)
-            {
-                Edit(Selected<User>());
-            }
-        }
-
-        protected override void btnDelete_Click(object sender, EventArgs e)
-        {
-            DeleteSelected(User.GetHasError, id => User.Delete(id));
         }
 
         private void Edit(User item)

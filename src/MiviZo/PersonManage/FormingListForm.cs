@@ -18,7 +18,7 @@ namespace MiviZo.PersonManage
             Name = "FormingListForm";
             Text = "فرم فعالیت ها";
             DisplayDate = true;
-            AddEditButtons();
+            AddEditButtons(() => new Forming { Date = DateTime.Today }, Edit, id => Forming.CanDelete(id) == DeleteStates.OK ? "" : "این فرم فعالیت قابل حذف نیست", Forming.Delete);
             cmbClass = AddFilter("کلاس", Class.GetList());
             AddColumns("ID", "کد", "Date", "تاریخ", "ClassInfo.Name", "کلاس", "Desc", "توضیحات");
             Init(this);
@@ -27,24 +27,6 @@ namespace MiviZo.PersonManage
         protected override void FillMethod()
         {
             ShowRows(Forming.GetList(faDateFrom.Value, faDateTo.Value, IdOf(cmbClass)));
-        }
-
-        protected override void btnAdd_Click(object sender, EventArgs e)
-        {
-            Edit(new Forming { Date = DateTime.Today });
-        }
-
-        protected override void btnEdit_Click(object sender, EventArgs e)
-        {
-            if (listView1.SelectedIndices.Count > 0)
-            {
-                Edit(Selected<Forming>());
-            }
-        }
-
-        protected override void btnDelete_Click(object sender, EventArgs e)
-        {
-            DeleteSelected(id => Forming.CanDelete(id) == DeleteStates.OK ? "" : "این فرم فعالیت قابل حذف نیست", Forming.Delete);
         }
 
         private void Edit(Forming item)

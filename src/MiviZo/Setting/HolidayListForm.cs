@@ -15,7 +15,7 @@ namespace MiviZo.Setting
             Name = "HolidayListForm";
             Text = "تعطیلات";
             DisplayDate = true;
-            AddEditButtons();
+            AddEditButtons(() => new Holiday { Date = DateTime.Today }, Edit, id => "", Holiday.Delete);
             AddColumns("Date", "تاریخ", "Name", "مناسبت");
             Init(this);
         }
@@ -23,24 +23,6 @@ namespace MiviZo.Setting
         protected override void FillMethod()
         {
             ShowRows(Holiday.GetList(faDateFrom.Value, faDateTo.Value));
-        }
-
-        protected override void btnAdd_Click(object sender, EventArgs e)
-        {
-            Edit(new Holiday { Date = DateTime.Today });
-        }
-
-        protected override void btnEdit_Click(object sender, EventArgs e)
-        {
-            if (listView1.SelectedIndices.Count > 0)
-            {
-                Edit(Selected<Holiday>());
-            }
-        }
-
-        protected override void btnDelete_Click(object sender, EventArgs e)
-        {
-            DeleteSelected(id => "", Holiday.Delete);
         }
 
         private void Edit(Holiday item)

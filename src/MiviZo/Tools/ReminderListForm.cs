@@ -23,13 +23,12 @@ namespace MiviZo.Tools
             DisplayDate = !locked;
             if (!locked)
             {
-                AddEditButtons();
+                AddEditButtons(() => new Reminder { Date = DateTime.Today, Type = "" }, Edit, id => Reminder.CanDelete(id) == ValdaLor.Classes.DeleteStates.OK ? "" : "این یادآوری قابل حذف نیست", Reminder.Delete);
             }
-            AddButton("btnRead", "خوانده شد", btnRead_Click, true);
+            AddStatusSwitch<Reminder>(x => !x.Status, Reminder.ChangeStatus, "btnRead", "خوانده شد");
             AddColumns("Date", "تاریخ", "Name", "یادآوری");
             listView1.AllColumns.Add(new OLVColumn { Text = "وضعیت", Width = 100, AspectGetter = x => ((Reminder)x).Status ? "خوانده شده" : "خوانده نشده" });
             listView1.RebuildColumns();
-            ShowDisabled<Reminder>(x => !x.Status);
             FormClosing += ReminderListForm_FormClosing;
             Init(this);
         }
@@ -37,36 +36,6 @@ namespace MiviZo.Tools
         protected override void FillMethod()
         {
             ShowRows(locked ? Reminder.GetShownList() : Reminder.GetList(faDateFrom.Value, faDateTo.Value, null));
-        }
-
-        protected override void btnAdd_Click(object sender, EventArgs e)
-        {
-            if (!locked)
-            {
-                Edit(new Reminder { Date = DateTime.Today, Type = "" });
-            }
-        }
-
-        protected override void btnEdit_Click(object sender, EventArgs e)
-        {
-            if (!locked && listView1.SelectedIndices.Count > 0)
-            {
-                Edit(Selected<Reminder>());
-            }
-        }
-
-        protected override void btnDelete_Click(object sender, EventArgs e)
-        {
-            if (!locked)
-            {
-                DeleteSelected(id => Reminder.CanDelete(id) == ValdaLor.Classes.DeleteStates.OK ? "" : "این یادآوری قابل حذف نیست", Reminder.Delete);
-            }
-        }
-
-        private void btnRead_Click(object sender, EventArgs e)
-        {
-            Reminder.ChangeStatus(Selected<Reminder>().ID);
-            FillMethod();
         }
 
         /// <summary>

@@ -36,6 +36,9 @@ namespace ValdaLor.Forms
         protected ToolStripStatusLabel statusSum;
         private ToolStrip toolStrip;
         private readonly List<ToolStripItem> rowItems = new List<ToolStripItem>();
+        private Action addRow;
+        private Action editRow;
+        private Action deleteRows;
 
         public ListForm()
         {
@@ -180,14 +183,20 @@ namespace ValdaLor.Forms
 
         protected virtual void btnAdd_Click(object sender, EventArgs e)
         {
+            addRow?.Invoke();
         }
 
         protected virtual void btnEdit_Click(object sender, EventArgs e)
         {
+            if (editRow != null && listView1.SelectedIndices.Count > 0)
+            {
+                editRow();
+            }
         }
 
         protected virtual void btnDelete_Click(object sender, EventArgs e)
         {
+            deleteRows?.Invoke();
         }
 
         protected virtual void btnCopy_Click(object sender, EventArgs e)
@@ -234,10 +243,15 @@ namespace ValdaLor.Forms
         }
 
         /// <summary>
-        /// The add, edit and delete buttons with their keys; a double click edits.
+        /// The add, edit and delete buttons with their keys; a double click edits. Add opens edit
+        /// on the row create makes, edit on the selected row; delete deletes the selected rows as
+        /// DeleteSelected does.
         /// </summary>
-        protected void AddEditButtons()
+        protected void AddEditButtons<T>(Func<T> create, Action<T> edit, Func<int, string> reason, Action<int> delete)
         {
+            addRow = () => edit(create());
+            editRow = () => edit(Selected<T>());
+            deleteRows = () => DeleteSelected(reason, delete);
             AddButton("btnAdd", "جدید", btnAdd_Click, false);
             AddButton("btnEdit", "ویرایش", btnEdit_Click, true);
             AddButton("btnDelete", "حذف", btnDelete_Click, true);
@@ -299,6 +313,20 @@ namespace ValdaLor.Forms
                 return Utils.ToNumberString((double)value, true);
             }
             return value == null ? "" : value.ToString();
+        }
+
+        /// <summary>
+        /// A button that switches the selected row's status (changeStatus), then reloads the list;
+        /// rows not active get the disabled row colour.
+        /// </summary>
+        protected void AddStatusSwitch<T>(Func<T, bool> active, Action<int> changeStatus, string name = "btnStatus", string text = "فعال / غیرفعال") where T : IEntity
+        {
+            AddButton(name, text, (s, e) =>
+            {
+                changeStatus(Selected<T>().ID);
+                FillMethod();
+            }, true);
+            ShowDisabled(active);
         }
 
         /// <summary>
@@ -404,6 +432,39 @@ namespace ValdaLor.Forms
             }
             FillMethod();
             return true;
+        }
+
+        /// <summary>
+        /// The add/edit dialog of an amount on a date: whom (or what) it is for in forBox, the
+        /// date, the amount (more than nothing), the bank in bankBox (none where null) and a
+        /// description; all but the description are required. save gets the date, the amount and
+        /// the description and writes the row.
+        /// </summary>
+        protected bool ShowAmountDialog(string title, string forCaption, ComboBox forBox, ComboBox bankBox, DateTime date, double price, string desc, Action<DateTime, double, string> save)
+        {
+            EasyDateTime txtDate = new EasyDateTime { Name = "txtDate", Value = date };
+            NumericTextBox txtPrice = new NumericTextBox { Name = "txtPrice", Text = price.ToString() };
+            TextBox txtDesc = new TextBox { Name = "txtDesc", Text = desc };
+            List<string> captions = new List<string> { forCaption, "تاریخ", "مبلغ", "بانک", "توضیحات" };
+            List<Control> boxes = new List<Control> { forBox, txtDate, txtPrice, bankBox, txtDesc };
+            if (bankBox == null)
+            {
+                captions.RemoveAt(3);
+                boxes.RemoveAt(3);
+            }
+            return ShowEditDialog(title, captions.ToArray(), boxes.ToArray(), () =>
+            {
+                if (forBox.SelectedItem == null)
+                    return Refuse(forCaption + " را انتخاب کنید");
+                if (!txtDate.Value.HasValue)
+                    return Refuse("تاریخ را وارد کنید");
+                if (txtPrice.GetValue() <= 0)
+                    return Refuse("مبلغ را وارد کنید");
+                if (bankBox != null && bankBox.SelectedItem == null)
+                    return Refuse("بانک را انتخاب کنید");
+                save(txtDate.Value.Value, txtPrice.GetValue(), txtDesc.Text.Trim());
+                return true;
+            });
         }
     }
 }
