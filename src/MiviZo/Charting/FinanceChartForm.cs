@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.Windows.Forms;
 using ValdaLor.Classes;
 using ValdaLor.Code;
@@ -23,11 +22,7 @@ namespace MiviZo.Charting
 
         public FinanceChartForm()
         {
-            Name = "FinanceChartForm";
-            Text = "نمودار مالی";
-            ClientSize = new Size(896, 402);
-            FillCheckedList(Name, Columns, 0, true, 0, true);
-            Init(this);
+            InitReport("FinanceChartForm", "نمودار مالی", Columns, 0, true, 0, true);
         }
 
         protected override void FillFilters()

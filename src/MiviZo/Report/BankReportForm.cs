@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Formatting;
@@ -19,11 +18,7 @@ namespace MiviZo.Report
 
         public BankReportForm()
         {
-            Name = "BankReportForm";
-            Text = "بانک ها";
-            ClientSize = new Size(896, 402);
-            FillCheckedList(Name, Columns, 0, true, 0, true);
-            Init(this);
+            InitReport("BankReportForm", "بانک ها", Columns, 0, true, 0, true);
         }
 
         protected override void btnReport_Click(object sender, EventArgs e)

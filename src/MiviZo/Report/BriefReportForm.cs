@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using Formatting;
 using ValdaLor.Code;
@@ -21,11 +19,7 @@ namespace MiviZo.Report
 
         public BriefReportForm()
         {
-            Name = "BriefReportForm";
-            Text = "خلاصه فاکتورها";
-            ClientSize = new Size(896, 402);
-            FillCheckedList(Name, Columns, 0, false, 0, false);
-            Init(this);
+            InitReport("BriefReportForm", "خلاصه فاکتورها", Columns, 0, false, 0, false);
         }
 
         protected override void FillFilters()
@@ -35,17 +29,7 @@ namespace MiviZo.Report
 
         protected override void btnReport_Click(object sender, EventArgs e)
         {
-            if (!BeginReport())
-            {
-                return;
-            }
-            double sum = 0;
-            foreach (Brief item in Lists[cbEdition.SelectedIndex](SelectedSort1.DBName, Asc1, faDateFrom.Value, faDateTo.Value))
-            {
-                AddRow((DataExcel.Count + 1).ToString(), item.ID.ToString(), item.Name, Utils.ToNumberString(item.SumPrice, true));
-                sum += item.SumPrice;
-            }
-            ShowReport(sum);
+            MakeReport(sf => Lists[cbEdition.SelectedIndex](SelectedSort1.DBName, Asc1, faDateFrom.Value, faDateTo.Value), item => new[] { item.ID.ToString(), item.Name, Utils.ToNumberString(item.SumPrice, true) }, item => item.SumPrice);
         }
     }
 }

@@ -1,7 +1,5 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
-using ComboHelpers;
 using Formatting;
 using ValdaLor.Code;
 using ValdaLor.Forms;
@@ -18,11 +16,7 @@ namespace MiviZo.Report
 
         public ClassReportForm()
         {
-            Name = "ClassReportForm";
-            Text = "کلاس ها";
-            ClientSize = new Size(896, 402);
-            FillCheckedList(Name, Columns, 1, true, 1, true);
-            Init(this);
+            InitReport("ClassReportForm", "کلاس ها", Columns, 1, true, 1, true);
         }
 
         protected override void FillFilters()
@@ -32,19 +26,11 @@ namespace MiviZo.Report
 
         protected override void btnReport_Click(object sender, EventArgs e)
         {
-            if (!BeginReport())
+            MakeReport(sf =>
             {
-                return;
-            }
-            SearchFilter sf = NewFilter();
-            sf.SportID = SelectedId(cbSport);
-            double sum = 0;
-            foreach (Class item in Class.GetList(sf))
-            {
-                AddRow((DataExcel.Count + 1).ToString(), item.ID.ToString(), item.Name, item.SportInfo.Name, item.Salon, DateFormatter.Convert(item.StartDate), item.Sessions.ToString(), Utils.ToNumberString(item.FixedFee, true));
-                sum += item.FixedFee;
-            }
-            ShowReport(sum);
+                sf.SportID = SelectedId(cbSport);
+                return Class.GetList(sf);
+            }, item => new[] { item.ID.ToString(), item.Name, item.SportInfo.Name, item.Salon, DateFormatter.Convert(item.StartDate), item.Sessions.ToString(), Utils.ToNumberString(item.FixedFee, true) }, item => item.FixedFee);
         }
     }
 }

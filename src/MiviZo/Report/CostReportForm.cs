@@ -1,7 +1,5 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
-using ComboHelpers;
 using Formatting;
 using ValdaLor.Code;
 using ValdaLor.Forms;
@@ -20,11 +18,7 @@ namespace MiviZo.Report
 
         public CostReportForm()
         {
-            Name = "CostReportForm";
-            Text = "هزینه";
-            ClientSize = new Size(896, 402);
-            FillCheckedList(Name, Columns, 1, false, 1, false);
-            Init(this);
+            InitReport("CostReportForm", "هزینه", Columns, 1, false, 1, false);
         }
 
         protected override void FillFilters()
@@ -35,20 +29,12 @@ namespace MiviZo.Report
 
         protected override void btnReport_Click(object sender, EventArgs e)
         {
-            if (!BeginReport())
+            MakeReport(sf =>
             {
-                return;
-            }
-            SearchFilter sf = NewFilter();
-            sf.CostTypeID = SelectedId(cbType);
-            sf.BankID = SelectedId(cbBank);
-            double sum = 0;
-            foreach (Cost item in Cost.GetList(sf))
-            {
-                AddRow((DataExcel.Count + 1).ToString(), item.ID.ToString(), DateFormatter.Convert(item.Date), item.CostTypeInfo.Name, item.BankInfo.Name, Utils.ToNumberString(item.Price, true));
-                sum += item.Price;
-            }
-            ShowReport(sum);
+                sf.CostTypeID = SelectedId(cbType);
+                sf.BankID = SelectedId(cbBank);
+                return Cost.GetList(sf);
+            }, item => new[] { item.ID.ToString(), DateFormatter.Convert(item.Date), item.CostTypeInfo.Name, item.BankInfo.Name, Utils.ToNumberString(item.Price, true) }, item => item.Price);
         }
     }
 }

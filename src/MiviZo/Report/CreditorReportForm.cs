@@ -1,7 +1,5 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
-using ComboHelpers;
 using Formatting;
 using ValdaLor.Code;
 using ValdaLor.Forms;
@@ -18,11 +16,7 @@ namespace MiviZo.Report
 
         public CreditorReportForm()
         {
-            Name = "CreditorReportForm";
-            Text = "بستانکاران";
-            ClientSize = new Size(896, 402);
-            FillCheckedList(Name, Columns, 1, false, 1, false);
-            Init(this);
+            InitReport("CreditorReportForm", "بستانکاران", Columns, 1, false, 1, false);
         }
 
         protected override void FillFilters()
@@ -33,19 +27,11 @@ namespace MiviZo.Report
 
         protected override void btnReport_Click(object sender, EventArgs e)
         {
-            if (!BeginReport())
+            MakeReport(sf =>
             {
-                return;
-            }
-            SearchFilter sf = NewFilter();
-            sf.PersonGroupID = SelectedId(cbGroup);
-            double sum = 0;
-            foreach (Creditor item in Creditor.GetList(sf))
-            {
-                AddRow((DataExcel.Count + 1).ToString(), item.ID.ToString(), DateFormatter.Convert(item.Date), item.PersonInfo.Code, item.PersonInfo.LastName, item.PersonGroupInfo.Name, Utils.ToNumberString(item.Price, true));
-                sum += item.Price;
-            }
-            ShowReport(sum);
+                sf.PersonGroupID = SelectedId(cbGroup);
+                return Creditor.GetList(sf);
+            }, item => new[] { item.ID.ToString(), DateFormatter.Convert(item.Date), item.PersonInfo.Code, item.PersonInfo.LastName, item.PersonGroupInfo.Name, Utils.ToNumberString(item.Price, true) }, item => item.Price);
         }
     }
 }

@@ -1,6 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.Drawing;
 using System.Windows.Forms;
 using Formatting;
 using ValdaLor.Code;
@@ -20,11 +18,7 @@ namespace MiviZo.Report
 
         public DebtorCreditorReportForm()
         {
-            Name = "DebtorCreditorReportForm";
-            Text = "بدهکاران و بستانکاران";
-            ClientSize = new Size(896, 402);
-            FillCheckedList(Name, Columns, 1, true, 1, true);
-            Init(this);
+            InitReport("DebtorCreditorReportForm", "بدهکاران و بستانکاران", Columns, 1, true, 1, true);
         }
 
         protected override void FillFilters()
@@ -38,24 +32,13 @@ namespace MiviZo.Report
 
         protected override void btnReport_Click(object sender, EventArgs e)
         {
-            if (!BeginReport())
+            MakeReport(sf =>
             {
-                return;
-            }
-            SearchFilter sf = NewFilter();
-            sf.PersonGroupID = SelectedId(cbGroup);
-            sf.DebtorCreditorState = cbState.SelectedIndex;
-            double[] sums = new double[5];
-            foreach (DebtorCreditor item in DebtorCreditor.GetList(sf))
-            {
-                double[] values = { item.SumDebtor, item.SumCreditor, item.SumPay, item.SumReceive, item.SumAll };
-                AddRow((DataExcel.Count + 1).ToString(), item.PersonCode, item.LastName, item.GroupName, item.Mobile, item.State, Utils.ToNumberString(values[0], true), Utils.ToNumberString(values[1], true), Utils.ToNumberString(values[2], true), Utils.ToNumberString(values[3], true), Utils.ToNumberString(values[4], true));
-                for (int i = 0; i < 5; i++)
-                {
-                    sums[i] += values[i];
-                }
-            }
-            ShowReport(sums);
+                sf.PersonGroupID = SelectedId(cbGroup);
+                sf.DebtorCreditorState = cbState.SelectedIndex;
+                return DebtorCreditor.GetList(sf);
+            }, item => new[] { item.PersonCode, item.LastName, item.GroupName, item.Mobile, item.State, Utils.ToNumberString(item.SumDebtor, true), Utils.ToNumberString(item.SumCreditor, true), Utils.ToNumberString(item.SumPay, true), Utils.ToNumberString(item.SumReceive, true), Utils.ToNumberString(item.SumAll, true) },
+                item => item.SumDebtor, item => item.SumCreditor, item => item.SumPay, item => item.SumReceive, item => item.SumAll);
         }
     }
 }

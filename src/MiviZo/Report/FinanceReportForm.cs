@@ -20,11 +20,7 @@ namespace MiviZo.Report
 
         public FinanceReportForm()
         {
-            Name = "FinanceReportForm";
-            Text = "گردش مالی";
-            ClientSize = new Size(896, 402);
-            FillCheckedList(Name, Columns, 0, false, 0, false);
-            Init(this);
+            InitReport("FinanceReportForm", "گردش مالی", Columns, 0, false, 0, false);
         }
 
         protected override void FillFilters()

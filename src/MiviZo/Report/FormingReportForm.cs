@@ -1,7 +1,5 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
-using ComboHelpers;
 using Formatting;
 using ValdaLor.Code;
 using ValdaLor.Forms;
@@ -17,11 +15,7 @@ namespace MiviZo.Report
 
         public FormingReportForm()
         {
-            Name = "FormingReportForm";
-            Text = "فرم فعالیت";
-            ClientSize = new Size(896, 402);
-            FillCheckedList(Name, Forming.SortItems, 2, false, 2, false);
-            Init(this);
+            InitReport("FormingReportForm", "فرم فعالیت", Forming.SortItems, 2, false, 2, false);
         }
 
         protected override void FillFilters()
@@ -31,17 +25,11 @@ namespace MiviZo.Report
 
         protected override void btnReport_Click(object sender, EventArgs e)
         {
-            if (!BeginReport())
+            MakeReport(sf =>
             {
-                return;
-            }
-            SearchFilter sf = NewFilter();
-            sf.ClassID = SelectedId(cbClass);
-            foreach (Forming item in Forming.GetList(sf))
-            {
-                AddRow((DataExcel.Count + 1).ToString(), item.ID.ToString(), item.Name, DateFormatter.Convert(item.Date), item.ClassInfo.Name);
-            }
-            ShowReport();
+                sf.ClassID = SelectedId(cbClass);
+                return Forming.GetList(sf);
+            }, item => new[] { item.ID.ToString(), item.Name, DateFormatter.Convert(item.Date), item.ClassInfo.Name });
         }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using Formatting;
 using ValdaLor.Classes;
 using ValdaLor.Forms;
@@ -13,11 +12,7 @@ namespace MiviZo.Report
     {
         public LogReportForm()
         {
-            Name = "LogReportForm";
-            Text = "رویدادها";
-            ClientSize = new Size(896, 402);
-            FillCheckedList(Name, Log.SortItems, 0, false, 0, false);
-            Init(this);
+            InitReport("LogReportForm", "رویدادها", Log.SortItems, 0, false, 0, false);
         }
 
         protected override void btnReport_Click(object sender, EventArgs e)
@@ -30,15 +25,7 @@ namespace MiviZo.Report
         /// </summary>
         protected void Report(int? userId)
         {
-            if (!BeginReport())
-            {
-                return;
-            }
-            foreach (Log item in Log.GetList(userId, faDateFrom.Value, faDateTo.Value, SelectedSort1.DBName, Asc1))
-            {
-                AddRow((DataExcel.Count + 1).ToString(), DateFormatter.Convert(item.RegTime) + " " + item.RegTime.ToString("HH:mm"), item.Name, item.Desc, item.UserInfo.Name);
-            }
-            ShowReport();
+            MakeReport(sf => Log.GetList(userId, faDateFrom.Value, faDateTo.Value, SelectedSort1.DBName, Asc1), item => new[] { DateFormatter.Convert(item.RegTime) + " " + item.RegTime.ToString("HH:mm"), item.Name, item.Desc, item.UserInfo.Name });
         }
     }
 }

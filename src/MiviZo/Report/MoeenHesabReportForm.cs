@@ -1,6 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.Drawing;
 using System.Windows.Forms;
 using Formatting;
 using ValdaLor.Code;
@@ -19,26 +17,14 @@ namespace MiviZo.Report
         public MoeenHesabReportForm(int accountId)
         {
             this.accountId = accountId;
-            Name = "MoeenHesabReportForm";
-            Text = "معین حساب";
-            ClientSize = new Size(896, 402);
-            FillCheckedList(Name, MoeenHesab.SortItems, 0, true, 0, true);
-            Init(this);
+            InitReport("MoeenHesabReportForm", "معین حساب", MoeenHesab.SortItems, 0, true, 0, true);
         }
 
         protected override void btnReport_Click(object sender, EventArgs e)
         {
-            if (!BeginReport())
-            {
-                return;
-            }
             MoeenHesab pre = new MoeenHesab();
             int? id = accountId < 0 ? null : (int?)accountId;
-            foreach (MoeenHesab m in MoeenHesab.GetList(id, id.HasValue, ref pre, faDateFrom.Value, faDateTo.Value))
-            {
-                AddRow((DataExcel.Count + 1).ToString(), DateFormatter.Convert(m.Date), m.DocNo, m.Name, m.Desc, m.ExtraDesc, Utils.ToNumberString(m.Debtor, true), Utils.ToNumberString(m.Creditor, true), m.State, Utils.ToNumberString(m.Remain, true));
-            }
-            ShowReport();
+            MakeReport(sf => MoeenHesab.GetList(id, id.HasValue, ref pre, faDateFrom.Value, faDateTo.Value), m => new[] { DateFormatter.Convert(m.Date), m.DocNo, m.Name, m.Desc, m.ExtraDesc, Utils.ToNumberString(m.Debtor, true), Utils.ToNumberString(m.Creditor, true), m.State, Utils.ToNumberString(m.Remain, true) });
         }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
 using ComboHelpers;
 using Formatting;
@@ -19,11 +18,7 @@ namespace MiviZo.Report
 
         public PayReportForm()
         {
-            Name = "PayReportForm";
-            Text = "پرداخت";
-            ClientSize = new Size(896, 402);
-            FillCheckedList(Name, Columns, 0, false, 0, false);
-            Init(this);
+            InitReport("PayReportForm", "پرداخت", Columns, 0, false, 0, false);
         }
 
         protected override void FillFilters()
@@ -34,19 +29,11 @@ namespace MiviZo.Report
 
         protected override void btnReport_Click(object sender, EventArgs e)
         {
-            if (!BeginReport())
+            MakeReport(sf =>
             {
-                return;
-            }
-            SearchFilter sf = NewFilter();
-            sf.BankID = SelectedId(cbBank);
-            double sum = 0;
-            foreach (Pay pay in Pay.GetList(sf))
-            {
-                AddRow((DataExcel.Count + 1).ToString(), pay.ID.ToString(), DateFormatter.Convert(pay.Date), pay.PersonInfo.Code, pay.PersonInfo.Name, pay.PersonGroupInfo.Name, pay.BankInfo.Name, ControlHelpers.GetOptionLabel(pay.Type), Utils.ToNumberString(pay.Price, true));
-                sum += pay.Price;
-            }
-            ShowReport(sum);
+                sf.BankID = SelectedId(cbBank);
+                return Pay.GetList(sf);
+            }, pay => new[] { pay.ID.ToString(), DateFormatter.Convert(pay.Date), pay.PersonInfo.Code, pay.PersonInfo.Name, pay.PersonGroupInfo.Name, pay.BankInfo.Name, ControlHelpers.GetOptionLabel(pay.Type), Utils.ToNumberString(pay.Price, true) }, pay => pay.Price);
         }
     }
 }

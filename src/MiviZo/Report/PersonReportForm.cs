@@ -1,7 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using Formatting;
 using ValdaLor.Code;
@@ -20,12 +17,8 @@ namespace MiviZo.Report
 
         public PersonReportForm()
         {
-            Name = "PersonReportForm";
-            Text = "اعضا";
-            ClientSize = new Size(896, 402);
             pnlDate.Visible = false;
-            FillCheckedList(Name, Columns, 3, true, 3, true);
-            Init(this);
+            InitReport("PersonReportForm", "اعضا", Columns, 3, true, 3, true);
         }
 
         protected override void FillFilters()
@@ -38,18 +31,12 @@ namespace MiviZo.Report
 
         protected override void btnReport_Click(object sender, EventArgs e)
         {
-            if (!BeginReport())
+            MakeReport(sf =>
             {
-                return;
-            }
-            SearchFilter sf = NewFilter();
-            sf.PersonGroupID = SelectedId(cbGroup);
-            sf.Status = cbStatus.SelectedIndex == 0 ? null : (bool?)(cbStatus.SelectedIndex == 1);
-            foreach (Person item in Person.GetList(sf))
-            {
-                AddRow((DataExcel.Count + 1).ToString(), item.ID.ToString(), item.Code, item.FirstName, item.LastName, item.GroupInfo == null ? "" : item.GroupInfo.Name, item.Mobile, item.NationalCode);
-            }
-            ShowReport();
+                sf.PersonGroupID = SelectedId(cbGroup);
+                sf.Status = cbStatus.SelectedIndex == 0 ? null : (bool?)(cbStatus.SelectedIndex == 1);
+                return Person.GetList(sf);
+            }, item => new[] { item.ID.ToString(), item.Code, item.FirstName, item.LastName, item.GroupInfo == null ? "" : item.GroupInfo.Name, item.Mobile, item.NationalCode });
         }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
 using ComboHelpers;
 using Formatting;
@@ -19,11 +18,7 @@ namespace MiviZo.Report
 
         public ReceiveReportForm()
         {
-            Name = "ReceiveReportForm";
-            Text = "دریافت";
-            ClientSize = new Size(896, 402);
-            FillCheckedList(Name, Columns, 1, false, 1, false);
-            Init(this);
+            InitReport("ReceiveReportForm", "دریافت", Columns, 1, false, 1, false);
         }
 
         protected override void FillFilters()
@@ -34,19 +29,11 @@ namespace MiviZo.Report
 
         protected override void btnReport_Click(object sender, EventArgs e)
         {
-            if (!BeginReport())
+            MakeReport(sf =>
             {
-                return;
-            }
-            SearchFilter sf = NewFilter();
-            sf.BankID = SelectedId(cbBank);
-            double sum = 0;
-            foreach (Receive item in Receive.GetList(sf))
-            {
-                AddRow((DataExcel.Count + 1).ToString(), item.ID.ToString(), DateFormatter.Convert(item.Date), item.PersonInfo.Name, item.PersonGroupInfo.Name, item.BankInfo.Name, ControlHelpers.GetOptionLabel(item.Type), item.Desc, Utils.ToNumberString(item.Price, true));
-                sum += item.Price;
-            }
-            ShowReport(sum);
+                sf.BankID = SelectedId(cbBank);
+                return Receive.GetList(sf);
+            }, item => new[] { item.ID.ToString(), DateFormatter.Convert(item.Date), item.PersonInfo.Name, item.PersonGroupInfo.Name, item.BankInfo.Name, ControlHelpers.GetOptionLabel(item.Type), item.Desc, Utils.ToNumberString(item.Price, true) }, item => item.Price);
         }
     }
 }

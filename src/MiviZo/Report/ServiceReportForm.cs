@@ -1,7 +1,5 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
-using ComboHelpers;
 using Formatting;
 using ValdaLor.Code;
 using ValdaLor.Forms;
@@ -20,11 +18,7 @@ namespace MiviZo.Report
 
         public ServiceReportForm()
         {
-            Name = "ServiceReportForm";
-            Text = "خدمات";
-            ClientSize = new Size(896, 402);
-            FillCheckedList(Name, Columns, 1, false, 1, false);
-            Init(this);
+            InitReport("ServiceReportForm", "خدمات", Columns, 1, false, 1, false);
         }
 
         protected override void FillFilters()
@@ -36,20 +30,12 @@ namespace MiviZo.Report
 
         protected override void btnReport_Click(object sender, EventArgs e)
         {
-            if (!BeginReport())
+            MakeReport(sf =>
             {
-                return;
-            }
-            SearchFilter sf = NewFilter();
-            sf.ServiceTypeID = SelectedId(cbType);
-            sf.BankID = SelectedId(cbBank);
-            double sum = 0;
-            foreach (Service item in Service.GetList(sf))
-            {
-                AddRow((DataExcel.Count + 1).ToString(), item.ID.ToString(), DateFormatter.Convert(item.Date), item.PersonInfo.Code, item.PersonInfo.LastName, item.ServiceTypeInfo.Name, item.BankInfo == null ? "" : item.BankInfo.Name, Utils.ToNumberString(item.Price, true));
-                sum += item.Price;
-            }
-            ShowReport(sum);
+                sf.ServiceTypeID = SelectedId(cbType);
+                sf.BankID = SelectedId(cbBank);
+                return Service.GetList(sf);
+            }, item => new[] { item.ID.ToString(), DateFormatter.Convert(item.Date), item.PersonInfo.Code, item.PersonInfo.LastName, item.ServiceTypeInfo.Name, item.BankInfo == null ? "" : item.BankInfo.Name, Utils.ToNumberString(item.Price, true) }, item => item.Price);
         }
     }
 }

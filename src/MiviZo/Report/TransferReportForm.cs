@@ -1,7 +1,5 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
-using ComboHelpers;
 using Formatting;
 using ValdaLor.Code;
 using ValdaLor.Forms;
@@ -19,11 +17,7 @@ namespace MiviZo.Report
 
         public TransferReportForm()
         {
-            Name = "TransferReportForm";
-            Text = "انتقال وجه";
-            ClientSize = new Size(896, 402);
-            FillCheckedList(Name, Columns, 1, false, 1, false);
-            Init(this);
+            InitReport("TransferReportForm", "انتقال وجه", Columns, 1, false, 1, false);
         }
 
         protected override void FillFilters()
@@ -34,20 +28,12 @@ namespace MiviZo.Report
 
         protected override void btnReport_Click(object sender, EventArgs e)
         {
-            if (!BeginReport())
+            MakeReport(sf =>
             {
-                return;
-            }
-            SearchFilter sf = NewFilter();
-            sf.BankID = SelectedId(cbFrom);
-            sf.BankID2 = SelectedId(cbTo);
-            double sum = 0;
-            foreach (Transfer item in Transfer.GetList(sf))
-            {
-                AddRow((DataExcel.Count + 1).ToString(), item.ID.ToString(), DateFormatter.Convert(item.Date), item.BankInfo1.Name, item.BankInfo2.Name, Utils.ToNumberString(item.Price, true));
-                sum += item.Price;
-            }
-            ShowReport(sum);
+                sf.BankID = SelectedId(cbFrom);
+                sf.BankID2 = SelectedId(cbTo);
+                return Transfer.GetList(sf);
+            }, item => new[] { item.ID.ToString(), DateFormatter.Convert(item.Date), item.BankInfo1.Name, item.BankInfo2.Name, Utils.ToNumberString(item.Price, true) }, item => item.Price);
         }
     }
 }

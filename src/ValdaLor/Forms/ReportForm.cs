@@ -106,6 +106,19 @@ namespace ValdaLor.Forms
         protected bool Asc1 { get { return chkAsc1.Checked; } }
         protected bool Asc2 { get { return chkAsc2.Checked; } }
 
+        /// <summary>
+        /// Names the report, gives it its size, lists its columns and sort levels
+        /// (FillCheckedList under its name) and starts it (Init).
+        /// </summary>
+        protected void InitReport(string name, string text, SortItem[] columns, int sort1, bool asc1, int sort2, bool asc2)
+        {
+            Name = name;
+            Text = text;
+            ClientSize = new Size(896, 402);
+            FillCheckedList(name, columns, sort1, asc1, sort2, asc2);
+            Init(this);
+        }
+
         protected void Init(Form form)
         {
             form.KeyPreview = true;
@@ -300,6 +313,24 @@ namespace ValdaLor.Forms
         {
             Totals = TotalsRow(sums);
             webBrowser1.DocumentText = ReceiptBuilder.BuildReceipt(ReportTitle(), HeadersExcel, DataExcel, Totals, A4);
+        }
+
+        /// <summary>
+        /// Makes a report (after BeginReport) of the rows read with the filter chosen: one record
+        /// a row, its number and then its cells, and the totals row of the sums given.
+        /// </summary>
+        protected void MakeReport<T>(Func<SearchFilter, IEnumerable<T>> read, Func<T, string[]> cells, params Func<T, double>[] sums)
+        {
+            if (!BeginReport())
+            {
+                return;
+            }
+            List<T> rows = read(NewFilter()).ToList();
+            foreach (T row in rows)
+            {
+                AddRow(new[] { (DataExcel.Count + 1).ToString() }.Concat(cells(row)).ToArray());
+            }
+            ShowReport(sums.Select(sum => rows.Sum(sum)).ToArray());
         }
 
         /// <summary>
