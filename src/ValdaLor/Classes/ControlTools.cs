@@ -45,5 +45,14 @@ namespace ValdaLor.Classes
                 column.Width = Math.Max(header, column.Width);
             }
         }
+
+        /// <summary>
+        /// The smaller size of the chosen software font: the fonts come in small and large pairs
+        /// (0-1, 2-3, 4-5, 6-7).
+        /// </summary>
+        public static Font GetSoftwareFontSmall()
+        {
+            return Utils.GetSoftwareFont(Utils.DisplayData.SoftwareFontIndex / 2 * 2);
+        }
     }
 }
