@@ -350,7 +350,6 @@ CREATE TABLE FormingDetail (
     ID INT PRIMARY KEY,
     FormingID INT,
     PersonID INT,
-    ClassID INT,
     IsPresent BIT DEFAULT 0,
     State TEXT,
     RegTime DATETIME DEFAULT (datetime('now','localtime')),
@@ -639,6 +638,75 @@ CREATE TABLE _User_Access (
     AccessNumber TEXT,
     AccessMenu BIT DEFAULT 0
 );
+
+-- ---------------------------------------------------------------------------------------------
+-- Card terminals (ValdaLor.Classes.Pos): one row per terminal. Default is a number (Pos reads it
+-- as Int32 and filters it with =True); Status is Yes/No.
+-- ---------------------------------------------------------------------------------------------
+CREATE TABLE Pos (
+    PosID INT PRIMARY KEY,
+    NameP TEXT,
+    MethodID INT,
+    PSPID INT,
+    DeviceID INT,
+    ConType INT,
+    COM TEXT,
+    IP TEXT,
+    BankID INT,
+    Terminal TEXT,
+    [Default] INT,
+    Status BIT
+);
+
+-- ---------------------------------------------------------------------------------------------
+-- Issue 3b: the instalments of an enrolment (PersonClassDetail.cs through Resources.Strings.cs;
+-- Receive.HasPersonClassDetail reads ReceiveID)
+-- ---------------------------------------------------------------------------------------------
+
+CREATE TABLE PersonClassDetails (
+    ID INT PRIMARY KEY,
+    PersonClassID INT,
+    CoachID INT NULL,
+    Sessions DOUBLE DEFAULT 0,
+    Price DOUBLE DEFAULT 0,
+    TaxPrice DOUBLE DEFAULT 0,
+    DiscountPrice DOUBLE DEFAULT 0,
+    MainPrice DOUBLE DEFAULT 0,
+    StartDate DATETIME,
+    FinishDate DATETIME NULL,
+    Description TEXT,
+    ReceiveID INT,
+    ReceiveType INT,
+    BankID INT,
+    Deleted BIT DEFAULT 0,
+    RegTime DATETIME DEFAULT (datetime('now','localtime')),
+    EditTime DATETIME DEFAULT (datetime('now','localtime')),
+    UserID INT
+);
+
+-- ---------------------------------------------------------------------------------------------
+-- Holidays (MiviZo/Holiday.cs, HolidayListForm; MainForm.DisplayHoliday shows today's)
+-- ---------------------------------------------------------------------------------------------
+
+CREATE TABLE Holiday (
+    ID INT PRIMARY KEY,
+    Name TEXT,
+    Date DATETIME
+);
+
+-- ---------------------------------------------------------------------------------------------
+-- Member, enrolment and attendance screens (issue 7): the card layouts PersonCardForm reads and
+-- saves, one '#'-separated string per language (GetReport's field order); the first layout takes
+-- the form's own defaults on an 85 x 54 mm card, rows name, card number, valid until, registration.
+-- ---------------------------------------------------------------------------------------------
+CREATE TABLE Reports (
+    PageName TEXT,
+    Report TEXT,
+    EngReport TEXT
+);
+INSERT INTO Reports (PageName, Report, EngReport) VALUES ('PersonCard',
+    '1#0#85#54#0#0#1#10#0#0#0#1#90#0#0#0#1#filling2; 12pt#FFFF80#0#0#0#Antonio; 12pt; style=Bold#cccccc#20#0#0#1#4#5#6#0',
+    '1#0#85#54#0#0#1#10#0#0#0#1#90#0#0#0#1#filling2; 12pt#FFFF80#0#0#0#Antonio; 12pt; style=Bold#cccccc#20#0#0#1#4#5#6#0');
 
 -- ---------------------------------------------------------------------------------------------
 -- Issue 8: restore, reset and vouchers (Backup/RestoreForm.cs, Backup/DatabaseResetForm.Designer.cs,

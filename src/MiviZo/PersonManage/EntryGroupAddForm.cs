@@ -5,9 +5,6 @@ using System.Threading;
 using System.Windows.Forms;
 using App.Database;
 using App.Helpers;
-using MiviZo.Classes;
-using MiviZo.OptionsManage;
-using MiviZo.CashAndCheckManage;
 using ValdaLor.Controls;
 using ValdaLor.Forms;
 using ValdaLor.EasyMaskedTextBox;
@@ -94,7 +91,7 @@ namespace MiviZo.PersonManage
                 chkHasClass.Checked = true;
                 // The member list is rebuilt from the class links so that _personList[i] and
                 // _personClass[i] refer to the same member.
-                _personClass = PersonClass.GetList(null, null, _classList[cboClass.SelectedIndex].ID);
+                _personClass = PersonClass.GetList(null, null, _classList[cboClass.SelectedIndex].ID, null);
 
                 List<Person> persons = new List<Person>();
                 foreach (var pc in _personClass)
@@ -217,7 +214,7 @@ namespace MiviZo.PersonManage
         {
             string commnet = "";
             int row = 0;
-            List<Work> workList = Work.GetLast24H();
+            List<Work> workList = Work.GetLast24H(null);
             // Only the last 24 hours' entries that still have no end time count as "already
             // present"; such a member gets no new entry.
             workList = workList.FindAll(w => !w.EndTime.HasValue);
@@ -271,39 +268,8 @@ namespace MiviZo.PersonManage
 
                 #region ایجاد وقت برای پرسن
                 // Credit is checked before the insert so the new Work can be tied to the member's
-                // class; class index 0 is the "all" entry and has no PersonClass.
-                if (hasClass && classIndex > 0)
-                {
-                    work = PersonClass.HasCredit(_personClass[itemIndex], easyDateTime1.Value, out desc) ?
-                    _personClass[itemIndex].ID : -1;
-                }
-
-                // Sessions are counted only for count-based validity types and only when a
-                // credit-backed class was found.
-                bool sessionCountingType =
-                       work > 0 &&
-                       (_personClass[itemIndex].ValidateType == ValidateTypes.PermanentCount
-                       || _personClass[itemIndex].ValidateType == ValidateTypes.PrivateCount);
-
-                Work workInfo = new Work(workID)
-                {
-                    PersonInfo = new Person(person.ID, person.Name),
-                    Date = easyDateTime1.Value.Value,
-                    StartTime = timePicker1.GetTime(),
-                    EndTime = null,
-                    PersonClassInfo = work == -1 ? null : new PersonClass(work),
-                    SessionCounting = sessionCountingType,
-                    Desc = txtDesc.Text,
-                    Holiday = false
-                };
-
-                workID += 1;
-                Work.InsertPartial(workInfo);
-
-                #endregion
-
-                // Credit is checked again after the insert. With chkNotHasClass ticked, a member
-                // without credit is reported as skipped, but the Work row above is already saved.
+                // class, and a member without credit is skipped (chkNotHasClass) before anything is
+                // saved; class index 0 is the "all" entry and has no PersonClass.
                 if (hasClass && classIndex > 0)
                 {
                     work = PersonClass.HasCredit(_personClass[itemIndex], easyDateTime1.Value, out desc) ?
@@ -320,6 +286,30 @@ namespace MiviZo.PersonManage
                     if (work <= 0)
                         commnet = Resources2.StringTable.Lookup(1579218386 << 2 ^ 2022342476);
                 }
+
+                // Sessions are counted only for count-based validity types and only when a
+                // credit-backed class was found.
+                bool sessionCountingType =
+                       work > 0 &&
+                       (_personClass[itemIndex].ValidateType == ValidateTypes.PermanentCount
+                       || _personClass[itemIndex].ValidateType == ValidateTypes.PrivateCount);
+
+                Work workInfo = new Work(workID, null)
+                {
+                    PersonInfo = new Person(person.ID, person.Name),
+                    Date = easyDateTime1.Value.Value,
+                    StartTime = timePicker1.GetTime(),
+                    EndTime = null,
+                    PersonClassInfo = work == -1 ? null : new PersonClass(work, null),
+                    SessionCounting = sessionCountingType,
+                    Desc = txtDesc.Text,
+                    Holiday = false
+                };
+
+                workID += 1;
+                Work.InsertPartial(workInfo);
+
+                #endregion
 
                 PersonClass personClass = null;
                 // work stays -1 when no class was chosen or no credit was found, and then no class

@@ -170,7 +170,7 @@ namespace MiviZo.PersonManage
             // state does nothing.
             DeleteStates st = Work.CanDelete(work.ID);
 
-            if (st == DeleteStates.Normal)
+            if (st == DeleteStates.OK)
             {
                 if (MessageBoxFa.Show("您确认要删除该工作人员？", "提示", MessageBoxFaButtons.YesNo, MessageBoxFaIcon.Information)
                     == MBFDialogResult.Yes)
@@ -222,9 +222,9 @@ namespace MiviZo.PersonManage
             if (e.Control)
             {
                 if (e.KeyCode == Keys.I && btnEntry.Enabled)
-                    btnAdd_Click(this, e);
+                    btnEntry_Click(this, e);
                 else if (e.KeyCode == Keys.O && btnExit.Enabled)
-                    btnGroupAdd_Click(this, e);
+                    btnExit_Click(this, e);
                 else if (e.KeyCode == Keys.E && btnEdit.Enabled)
                     btnEdit_Click(this, e);
                 else if (e.KeyCode == Keys.K && btnEditExit.Enabled)

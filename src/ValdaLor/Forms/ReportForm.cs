@@ -3,6 +3,10 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using ComboHelpers;
+using Formatting;
+using HtmlExport;
+using MiviZo;
 using ValdaLor.Classes;
 using ValdaLor.Code;
 using ValdaLor.Controls;
@@ -41,8 +45,13 @@ namespace ValdaLor.Forms
         protected CheckedListBox chkListOperations;
         protected PageBrowser webBrowser1;
 
+        protected ToolStrip tsFilter;
+        protected List<Person> Persons;
+        protected EasyMultiColumnToolStripComboBox cbPerson;
+
         protected List<string> HeadersExcel = new List<string>();
         protected List<string[]> DataExcel = new List<string[]>();
+        protected string[] Totals;
 
         public ReportForm()
         {
@@ -96,6 +105,19 @@ namespace ValdaLor.Forms
         protected SortItem SelectedSort2 { get { return (SortItem)cmbSort2.SelectedItem; } }
         protected bool Asc1 { get { return chkAsc1.Checked; } }
         protected bool Asc2 { get { return chkAsc2.Checked; } }
+
+        /// <summary>
+        /// Names the report, gives it its size, lists its columns and sort levels
+        /// (FillCheckedList under its name) and starts it (Init).
+        /// </summary>
+        protected void InitReport(string name, string text, SortItem[] columns, int sort1, bool asc1, int sort2, bool asc2)
+        {
+            Name = name;
+            Text = text;
+            ClientSize = new Size(896, 402);
+            FillCheckedList(name, columns, sort1, asc1, sort2, asc2);
+            Init(this);
+        }
 
         protected void Init(Form form)
         {
@@ -171,6 +193,161 @@ namespace ValdaLor.Forms
 
         protected virtual void FillFilters()
         {
+        }
+
+        /// <summary>
+        /// Puts a labelled filter on the strip above the report.
+        /// </summary>
+        protected T AddFilter<T>(string caption, T item) where T : ToolStripItem
+        {
+            if (tsFilter == null)
+            {
+                tsFilter = new ToolStrip { CanOverflow = false, Dock = DockStyle.Fill };
+                panel1.Controls.Add(tsFilter);
+            }
+            tsFilter.Items.Add(new ToolStripLabel(caption));
+            tsFilter.Items.Add(item);
+            return item;
+        }
+
+        /// <summary>
+        /// A list filter filled with the entities given; nothing chosen means all of them.
+        /// </summary>
+        protected ToolStripComboBox AddFilter<T>(string caption, List<T> items)
+        {
+            ToolStripComboBox combo = AddFilter(caption, new ToolStripComboBox { DropDownStyle = ComboBoxStyle.DropDownList });
+            ControlHelpers.FillEntityToolStripCombo(items, ref combo);
+            return combo;
+        }
+
+        /// <summary>
+        /// The member filter, filled with every person.
+        /// </summary>
+        protected void AddPersonFilter()
+        {
+            cbPerson = AddFilter("عضو :", new EasyMultiColumnToolStripComboBox { Size = new Size(170, 22) });
+            Persons = Person.GetList();
+            ControlHelpers.FillPersonToolStripCombo(ref cbPerson, Persons);
+        }
+
+        /// <summary>
+        /// The edition whose sales a report reads (Bronze, Silver, Gold, Club, Academy, GameClub),
+        /// the running one chosen.
+        /// </summary>
+        protected ToolStripComboBox AddEditionFilter()
+        {
+            ToolStripComboBox combo = AddFilter("نسخه :", new ToolStripComboBox { DropDownStyle = ComboBoxStyle.DropDownList });
+            combo.Items.AddRange(new object[] { "برنزی", "نقره ای", "طلایی", "باشگاه", "آموزشگاه", "گیم نت" });
+            Constants.Softwares software = App.Config.ClubConfiguration.SelectedSoftware;
+            combo.SelectedIndex = software == Constants.Softwares.Academy ? 4 : software == Constants.Softwares.GameClub ? 5 : 3;
+            return combo;
+        }
+
+        protected int? SelectedPersonId
+        {
+            get { return cbPerson == null || cbPerson.ComboBox.SelectedIndex < 0 ? null : (int?)Persons[cbPerson.ComboBox.SelectedIndex].ID; }
+        }
+
+        protected static int? SelectedId(ToolStripComboBox combo)
+        {
+            return combo.SelectedItem == null ? null : (int?)((IEntity)combo.SelectedItem).ID;
+        }
+
+        /// <summary>
+        /// The chosen sort levels and date range, which each report's list takes.
+        /// </summary>
+        protected SearchFilter NewFilter()
+        {
+            return new SearchFilter
+            {
+                Sort1 = SelectedSort1.DBName,
+                SortAsc1 = Asc1,
+                Sort2 = SelectedSort2.DBName,
+                SortAsc2 = Asc2,
+                DateFrom = faDateFrom.Value,
+                DateTo = faDateTo.Value,
+                PersonID = SelectedPersonId
+            };
+        }
+
+        /// <summary>
+        /// Adds one record to the report: of its cells, one per column of the list, the ticked
+        /// columns' cells in order.
+        /// </summary>
+        protected void AddRow(params string[] row)
+        {
+            List<string> data = new List<string>();
+            for (int j = 0; j < chkListItems.Items.Count; j++)
+            {
+                if (chkListItems.GetItemChecked(j))
+                {
+                    data.Add(row[j]);
+                }
+            }
+            DataExcel.Add(data.ToArray());
+        }
+
+        /// <summary>
+        /// The totals row under the last columns, when there are rows and more columns than sums;
+        /// a sum whose column is not ticked is left out.
+        /// </summary>
+        protected string[] TotalsRow(params double[] sums)
+        {
+            if (DataExcel.Count == 0 || sums.Length == 0 || Count <= sums.Length)
+            {
+                return null;
+            }
+            string[] row = new string[sums.Length + 1];
+            row[0] = "جمع";
+            for (int i = 0; i < sums.Length; i++)
+            {
+                row[i + 1] = chkListItems.GetItemChecked(chkListItems.Items.Count - sums.Length + i) ? Utils.ToNumberString(sums[i], true) : "";
+            }
+            return row;
+        }
+
+        /// <summary>
+        /// Hands the rows, and the totals row of the sums given, to the page.
+        /// </summary>
+        protected void ShowReport(params double[] sums)
+        {
+            Totals = TotalsRow(sums);
+            webBrowser1.DocumentText = ReceiptBuilder.BuildReceipt(ReportTitle(), HeadersExcel, DataExcel, Totals, A4);
+        }
+
+        /// <summary>
+        /// Makes a report (after BeginReport) of the rows read with the filter chosen: one record
+        /// a row, its number and then its cells, and the totals row of the sums given.
+        /// </summary>
+        protected void MakeReport<T>(Func<SearchFilter, IEnumerable<T>> read, Func<T, string[]> cells, params Func<T, double>[] sums)
+        {
+            if (!BeginReport())
+            {
+                return;
+            }
+            List<T> rows = read(NewFilter()).ToList();
+            foreach (T row in rows)
+            {
+                AddRow(new[] { (DataExcel.Count + 1).ToString() }.Concat(cells(row)).ToArray());
+            }
+            ShowReport(sums.Select(sum => rows.Sum(sum)).ToArray());
+        }
+
+        /// <summary>
+        /// The report's title: its name and the date range chosen.
+        /// </summary>
+        protected string ReportTitle()
+        {
+            string title = "گزارش " + Text;
+            if (faDateFrom.Value.HasValue)
+            {
+                title += " - از تاریخ : " + DateFormatter.ToPersianDigits(DateFormatter.Convert(faDateFrom.Value.Value));
+            }
+            if (faDateTo.Value.HasValue)
+            {
+                title += " - تا تاریخ : " + DateFormatter.ToPersianDigits(DateFormatter.Convert(faDateTo.Value.Value));
+            }
+            return title;
         }
 
         protected virtual void btnReport_Click(object sender, EventArgs e)

@@ -1,0 +1,54 @@
+using System;
+using System.Windows.Forms;
+using ValdaLor.Classes;
+using ValdaLor.Forms;
+
+namespace MiviZo.Financial
+{
+    /// <summary>
+    /// The payments to people in a date range, by group, person and bank, with their sum: add,
+    /// edit and delete.
+    /// </summary>
+    public class PayListForm : ListForm
+    {
+        private readonly ToolStripComboBox cmbGroup;
+        private readonly ToolStripComboBox cmbPerson;
+        private readonly ToolStripComboBox cmbBank;
+
+        public PayListForm()
+        {
+            Name = "PayListForm";
+            Text = "پرداخت ها";
+            DisplayDate = true;
+            AddEditButtons(() => new Pay { Date = DateTime.Today }, Edit, id => Pay.CanDelete(id) == DeleteStates.OK ? "" : "این پرداخت قابل حذف نیست", Pay.Delete);
+            cmbGroup = AddFilter("گروه", PersonGroup.GetList());
+            cmbPerson = AddFilter("شخص", Person.GetList());
+            cmbBank = AddFilter("بانک", Bank.GetList());
+            AddColumns("ID", "کد", "Date", "تاریخ", "PersonInfo.Name", "شخص", "PersonGroupInfo.Name", "گروه", "Price", "مبلغ", "BankInfo.Name", "بانک", "Desc", "توضیحات");
+            Init(this);
+        }
+
+        protected override void FillMethod()
+        {
+            ShowRows(Pay.GetList(new SearchFilter { DateFrom = faDateFrom.Value, DateTo = faDateTo.Value, PersonGroupID = IdOf(cmbGroup), PersonID = IdOf(cmbPerson), BankID = IdOf(cmbBank) }), x => x.Price);
+        }
+
+        private void Edit(Pay item)
+        {
+            ComboBox cmbPersonBox = EntityBox("cmbPerson", Person.GetList(), item.PersonInfo == null ? -1 : item.PersonInfo.ID);
+            ComboBox cmbBankBox = EntityBox("cmbBank", Bank.GetList(), item.BankInfo == null ? -1 : item.BankInfo.ID);
+            ShowAmountDialog(item.ID > 0 ? "ویرایش پرداخت" : "پرداخت جدید", "شخص", cmbPersonBox, cmbBankBox, item.Date, item.Price, item.Desc, (date, price, desc) =>
+            {
+                item.PersonInfo = (Person)cmbPersonBox.SelectedItem;
+                item.Date = date;
+                item.Price = price;
+                item.BankInfo = (Bank)cmbBankBox.SelectedItem;
+                item.Desc = desc;
+                if (item.ID > 0)
+                    Pay.Update(item);
+                else
+                    Pay.Insert(item);
+            });
+        }
+    }
+}

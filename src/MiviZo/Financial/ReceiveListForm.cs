@@ -1,0 +1,63 @@
+using System;
+using System.Windows.Forms;
+using ValdaLor.Forms;
+
+namespace MiviZo.Financial
+{
+    /// <summary>
+    /// The receipts from people in a date range, by group, person and bank, with their sum: add,
+    /// edit and delete but for a receipt that services, enrolments or invoices use.
+    /// </summary>
+    public class ReceiveListForm : ListForm
+    {
+        private readonly ToolStripComboBox cmbGroup;
+        private readonly ToolStripComboBox cmbPerson;
+        private readonly ToolStripComboBox cmbBank;
+
+        public ReceiveListForm()
+        {
+            Name = "ReceiveListForm";
+            Text = "دریافت ها";
+            DisplayDate = true;
+            AddEditButtons(() => new Receive { Date = DateTime.Today }, Edit, DeleteRefusal, Receive.Delete);
+            cmbGroup = AddFilter("گروه", PersonGroup.GetList());
+            cmbPerson = AddFilter("شخص", Person.GetList());
+            cmbBank = AddFilter("بانک", Bank.GetList());
+            AddColumns("ID", "کد", "Date", "تاریخ", "PersonInfo.Name", "شخص", "PersonGroupInfo.Name", "گروه", "Price", "مبلغ", "BankInfo.Name", "بانک", "Desc", "توضیحات");
+            Init(this);
+        }
+
+        protected override void FillMethod()
+        {
+            ShowRows(Receive.GetList(new SearchFilter { DateFrom = faDateFrom.Value, DateTo = faDateTo.Value, PersonGroupID = IdOf(cmbGroup), PersonID = IdOf(cmbPerson), BankID = IdOf(cmbBank) }), x => x.Price);
+        }
+
+        private static string DeleteRefusal(int id)
+        {
+            ReceiveDeleteState state = Receive.CanDelete(id);
+            string str = "";
+            str += (state & ReceiveDeleteState.HasService) > 0 ? "خدمات," : "";
+            str += (state & ReceiveDeleteState.HasPersonClassDetail) > 0 ? "ثبت نام کلاس," : "";
+            str += (state & ReceiveDeleteState.HasFactor) > 0 ? "فاکتور," : "";
+            return str == "" ? "" : "این دریافت برای " + str.TrimEnd(',') + " ثبت شده است و قابل حذف نیست";
+        }
+
+        private void Edit(Receive item)
+        {
+            ComboBox cmbPersonBox = EntityBox("cmbPerson", Person.GetList(), item.PersonInfo == null ? -1 : item.PersonInfo.ID);
+            ComboBox cmbBankBox = EntityBox("cmbBank", Bank.GetList(), item.BankInfo == null ? -1 : item.BankInfo.ID);
+            ShowAmountDialog(item.ID > 0 ? "ویرایش دریافت" : "دریافت جدید", "شخص", cmbPersonBox, cmbBankBox, item.Date, item.Price, item.Desc, (date, price, desc) =>
+            {
+                item.PersonInfo = (Person)cmbPersonBox.SelectedItem;
+                item.Date = date;
+                item.Price = price;
+                item.BankInfo = (Bank)cmbBankBox.SelectedItem;
+                item.Desc = desc;
+                if (item.ID > 0)
+                    Receive.Update(item);
+                else
+                    Receive.Insert(item);
+            });
+        }
+    }
+}
