@@ -216,7 +216,7 @@ namespace MiviZo
                 form.ShowDialog();
             }
             else if (backup == -1)
-                DatabaseHelper.CreateBackupInFolder(DatabaseHelper.BackupFolderKind.LoginSoftware, "خطا در دسترسي به پشتيبان خودکار");
+                DatabaseHelper.CreateBackup(DatabaseHelper.BackupFolderKind.LoginSoftware);
 
             try { SystemHash.CheckHash(); } catch { }
         }
@@ -321,7 +321,7 @@ namespace MiviZo
                 this.BackgroundImage = null;
                 if (Utils.DisplayData.BackgroundIndex > 0)
                 {
-                    this.BackgroundImage = Image.FromFile(ClubConfiguration.AppDirectory + "1.jpg");
+                    this.BackgroundImage = Image.FromFile(System.IO.Path.Combine(ClubConfiguration.AppDirectory, "1.jpg"));
                 }
             }
             catch { }
@@ -484,11 +484,11 @@ namespace MiviZo
                 return;
             // Both prompts are asked in turn; answering No to either one cancels the close, and
             // the second backup still runs even after the first cancel.
-            if (!DatabaseHelper.RunAutoBackup() && MessageBoxFa.Show("ثبت خروج مراجعين انجام نشده است و در صورت خروج برنامه تمام خروج ها را بايد در هنگام ورود در نظر بگيريد . " + Environment.NewLine + "آيا مايل به بستن نرم افزار هستيد ؟", "بستن نرم افزار", MessageBoxFaButtons.YesNo, MessageBoxFaIcon.Question) == MBFDialogResult.No)
+            if (!DatabaseHelper.RunAutoBackup() && MessageBoxFa.Show("پشتيبان گيري خودکار انجام نشد . " + Environment.NewLine + "آيا مايل به بستن نرم افزار هستيد ؟", "بستن نرم افزار", MessageBoxFaButtons.YesNo, MessageBoxFaIcon.Question) == MBFDialogResult.No)
             {
                 e.Cancel = true;
             }
-            if (!DatabaseHelper.RunWebBackup() && MessageBoxFa.Show("ثبت خروج جلسات استفاده از سالن بدنسازي انجام نشده است و در صورت خروج برنامه تمام خروج ها را بايد در هنگام ورود در نظر بگيريد . " + Environment.NewLine + "آيا مايل به بستن نرم افزار هستيد ؟", "بستن نرم افزار", MessageBoxFaButtons.YesNo, MessageBoxFaIcon.Question) == MBFDialogResult.No)
+            if (!DatabaseHelper.RunWebBackup() && MessageBoxFa.Show("پشتيبان گيري اينترنتي انجام نشد . " + Environment.NewLine + "آيا مايل به بستن نرم افزار هستيد ؟", "بستن نرم افزار", MessageBoxFaButtons.YesNo, MessageBoxFaIcon.Question) == MBFDialogResult.No)
             {
                 e.Cancel = true;
             }
