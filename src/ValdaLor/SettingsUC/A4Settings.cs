@@ -1,53 +1,12 @@
-using System.Windows.Forms;
-using ValdaLor.Controls;
-using ValdaLor.Forms;
-
 namespace ValdaLor.SettingsUC
 {
     /// <summary>
-    /// The A4 layout: its preview (MainSettingsForm.PrintMethod(0)) and the LogoSizeA4 setting;
-    /// saved with DisplayInfo.Save.
+    /// The A4 layout and its logo size (LogoSizeA4).
     /// </summary>
-    public class A4Settings : UserControl
+    public class A4Settings : PageSettings
     {
-        private readonly TextBox txtSize = new TextBox { Name = "txtSize", Dock = DockStyle.Top };
-        private readonly PageBrowser webPreview = new PageBrowser { Name = "webPreview", Dock = DockStyle.Fill };
-        private MainSettingsForm owner;
-
-        public A4Settings()
+        public A4Settings() : base(0, "اندازه لوگو", info => info.LogoSizeA4, (info, size) => info.LogoSizeA4 = size)
         {
-            Button btnSave = new Button { Text = "ذخیره", Dock = DockStyle.Bottom, Name = "btnSave" };
-            btnSave.Click += (s, e) => Save();
-            txtSize.TextChanged += (s, e) => ShowPreview();
-            Controls.Add(webPreview);
-            Controls.Add(txtSize);
-            Controls.Add(new Label { Text = "اندازه لوگو", Dock = DockStyle.Top });
-            Controls.Add(btnSave);
-        }
-
-        public void Init(MainSettingsForm owner)
-        {
-            this.owner = owner;
-            txtSize.Text = owner.Info.LogoSizeA4;
-            ShowPreview();
-        }
-
-        /// <summary>
-        /// پیش نمایش صفحه A4 with the size as typed.
-        /// </summary>
-        private void ShowPreview()
-        {
-            if (owner != null)
-            {
-                owner.Info.LogoSizeA4 = txtSize.Text;
-                webPreview.DocumentText = owner.PrintMethod(0);
-            }
-        }
-
-        public void Save()
-        {
-            owner.Info.LogoSizeA4 = txtSize.Text;
-            owner.Info.Save();
         }
     }
 }
