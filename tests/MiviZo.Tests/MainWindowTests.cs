@@ -41,14 +41,20 @@ namespace MiviZo.Tests
             using (new Dialogs(f => { Utils.AutoExit = ++answered < 5; return DialogResult.OK; }))
             {
                 SystemHash.RunningTask = false;
-                for (DateTime end = DateTime.Now.AddSeconds(20); !(answered == 5 && Utils.AutoExit) && DateTime.Now < end; System.Threading.Thread.Sleep(20))
-                {
-                    Application.DoEvents();
-                }
+                Pump(() => answered == 5 && Utils.AutoExit, 20000);
             }
-            System.Threading.Thread.Sleep(200);
+            // Each exit leaves a quit message for this thread: pumped away, it ends no later dialog.
+            Pump(() => false, 300);
             Utils.AutoExit = false;
             Dispose();
+        }
+
+        private static void Pump(Func<bool> done, int milliseconds)
+        {
+            for (DateTime end = DateTime.Now.AddMilliseconds(milliseconds); !done() && DateTime.Now < end; System.Threading.Thread.Sleep(20))
+            {
+                Application.DoEvents();
+            }
         }
 
         private static T Field<T>(Form form, string name)
@@ -239,6 +245,21 @@ namespace MiviZo.Tests
             {
                 Click(form, "clientsMenu");
             }
+            Assert.False(form.Visible);
+        }
+
+        [Fact]
+        public void RestartExitsWithoutTheClosingPrompts()
+        {
+            MainForm form = Open();
+            // A failing backup asks before a user's close; a restart doesn't ask.
+            Utils.DisplayData = new DisplayInfo { BackupAuto = true, BackupDays = 0, BackupPath = "\0" };
+            using (Dialogs d = Dialogs.Answer(DialogResult.No))
+            {
+                Click(form, "copyMenuItem");
+                Assert.Empty(d.Shown);
+            }
+            Assert.True(Utils.AutoExit);
             Assert.False(form.Visible);
         }
     }
