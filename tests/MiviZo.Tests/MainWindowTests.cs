@@ -41,20 +41,12 @@ namespace MiviZo.Tests
             using (new Dialogs(f => { Utils.AutoExit = ++answered < 5; return DialogResult.OK; }))
             {
                 SystemHash.RunningTask = false;
-                Pump(() => answered == 5 && Utils.AutoExit, 20000);
+                WaitFor(() => answered == 5 && Utils.AutoExit);
             }
             // Each exit leaves a quit message for this thread: pumped away, it ends no later dialog.
-            Pump(() => false, 300);
+            WaitFor(() => false, 300);
             Utils.AutoExit = false;
             Dispose();
-        }
-
-        private static void Pump(Func<bool> done, int milliseconds)
-        {
-            for (DateTime end = DateTime.Now.AddMilliseconds(milliseconds); !done() && DateTime.Now < end; System.Threading.Thread.Sleep(20))
-            {
-                Application.DoEvents();
-            }
         }
 
         private static T Field<T>(Form form, string name)

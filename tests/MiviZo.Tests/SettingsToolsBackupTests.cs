@@ -36,16 +36,6 @@ namespace MiviZo.Tests
             return (T)parent.Controls.Find(name, true).First();
         }
 
-        private static void Pump(int milliseconds)
-        {
-            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
-            while (DateTime.Now < end)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
-        }
-
         [Fact]
         public void Settings_TabsShowAndSaveTheStoredSettings()
         {
@@ -113,7 +103,7 @@ namespace MiviZo.Tests
             using (var form = new ZamanForm())
             {
                 form.Show();
-                Pump(100);
+                WaitFor(() => false, 100);
                 DateTime today = DateTime.Today;
                 var persian = new PersianCalendar();
                 var hijri = new HijriCalendar();
@@ -122,7 +112,7 @@ namespace MiviZo.Tests
                 Assert.EndsWith(" " + hijri.GetYear(today), Find<Label>(form, "lblQDate").Text);
                 Assert.StartsWith(hijri.GetDayOfMonth(today) + " ", Find<Label>(form, "lblQDate").Text.Split(new[] { ' ' }, 2)[1]);
                 string first = Find<Label>(form, "lblTime").Text;
-                Pump(1200);
+                WaitFor(() => false, 1200);
                 string second = Find<Label>(form, "lblTime").Text;
                 Assert.NotEqual(first, second);
                 Assert.True(Math.Abs((DateTime.Now - DateTime.Today.Add(TimeSpan.Parse(second))).TotalSeconds) < 3);

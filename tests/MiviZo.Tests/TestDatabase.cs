@@ -58,6 +58,21 @@ namespace MiviZo.Tests
             DatabaseHelper.CloseIfOpened(opened);
         }
 
+        // Pumps the test thread's messages (the dialog answers) until the condition holds or the
+        // time is up.
+        protected static bool WaitFor(Func<bool> condition, int milliseconds = 20000)
+        {
+            for (DateTime end = DateTime.Now.AddMilliseconds(milliseconds); DateTime.Now < end; System.Threading.Thread.Sleep(20))
+            {
+                Application.DoEvents();
+                if (condition())
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
         public void Dispose()
         {
             DatabaseHelper.MainConnection.Close();

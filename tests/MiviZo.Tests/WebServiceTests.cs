@@ -37,20 +37,6 @@ namespace MiviZo.Tests
             return port;
         }
 
-        // Pumps the test thread's messages (the dialog answers) until the condition holds.
-        private static bool WaitFor(Func<bool> condition)
-        {
-            for (DateTime end = DateTime.Now.AddSeconds(20); DateTime.Now < end; Thread.Sleep(20))
-            {
-                Application.DoEvents();
-                if (condition())
-                {
-                    return true;
-                }
-            }
-            return false;
-        }
-
         void IDisposable.Dispose()
         {
             service.Dispose();
