@@ -4,8 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using System.Net;
-using System.Net.Sockets;
 using App.Config;
 using App.Database;
 using MiviZo.About;
@@ -31,11 +29,6 @@ namespace MiviZo.Tests
             Directory.CreateDirectory(Path.Combine(Folder, "هزینه"));
         }
 
-        private static T Field<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-        }
-
         // Runs the handler named, or clicks the button named where the form wires a lambda.
         private static void Call(Form form, string name)
         {
@@ -51,10 +44,7 @@ namespace MiviZo.Tests
         // The loopback stand-in service on a free port, the settings pointed at it.
         private static LoopbackService StartService()
         {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            int port = FreePort();
             ServiceSettings.PointAt(port);
             LoopbackService service = new LoopbackService(port);
             service.Start();

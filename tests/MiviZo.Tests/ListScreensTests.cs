@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using MiviZo.Financial;
 using MiviZo.Framework;
@@ -41,17 +40,6 @@ namespace MiviZo.Tests
             form.MdiParent = main;
             form.Show();
             return form;
-        }
-
-        private static T Field<T>(object form, string name)
-        {
-            for (Type t = form.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
-                if (f != null)
-                    return (T)f.GetValue(form);
-            }
-            throw new MissingFieldException(name);
         }
 
         /// <summary>The text of one column of the rows shown.</summary>

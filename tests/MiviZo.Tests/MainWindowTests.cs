@@ -49,11 +49,6 @@ namespace MiviZo.Tests
             Dispose();
         }
 
-        private static T Field<T>(Form form, string name)
-        {
-            return (T)typeof(MainForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
-        }
-
         // Opens the window as Bootstrapper does, answering what Load shows.
         private static MainForm Open(Dialogs dialogs = null)
         {

@@ -34,19 +34,6 @@ namespace MiviZo.Tests
             App.Licensing.Bootstrapper.LicenseService = new Licensing2.ApiCredentials(ClubConfiguration.SettingText09);
         }
 
-        private static T Field<T>(object form, string name)
-        {
-            for (Type t = form.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (f != null)
-                {
-                    return (T)f.GetValue(form);
-                }
-            }
-            throw new MissingFieldException(name);
-        }
-
         private static void Call(object form, string name, params object[] args)
         {
             form.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(form, args);

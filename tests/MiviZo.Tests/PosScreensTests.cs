@@ -1,11 +1,7 @@
 using System;
-using System.Diagnostics;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
-using System.Threading;
 using System.Windows.Forms;
 using LoopbackTerminal;
 using MiviZo.Framework;
@@ -28,24 +24,9 @@ namespace MiviZo.Tests
             Pos.CurrentPos = null;
         }
 
-        private static T Field<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-        }
-
         private static void Call(object form, string name)
         {
             form.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, EventArgs.Empty });
-        }
-
-        private static void Until(Func<bool> done)
-        {
-            Stopwatch clock = Stopwatch.StartNew();
-            while (!done() && clock.ElapsedMilliseconds < 20000)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
         }
 
         private static Pos Row(string name, EnumPaymentDevice device, string ip, bool status = true)
@@ -216,16 +197,13 @@ namespace MiviZo.Tests
                 Field<ComboBox>(form, "cmbDevice").SelectedIndex = (int)EnumPaymentDevice.Mosque - 1;
                 Field<TextBox>(form, "txtIP").Text = "127.0.0.1:" + terminal.Port;
                 Call(form, "btnTest_Click");
-                Until(() => d.Shown.Count > 0);
+                WaitFor(() => d.Shown.Count > 0);
                 Assert.Contains(new NovinPosResponse().ResponseText, d.Shown.Single());
                 Assert.Single(terminal.Requests);
 
-                TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-                free.Start();
-                Field<TextBox>(form, "txtIP").Text = "127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port;
-                free.Stop();
+                Field<TextBox>(form, "txtIP").Text = "127.0.0.1:" + FreePort();
                 Call(form, "btnTest_Click");
-                Until(() => d.Shown.Count > 1);
+                WaitFor(() => d.Shown.Count > 1);
                 Assert.DoesNotContain(new NovinPosResponse().ResponseText, d.Shown[1]);
             }
             Assert.Empty(Pos.GetList(null, true));
@@ -242,7 +220,7 @@ namespace MiviZo.Tests
                 Label result = Field<Label>(form, "lblResult");
                 Field<ValdaLor.Controls.NumericTextBox>(form, "txtPrice").Text = "6700";
                 Call(form, "btnSend_Click");
-                Until(() => result.Text == "تراکنش با موفقیت انجام شد");
+                WaitFor(() => result.Text == "تراکنش با موفقیت انجام شد");
                 Assert.Equal("تراکنش با موفقیت انجام شد", result.Text);
                 Assert.Contains("6700", Encoding.GetEncoding(1256).GetString(terminal.Requests.Single()));
             }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -32,33 +31,17 @@ namespace MiviZo.Tests
             return pos;
         }
 
-        private static int FreePort()
-        {
-            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
-        }
-
         /// <summary>Sends the price as the program does and waits for the first result (or until done() holds).</summary>
         private static List<string> Send(Pos pos, double price, Action during = null, Func<List<string>, bool> done = null)
         {
             List<string> results = new List<string>();
             pos.ResultReceived += r => { lock (results) results.Add(r); };
             pos.PosSend(price);
-            Stopwatch clock = Stopwatch.StartNew();
-            while (clock.ElapsedMilliseconds < 20000)
+            WaitFor(() =>
             {
                 during?.Invoke();
-                lock (results)
-                {
-                    if (done == null ? results.Count > 0 : done(results))
-                        break;
-                }
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
+                lock (results) return done == null ? results.Count > 0 : done(results);
+            });
             lock (results) return results.ToList();
         }
 

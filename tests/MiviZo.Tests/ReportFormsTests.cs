@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using MiviZo.Charting;
 using MiviZo.Report;
@@ -47,33 +46,20 @@ namespace MiviZo.Tests
             return form;
         }
 
-        private static object Get(object form, string name)
-        {
-            for (Type t = form.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
-                if (f != null)
-                {
-                    return f.GetValue(form);
-                }
-            }
-            throw new MissingFieldException(name);
-        }
-
         /// <summary>
         /// Runs the report for the range given and returns its rows; the page build must stop at
         /// the hidden DisplayInfo.Read and nowhere else.
         /// </summary>
         private static List<string[]> Run(ReportForm form, DateTime? from, DateTime? to)
         {
-            ((EasyDateTime)Get(form, "faDateFrom")).Value = from;
-            ((EasyDateTime)Get(form, "faDateTo")).Value = to;
-            var failure = Assert.ThrowsAny<DbException>(() => ((ToolStripButton)Get(form, "btnReport")).PerformClick());
+            Field<EasyDateTime>(form, "faDateFrom").Value = from;
+            Field<EasyDateTime>(form, "faDateTo").Value = to;
+            var failure = Assert.ThrowsAny<DbException>(() => Field<ToolStripButton>(form, "btnReport").PerformClick());
             Assert.Contains("DisplayInfo.Read", failure.StackTrace);
             // The failed Read leaves the shared connection open, and the next OpenConnection would
             // take that for a fault and end the program.
             App.Database.DatabaseHelper.MainConnection.Close();
-            return (List<string[]>)Get(form, "DataExcel");
+            return Field<List<string[]>>(form, "DataExcel");
         }
 
         /// <summary>
@@ -90,7 +76,7 @@ namespace MiviZo.Tests
 
         private static string[] Totals(ReportForm form)
         {
-            return (string[])Get(form, "Totals");
+            return Field<string[]>(form, "Totals");
         }
 
         /// <summary>
@@ -98,7 +84,7 @@ namespace MiviZo.Tests
         /// </summary>
         private static void Choose(ReportForm form, string combo, int id)
         {
-            ToolStripComboBox box = (ToolStripComboBox)Get(form, combo);
+            ToolStripComboBox box = Field<ToolStripComboBox>(form, combo);
             box.SelectedItem = box.Items.Cast<ValdaLor.Classes.IEntity>().Single(x => x.ID == id);
         }
 
@@ -144,7 +130,7 @@ namespace MiviZo.Tests
             Receive.Insert(new Receive { PersonInfo = new Person(2, ""), Date = Day, Price = 300, Type = 1, BankInfo = new Bank(bank, ""), Desc = "s" });
             Receive.Insert(new Receive { PersonInfo = new Person(1, ""), Date = Day.AddDays(9), Price = 40, Type = 1, BankInfo = new Bank(bank, ""), Desc = "t" });
             var form = Open(new ReceiveReportForm());
-            ((ValdaLor.Controls.EasyMultiColumnToolStripComboBox)Get(form, "cbPerson")).ComboBox.SelectedIndex = 0;
+            Field<ValdaLor.Controls.EasyMultiColumnToolStripComboBox>(form, "cbPerson").ComboBox.SelectedIndex = 0;
             Check(form, Day, Day, 8, new[] { "500" }, "500");
         }
 
@@ -288,10 +274,10 @@ namespace MiviZo.Tests
             foreach (ReportForm form in new ReportForm[] { new DebtorCreditorReportForm(), new DaftarMoeenReportForm(0), new MoeenHesabReportForm(-1), new FinanceReportForm() })
             {
                 Open(form);
-                var failure = Assert.ThrowsAny<Exception>(() => ((ToolStripButton)Get(form, "btnReport")).PerformClick());
+                var failure = Assert.ThrowsAny<Exception>(() => Field<ToolStripButton>(form, "btnReport").PerformClick());
                 Assert.Matches(@"(DebtorCreditor|Moeen|MoeenHesab|Finance)\.GetList", failure.StackTrace);
                 App.Database.DatabaseHelper.MainConnection.Close();
-                Assert.Empty((List<string[]>)Get(form, "DataExcel"));
+                Assert.Empty(Field<List<string[]>>(form, "DataExcel"));
             }
         }
     }

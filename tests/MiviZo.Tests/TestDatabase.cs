@@ -1,6 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
 using System.Windows.Forms;
 using App.Config;
 using App.Database;
@@ -56,6 +59,30 @@ namespace MiviZo.Tests
             bool opened = DatabaseHelper.EnsureConnectionOpen();
             DatabaseHelper.ExecuteCommand(sql);
             DatabaseHelper.CloseIfOpened(opened);
+        }
+
+        // A form's field by name, declared on the form's class or on a class it derives from.
+        protected static T Field<T>(object form, string name)
+        {
+            for (Type t = form.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (f != null)
+                {
+                    return (T)f.GetValue(form);
+                }
+            }
+            throw new MissingFieldException(name);
+        }
+
+        // A loopback port that nothing listens on.
+        protected static int FreePort()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
         }
 
         // Pumps the test thread's messages (the dialog answers) until the condition holds or the

@@ -1,7 +1,5 @@
 using System;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -29,10 +27,7 @@ namespace MiviZo.Tests
 
         private static int PointSettingsAtFreePort()
         {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            int port = FreePort();
             ServiceSettings.PointAt(port);
             return port;
         }
@@ -85,11 +80,6 @@ namespace MiviZo.Tests
             return typeof(LoginForm).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
         }
 
-        private static Control Field(LoginForm form, string name)
-        {
-            return (Control)typeof(LoginForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
         [Fact]
         public void LoginForm_Load_FillsTheSavedUser()
         {
@@ -104,7 +94,7 @@ namespace MiviZo.Tests
                 Application.ThreadException -= record;
                 Assert.Equal("OleDbException", seen.GetType().Name);
                 Assert.Contains(Resources2.StringTable.Lookup(unchecked(-697939460 + 2087301265) ^ 1388729379), seen.Message);
-                Assert.Equal("424", Field(form, "txtUsername").Text);
+                Assert.Equal("424", Field<Control>(form, "txtUsername").Text);
             }
         }
 
@@ -116,7 +106,7 @@ namespace MiviZo.Tests
             using (LoginForm form = new LoginForm())
             using (Dialogs d = Dialogs.Answer(DialogResult.OK))
             {
-                Field(form, "btnForgotPassword").Enabled = true;
+                Field<Control>(form, "btnForgotPassword").Enabled = true;
                 bool answer = false;
                 Thread worker = new Thread(() => answer = (bool)Call(form, "RequestPasswordRecovery", 1, "admin", "admin@club.example"));
                 worker.Start();
@@ -125,7 +115,7 @@ namespace MiviZo.Tests
                 LoopbackService.Call call = service.Calls.Single(c => c.Method == "ForgotSoftwarePassword");
                 Assert.Equal(new[] { Resources2.StringTable.Lookup((-259600274 << 6) ^ 566078420), App.Config.ClubConfiguration.SettingText02, "MiviZo", "admin", "admin@club.example" }, call.Fields.Values.ToArray());
                 Assert.Equal(Resources2.StringTable.Lookup((-849624218 << 6) ^ 1459186154), d.Shown.Single().Trim());
-                Assert.False(Field(form, "btnForgotPassword").Enabled);
+                Assert.False(Field<Control>(form, "btnForgotPassword").Enabled);
             }
         }
 
@@ -137,7 +127,7 @@ namespace MiviZo.Tests
             using (LoginForm form = new LoginForm())
             using (Dialogs d = Dialogs.Answer(DialogResult.OK))
             {
-                Field(form, "txtUsername").Text = " ";
+                Field<Control>(form, "txtUsername").Text = " ";
                 Call(form, "btnLogin_Click", null, EventArgs.Empty);
                 Assert.Equal("لطفاً این مورد را تکمیل کنید", d.Shown.Single().Trim());
                 Assert.NotEqual(DialogResult.OK, form.DialogResult);
