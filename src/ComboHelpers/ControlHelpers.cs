@@ -249,8 +249,8 @@ namespace ComboHelpers
             {
                 if (File.Exists(pFileName))
                 {
-                    // A failed copy or load is ignored. The old image is already disposed, but the
-                    // item still holds a reference to it.
+                    // A failed copy or load is ignored and leaves the item with no background
+                    // image.
                     try
                     {
                         File.Copy(pFileName, pNewFileName, true);
@@ -258,6 +258,7 @@ namespace ComboHelpers
                     }
                     catch
                     {
+                        pImage.BackgroundImage = null;
                     }
                 }
                 else
