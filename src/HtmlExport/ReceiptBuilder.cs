@@ -441,8 +441,10 @@ namespace HtmlExport
 				"mm,",
 				e,
 				"mm\">",
+				"</font>",
+				"<font style=\"color:",
 				o,
-				"</font>"
+				";\">"
 			}));
             // The date and time are appended only when PrintDate equals 2. The time is formatted
             // with a pattern taken from the string table, and both values pass through Localize.
@@ -450,6 +452,7 @@ namespace HtmlExport
             {
                 n.Append(StringTable.Lookup(30380) + DateFormatter.Localize(DateFormatter.ToDateString(DateTime.Today)) + StringTable.Lookup(30416) + DateFormatter.Localize(DateTime.Now.ToString(StringTable.Lookup(30432))));
             }
+            n.Append("</font>");
             n.Append("</th>");
             n.Append("</table>");
             return n.ToString();

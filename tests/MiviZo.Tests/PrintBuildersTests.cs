@@ -124,6 +124,7 @@ namespace MiviZo.Tests
             Assert.Contains(Css(0, "باشگاه 7") + "<br>" + Css(1, "021-5550") + "<br>" + ReceiptBuilder.FormatFontText(display.Fonts[2], "تهران"), a4);
             Assert.Contains("باشگاه ۷", a4);
             Assert.Contains(DateFormatter.Localize(DateFormatter.ToDateString(DateTime.Today)), a4);
+            Assert.Contains("<font style=\"color:#000000;\">", a4); // the date's colour, not shown as text
 
             string a5 = ReceiptBuilder.BuildInvoiceHeader(false, out fonts, out size);
             Assert.Same(display.Fonts[9], fonts[4]);
