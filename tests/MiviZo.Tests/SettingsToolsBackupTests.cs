@@ -278,8 +278,7 @@ namespace MiviZo.Tests
                     DatabaseHelper.MainConnection.Close();
                     Assert.Contains("آيا مي خواهيد", d.Shown.Single());
                 }
-                int left = button == "btnStartTotal" ? 1 : 0;
-                Assert.Equal(new[] { 1 + left, left, left }, new[] { "users", "Banks", "Country" }.Select(t => (int)Scalar("SELECT COUNT(*) FROM " + t)));
+                Assert.Equal(new[] { 1, 0, 0 }, new[] { "users", "Banks", "Country" }.Select(t => (int)Scalar("SELECT COUNT(*) FROM " + t)));
                 Assert.Single(Directory.GetDirectories(Path.Combine(Folder, "backup")));
                 Execute("DELETE FROM users WHERE id > 1; DELETE FROM Banks; DELETE FROM Country; DELETE FROM Sports");
             }

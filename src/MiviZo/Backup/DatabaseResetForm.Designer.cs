@@ -148,7 +148,10 @@ namespace MiviZo.Backup
             {
                 DatabaseHelper.CreateBackup(DatabaseHelper.BackupFolderKind.BeforeFullReset);
 
+                DeleteData();
                 DeleteAssociationData();
+
+                ValdaLor.Code.Utils.DeletePersonPics();
 
                 MessageBoxFa.Show("محيط برنامه ريست شد", "بازسازي", MessageBoxFaButtons.OK,
                                   MessageBoxFaIcon.Information);
