@@ -282,7 +282,11 @@ namespace MiviZo
         {
             if (string.IsNullOrEmpty(sort))
                 return "ID";
-            return new string(sort.Where(ch => char.IsLetterOrDigit(ch) || ch == '_' || ch == '.').ToArray());
+            string safe = new string(sort.Where(ch => char.IsLetterOrDigit(ch) || ch == '_' || ch == '.').ToArray());
+            // The total has no column of its own in the queries, so it is ordered by its expression.
+            if (safe == "SumPrice")
+                return "sum(price)";
+            return safe;
         }
 
         #endregion

@@ -85,6 +85,7 @@ namespace MiviZo.Tests
             Execute("INSERT INTO TblSportBrief (IDFactor, price) VALUES (7, 20), (7, 5), (8, 40)");
             Assert.Equal(new[] { "2 مینا 30", "1 علی 150" }, Brief.GetListBronze(null, false, null, null).Select(b => b.ID + " " + b.Name + " " + b.SumPrice));
             Assert.Equal(new[] { 150.0 }, Brief.GetListBronze("ID", true, Day, Day.AddDays(1)).Select(b => b.SumPrice));
+            Assert.Equal(new[] { 30.0, 150.0 }, Brief.GetListBronze(Brief.SortItems[1].DBName, true, null, null).Select(b => b.SumPrice));
             Assert.Equal(new[] { 25.0 }, Brief.GetListClub(null, true, null, Day).Select(b => b.SumPrice));
             Assert.Equal(new[] { 8 }, Brief.GetListClub(null, true, Day.AddDays(1), null).Select(b => b.ID));
         }
