@@ -338,7 +338,6 @@ namespace MiviZo
             }
             Person_ExcelData.Fields.Add(new ExcelField("AccountNumber", false, "", null, ExcelDataType.String, ""));
             Person_ExcelData.Fields.Add(new ExcelField("FName", true, "", null, ExcelDataType.String, ""));
-            Person_ExcelData.Fields.Add(new ExcelField("LName", true, "", null, ExcelDataType.String, ""));
             // NationalCode is checked by CheckNationalCode for every variant.
             Person_ExcelData.Fields.Add(new ExcelField("NationalCode", true, "", CheckNationalCode, ExcelDataType.String, ""));
             // PostalCode is declared only in the Charge group.
@@ -357,9 +356,9 @@ namespace MiviZo
             {
                 Person_ExcelData.Fields.Add(new ExcelField("BirthDate", true, "", null, ExcelDataType.Date, DateTime.Today));
             }
-            // This condition uses the specific software, not the group, so for Club and Fitness
-            // BirthDate can be added by both this block and the one above.
-            if (ClubConfiguration.SelectedSoftware == Constants.Softwares.Club || ClubConfiguration.SelectedSoftware == Constants.Softwares.Fitness)
+            // This condition uses the specific software, not the group, and is checked only when
+            // the block above did not add BirthDate.
+            else if (ClubConfiguration.SelectedSoftware == Constants.Softwares.Club || ClubConfiguration.SelectedSoftware == Constants.Softwares.Fitness)
             {
                 Person_ExcelData.Fields.Add(new ExcelField("BirthDate", true, "", null, ExcelDataType.Date, DateTime.Today));
             }
