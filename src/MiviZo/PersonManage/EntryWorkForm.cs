@@ -80,6 +80,7 @@ namespace MiviZo.PersonManage
                 // so that the stored class can be shown even when it has no credit on the stored
                 // date.
                 cmbPersonClass.Items.Clear();
+                _validClassOfPerson = _classOfPerson;
                 for (int i = 0; i < _classOfPerson.Count; i++)
                 {
                     cmbPersonClass.Items.Add(_classOfPerson[i].ClassInfo.Name);
