@@ -240,6 +240,7 @@ namespace MiviZo.Tests
             {
                 form.Show();
                 Assert.Equal(new[] { a }, Field<ListView>(form, "listView1").Items.Cast<ListViewItem>().Select(i => ((PersonClass)i.Tag).PersonInfo.ID));
+                Assert.Equal("جودو", Field<ListView>(form, "listView1").Items[0].SubItems[Field<OLVColumn>(form, "colGym").Index].Text);
             }
             using (PersonClassListForm form = new PersonClassListForm(0, 0))
             {

@@ -354,7 +354,7 @@ namespace MiviZo.PersonManage
             // 
             // colGym
             // 
-            this.colGym.AspectName = "PersonInfo.FullName";
+            this.colGym.AspectName = "ClassInfo.Name";
             this.colGym.Text = "课程名称";
             this.colGym.Width = 150;
             // 
