@@ -482,11 +482,11 @@ namespace MiviZo.PersonManage
         private void RegisterWork()
         {
             // HandleError returns false when the configured action for this error is not "reset".
-            // Execution then continues, and persons[-1] below throws.
+            // Registration still stops here, because persons[-1] below would throw.
             if (personComboBox.Text == "" || personComboBox.SelectedIndex == -1)
             {
-                if (HandleError(WorkErrorTypes.NotValidPerson, "شخصی انتخاب نگردیده است‌!", rfidTextBox, 5000))
-                    return;
+                HandleError(WorkErrorTypes.NotValidPerson, "شخصی انتخاب نگردیده است‌!", rfidTextBox, 5000);
+                return;
             }
 
             int personId = persons[personComboBox.SelectedIndex].ID;
