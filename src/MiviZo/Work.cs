@@ -892,17 +892,18 @@ namespace MiviZo
                         StartTime = t1,
                         EndTime = t2,
                         Holiday = holiday,
-                        Desc = row.Values[5].ToString(),
+                        Desc = "",
                         ID = newID,
                     };
 
 
 
-                    // Every inserted row gets the same newID, because the counter is never
-                    // incremented in this loop.
+                    // Each inserted row takes the current newID, and the counter then moves on
+                    // to the next id.
                     if (wid == 0)
                     {
                         Work.InsertPartial(work);
+                        newID++;
                         row.AddResult = AddDBResult.Insert;
                     }
                     else if (update)
