@@ -56,11 +56,11 @@ namespace PersonPresenceMaintenance {
                 foreach (PersonPresence pp in personPresences) {
                     Int32 typeDefaultID = 0;
                     try {
-                        // A failed lookup or a value that will not cast to int means the visit's
-                        // type has no default, so the catch deletes the visit and skips the class
-                        // check.
+                        // A lookup that finds nothing or a value that will not cast to int means
+                        // the visit's type has no default, so the catch deletes the visit and skips
+                        // the class check. A database error is not caught and ends the pass.
                         typeDefaultID = (int)App.Database.DatabaseHelper.QueryScalar(Resources2.StringTable.Lookup(-1691478827>>4 ^ -105468661) + pp.TypeID.ToString());
-                    } catch {
+                    } catch (Exception ex) when (!(ex is OleDbException) && !(ex is InvalidOperationException)) {
                         // This call runs a statement and discards its result; here it removes the
                         // visit identified by pp.ID.
                         App.Database.DatabaseHelper.QueryScalar(Resources2.StringTable.Lookup(-1292197393 ^ -1291915957) + pp.ID.ToString());
@@ -72,7 +72,7 @@ namespace PersonPresenceMaintenance {
                         // The same rule applies to the member class: a missing or non-integer
                         // default removes the visit before any comparison is made.
                         personClassDefaultID = (int)App.Database.DatabaseHelper.QueryScalar(Resources2.StringTable.Lookup(964503126 ^ 964258630) + pp.PersonClassID.ToString());
-                    } catch {
+                    } catch (Exception ex) when (!(ex is OleDbException) && !(ex is InvalidOperationException)) {
                         App.Database.DatabaseHelper.QueryScalar(Resources2.StringTable.Lookup(-1292197393 ^ -1291915957) + pp.ID.ToString());
                         continue;
                     }
