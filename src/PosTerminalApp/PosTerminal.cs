@@ -268,8 +268,8 @@ namespace PosTerminalApp
 
         /// <summary>
         /// This runs on a serial-port worker thread, not the UI thread. Only the chunk read here is
-        /// parsed, so a reply split across several events parses as invalid here. The port is
-        /// closed after every event, even one that read nothing.
+        /// parsed, so a reply split across several events parses as invalid here. Except for type
+        /// 2, the port is closed after every event, even one that read nothing.
         /// </summary>
         void _serialPort_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
@@ -282,7 +282,8 @@ namespace PosTerminalApp
                 NovinPosResponse result = ResultParser(buf);
                 DisplayCallBack(result.ResponseText);
             }
-            _serialPort.Close();
+            if (GetTransactionType() != 2)
+                _serialPort.Close();
 
         }
 		
@@ -370,6 +371,8 @@ namespace PosTerminalApp
 
                 string requestA5 = GenerateRequest(2);
                 byte[] _Requestabyte = Encoding.ASCII.GetBytes(requestA5);
+                try
+                {
                 _clientSocket.Send(_Requestabyte);
 
 
@@ -411,6 +414,13 @@ namespace PosTerminalApp
                 _response = new System.String(chars);
                 result = ResultParser(_response);
                 DisplayCallBack(result.ResponseText);
+                }
+                catch (SocketException se)
+                {
+                    MessageBox.Show(se.Message);
+                    _clientSocket.Close();
+                    return;
+                }
 
 
             }
@@ -551,9 +561,9 @@ namespace PosTerminalApp
 
 
             
-            // The next request uses the current transaction type. It is written to the port even
-            // though the DataReceived handler has already closed it.
-            string request = GenerateRequest(GetTransactionType());
+            // The next request is the full type 1 message. It is written to the port that the
+            // DataReceived handler keeps open for type 2.
+            string request = GenerateRequest(1);
             
             byte[] _Requestbbyte = Encoding.ASCII.GetBytes(request);
             _serialPort.Write(_Requestbbyte, 0, _Requestbbyte.Length);
