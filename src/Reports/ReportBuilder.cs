@@ -104,7 +104,10 @@ namespace Reports
             html.Append(Resources2.StringTable.Lookup(-85738764 ^ -85733896) + HtmlExport.ReceiptBuilder.FormatFontOpenTag(fonts[4]) + Resources2.StringTable.Lookup(-595408859 >> 2 ^ -148847261));
             html.Append(Resources2.StringTable.Lookup(-11866580 ^ -11888292) + columnCount.ToString() + Resources2.StringTable.Lookup(-349265428 >> 1 ^ -174799578) + HtmlExport.ReceiptBuilder.FormatFontText(fonts[3], Formatting.DateFormatter.Localize(title)) + Resources2.StringTable.Lookup(2044680029 ^ 2044666051));
             html.Append(Resources2.StringTable.Lookup(unchecked(-(-1396360715)) ^ 1396355555));
-            html.Append(BuildChartScript(headers, chartData, model, period, isA4));
+            if (chartData.Count > 0)
+            {
+                html.Append(BuildChartScript(headers, chartData, model, period, isA4));
+            }
             // The display data is re-read here before Tel and Address are checked, so the footer
             // uses the current contact settings rather than the ones read when the page style was
             // built.
