@@ -61,10 +61,10 @@ namespace ValdaLor.Code
 
             string sx = ((ListViewItem)x).SubItems[intCol].Text;
             string sy = ((ListViewItem)y).SubItems[intCol].Text;
-            // A trailing minus is moved to the front as "-.". For example, "12-" becomes "-.12",
-            // which parses as -0.12.
-            if (sx.Length > 0 && sx[sx.Length - 1] == '-') sx = "-." + sx.Remove(sx.Length - 1);
-            if (sy.Length > 0 && sy[sy.Length - 1] == '-') sy = "-." + sy.Remove(sy.Length - 1);
+            // A trailing minus is moved to the front as "-". For example, "12-" becomes "-12",
+            // which parses as -12.
+            if (sx.Length > 0 && sx[sx.Length - 1] == '-') sx = "-" + sx.Remove(sx.Length - 1);
+            if (sy.Length > 0 && sy[sy.Length - 1] == '-') sy = "-" + sy.Remove(sy.Length - 1);
             // Both values must parse as numbers. If either fails, both rows are compared as text.
             if (double.TryParse(sx, out var dx) && double.TryParse(sy, out var dy))
             {
