@@ -342,7 +342,7 @@ namespace MiviZo{
 		}
 
 		public static int Insert(Bank item){
-			return DatabaseHelper.NextIdAndUpdate(GetFieldCollection(item , false) , "Banks");
+			return DatabaseHelper.NextIdAndInsert(GetFieldCollection(item , false) , "Banks");
 		}
 
 		/// <summary>
@@ -350,15 +350,15 @@ namespace MiviZo{
 		/// assigns a new ID is decided by DatabaseHelper.
 		/// </summary>
 		public static void InsertPartial(Bank item){
-			DatabaseHelper.UpdateRecord(GetFieldCollection(item , false) , "Banks");
+			DatabaseHelper.InsertRecord(GetFieldCollection(item , false) , "Banks");
 		}
 
 		public static int Update(Bank item){
-			return DatabaseHelper.InsertRecord(GetFieldCollection(item , true) , "Banks");
+			return DatabaseHelper.UpdateRecord(GetFieldCollection(item , true) , "Banks");
 		}
 
 		public static void UpdatePartial(Bank item){
-			DatabaseHelper.InsertRecordCore(GetFieldCollection(item , true) , "Banks");
+			DatabaseHelper.UpdateRecordCore(GetFieldCollection(item , true) , "Banks");
 		}
 
 		public static void Delete(int id){

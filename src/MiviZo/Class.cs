@@ -320,7 +320,7 @@ namespace MiviZo
         public static int Insert(Class item)
         {
             // This returns the id assigned to the new row.
-            return DatabaseHelper.NextIdAndUpdate(GetFields(item, false), "Class");
+            return DatabaseHelper.NextIdAndInsert(GetFields(item, false), "Class");
         }
 
         /// <summary>
@@ -329,7 +329,7 @@ namespace MiviZo
         public static void InsertPartial(Class item)
         {
             // No id is returned here, so item.ID must already be set by the caller.
-            DatabaseHelper.UpdateRecord(GetFields(item, false), "Class");
+            DatabaseHelper.InsertRecord(GetFields(item, false), "Class");
         }
 
         /// <summary>
@@ -338,7 +338,7 @@ namespace MiviZo
         public static int Update(Class item)
         {
             // The field list includes ID, which is used to match the row being edited.
-            return DatabaseHelper.InsertRecord(GetFields(item, true), "Class");
+            return DatabaseHelper.UpdateRecord(GetFields(item, true), "Class");
         }
 
         /// <summary>

@@ -139,25 +139,25 @@ namespace MiviZo
         
         public static int Insert(Cost item)
         {
-            return DatabaseHelper.NextIdAndUpdate(GetQueryFields(item, false), "office_cost");
+            return DatabaseHelper.NextIdAndInsert(GetQueryFields(item, false), "office_cost");
         }
         
         
         public static void InsertPartial(Cost item)
         {
-            DatabaseHelper.UpdateRecord(GetQueryFields(item, false), "office_cost");
+            DatabaseHelper.InsertRecord(GetQueryFields(item, false), "office_cost");
         }
         
         
         public static int Update(Cost item)
         {
-            return DatabaseHelper.InsertRecord(GetQueryFields(item, true), "office_cost");
+            return DatabaseHelper.UpdateRecord(GetQueryFields(item, true), "office_cost");
         }
         
         
         public static void UpdatePartial(Cost item)
         {
-            DatabaseHelper.InsertRecordCore(GetQueryFields(item, true), "office_cost");
+            DatabaseHelper.UpdateRecordCore(GetQueryFields(item, true), "office_cost");
         }
         
         

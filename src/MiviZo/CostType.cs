@@ -156,19 +156,19 @@ namespace MiviZo
         public static int Insert(CostType item)
         {
 
-            return DatabaseHelper.NextIdAndUpdate(GetFields(item, false), "CostType");
+            return DatabaseHelper.NextIdAndInsert(GetFields(item, false), "CostType");
         }
         public static void InsertPartial(CostType item)
         {
-            DatabaseHelper.UpdateRecord(GetFields(item, false), "CostType");
+            DatabaseHelper.InsertRecord(GetFields(item, false), "CostType");
         }
         public static int Update(CostType item)
         {
-            return DatabaseHelper.InsertRecord(GetFields(item, true), "CostType");
+            return DatabaseHelper.UpdateRecord(GetFields(item, true), "CostType");
         }
         public static void UpdatePartial(CostType item)
         {
-            DatabaseHelper.InsertRecordCore(GetFields(item, true), "CostType");
+            DatabaseHelper.UpdateRecordCore(GetFields(item, true), "CostType");
         }
         public static void Delete(int id)
         {

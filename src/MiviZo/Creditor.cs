@@ -213,7 +213,7 @@ namespace MiviZo
         public static int Insert(Creditor item)
         {
             // Receives the new record's ID.
-            return DatabaseHelper.NextIdAndUpdate(Fields(item, false), "Creditor");
+            return DatabaseHelper.NextIdAndInsert(Fields(item, false), "Creditor");
         }
         /// <summary>
         /// The caller must set ID first. InsertGroup and the import both assign it from MAX(ID) +
@@ -221,7 +221,7 @@ namespace MiviZo
         /// </summary>
         public static void InsertPartial(Creditor item)
         {
-            DatabaseHelper.UpdateRecord(Fields(item, false), "Creditor");
+            DatabaseHelper.InsertRecord(Fields(item, false), "Creditor");
         }
         public static void InsertGroup(List<Person> people, Creditor Creditor)
         {
@@ -244,11 +244,11 @@ namespace MiviZo
         }
         public static int Update(Creditor item)
         {
-            return DatabaseHelper.InsertRecord(Fields(item, true), "Creditor");
+            return DatabaseHelper.UpdateRecord(Fields(item, true), "Creditor");
         }
         public static void UpdatePartial(Creditor item)
         {
-            DatabaseHelper.InsertRecordCore(Fields(item, true), "Creditor");
+            DatabaseHelper.UpdateRecordCore(Fields(item, true), "Creditor");
         }
         public static void Delete(int id)
         {

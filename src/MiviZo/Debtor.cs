@@ -130,13 +130,13 @@ namespace MiviZo
         public static int Insert(Debtor item)
         {
             // Returns the ID of the inserted Debtor.
-            return DatabaseHelper.NextIdAndUpdate(getList(item, false), "Debtor");
+            return DatabaseHelper.NextIdAndInsert(getList(item, false), "Debtor");
         }
 
         //یک رکورد از سند بد هکار را به بانک اضافه می کند
         public static void InsertPartial(Debtor item)
         {
-            DatabaseHelper.UpdateRecord(getList(item, false), "Debtor");
+            DatabaseHelper.InsertRecord(getList(item, false), "Debtor");
         }
 
         public static void InsertGroup(List<Person> people, Debtor debtor)
@@ -169,12 +169,12 @@ namespace MiviZo
 
         public static int Update(Debtor item)
         {
-            return DatabaseHelper.InsertRecord(getList(item, true), "Debtor");
+            return DatabaseHelper.UpdateRecord(getList(item, true), "Debtor");
         }
 
         public static void UpdatePartial(Debtor item)
         {
-            DatabaseHelper.InsertRecordCore(getList(item, true), "Debtor");
+            DatabaseHelper.UpdateRecordCore(getList(item, true), "Debtor");
         }
 
         public static void Delete(int id)

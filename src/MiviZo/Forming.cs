@@ -180,24 +180,24 @@ namespace MiviZo
 
         public static int Insert(Forming item)
         {
-            int id = App.Database.DatabaseHelper.NextIdAndUpdate(GetDbFields(item,false),"Forming");
+            int id = App.Database.DatabaseHelper.NextIdAndInsert(GetDbFields(item,false),"Forming");
             return id;
         }
 
         public static void InsertPartial(Forming item)
         {
-            App.Database.DatabaseHelper.UpdateRecord(GetDbFields(item, false), "Forming");
+            App.Database.DatabaseHelper.InsertRecord(GetDbFields(item, false), "Forming");
         }
 
         public static int Update(Forming item)
         {
-            int res = App.Database.DatabaseHelper.InsertRecord(GetDbFields(item, true), "Forming");
+            int res = App.Database.DatabaseHelper.UpdateRecord(GetDbFields(item, true), "Forming");
             return res;
         }
 
         public static void UpdatePartial(Forming item)
         {
-            App.Database.DatabaseHelper.InsertRecordCore(GetDbFields(item, true), "Forming");
+            App.Database.DatabaseHelper.UpdateRecordCore(GetDbFields(item, true), "Forming");
         }
 
         public static void Delete(int id)

@@ -249,19 +249,19 @@ namespace MiviZo
         public static int Insert(FormingDetail item)
         {
             List<DBQueryField> fields = GetFields(item, false);
-            return DatabaseHelper.NextIdAndUpdate(fields, "FormingDetail");
+            return DatabaseHelper.NextIdAndInsert(fields, "FormingDetail");
         }
 
         public static void InsertPartial(FormingDetail item)
         {
             List<DBQueryField> fields = GetFields(item, false);
-            DatabaseHelper.UpdateRecord(fields, "FormingDetail");
+            DatabaseHelper.InsertRecord(fields, "FormingDetail");
         }
 
         public static int Update(FormingDetail item)
         {
             List<DBQueryField> fields = GetFields(item, true);
-            return DatabaseHelper.InsertRecord(fields, "FormingDetail");
+            return DatabaseHelper.UpdateRecord(fields, "FormingDetail");
         }
 
         public static DeleteStates Delete(int id)

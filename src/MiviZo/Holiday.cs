@@ -51,12 +51,12 @@ namespace MiviZo
 
         public static int Insert(Holiday item)
         {
-            return DatabaseHelper.NextIdAndUpdate(GetFields(item), "Holiday");
+            return DatabaseHelper.NextIdAndInsert(GetFields(item), "Holiday");
         }
 
         public static int Update(Holiday item)
         {
-            return DatabaseHelper.InsertRecord(GetFields(item), "Holiday");
+            return DatabaseHelper.UpdateRecord(GetFields(item), "Holiday");
         }
 
         public static void Delete(int id)

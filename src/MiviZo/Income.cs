@@ -208,21 +208,21 @@ namespace MiviZo
         #region Insert
         public static int Insert(Income item)
         {
-            // NextIdAndUpdate is used for new rows and InsertRecord for edits; both receive the
+            // NextIdAndInsert is used for new rows and UpdateRecord for edits; both receive the
             // same field list, including ID.
-            return DatabaseHelper.NextIdAndUpdate(Income.GetDBQueryList(item, false), "Income");
+            return DatabaseHelper.NextIdAndInsert(Income.GetDBQueryList(item, false), "Income");
         }
         #endregion
 
         #region Update
         public static int Update(Income item)
         {
-            return DatabaseHelper.InsertRecord(Income.GetDBQueryList(item, true), "Income");
+            return DatabaseHelper.UpdateRecord(Income.GetDBQueryList(item, true), "Income");
         }
 
         public static void UpdatePartial(Income item)
         {
-            DatabaseHelper.InsertRecordCore(Income.GetDBQueryList(item, true), "Income");
+            DatabaseHelper.UpdateRecordCore(Income.GetDBQueryList(item, true), "Income");
         }
         #endregion
 

@@ -120,19 +120,19 @@ namespace MiviZo
         {
             // Insert and InsertPartial pass update=false and Update and UpdatePartial pass true,
             // though GetFields builds the same list either way.
-            return DatabaseHelper.NextIdAndUpdate(GetFields(item, false), "Club_IncomeTypes");
+            return DatabaseHelper.NextIdAndInsert(GetFields(item, false), "Club_IncomeTypes");
         }
         public static void InsertPartial(IncomeType item)
         {
-            DatabaseHelper.UpdateRecord(GetFields(item, false), "Club_IncomeTypes");
+            DatabaseHelper.InsertRecord(GetFields(item, false), "Club_IncomeTypes");
         }
         public static int Update(IncomeType item)
         {
-            return DatabaseHelper.InsertRecord(GetFields(item, true), "Club_IncomeTypes");
+            return DatabaseHelper.UpdateRecord(GetFields(item, true), "Club_IncomeTypes");
         }
         public static void UpdatePartial(IncomeType item)
         {
-            DatabaseHelper.InsertRecordCore(GetFields(item, true), "Club_IncomeTypes");
+            DatabaseHelper.UpdateRecordCore(GetFields(item, true), "Club_IncomeTypes");
         }
 
         public static void Delete(int id) { Delete(id, false); }

@@ -138,12 +138,12 @@ LEFT JOIN Person AS PER ON A.Person = PER.ID) LEFT JOIN PersonGroup AS G ON PER.
         #region Insert
         public static int Insert(Pay item)
         {
-            return DatabaseHelper.NextIdAndUpdate(GetFields(item, false), "Payments");
+            return DatabaseHelper.NextIdAndInsert(GetFields(item, false), "Payments");
         }
 
         public static void InsertPartial(Pay item)
         {
-            DatabaseHelper.UpdateRecord(GetFields(item, false), "Payments");
+            DatabaseHelper.InsertRecord(GetFields(item, false), "Payments");
         }
 
         public static void InsertGroup(List<Person> people, Pay pay)
@@ -197,12 +197,12 @@ LEFT JOIN Person AS PER ON A.Person = PER.ID) LEFT JOIN PersonGroup AS G ON PER.
         #region Update
         public static int Update(Pay item)
         {
-            return DatabaseHelper.InsertRecord(GetFields(item, true), "Payments");
+            return DatabaseHelper.UpdateRecord(GetFields(item, true), "Payments");
         }
 
         public static void UpdatePartial(Pay item)
         {
-            DatabaseHelper.InsertRecordCore(GetFields(item, true), "Payments");
+            DatabaseHelper.UpdateRecordCore(GetFields(item, true), "Payments");
         }
         #endregion
 

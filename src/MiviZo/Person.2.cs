@@ -283,22 +283,22 @@ namespace MiviZo
 
         static public int Insert(Person item)
         {
-            return DatabaseHelper.NextIdAndUpdate(ToQueryFields(item, false), "Person");
+            return DatabaseHelper.NextIdAndInsert(ToQueryFields(item, false), "Person");
         }
 
         static public void InsertPartial(Person item)
         {
-            DatabaseHelper.UpdateRecord(ToQueryFields(item, false), "Person");
+            DatabaseHelper.InsertRecord(ToQueryFields(item, false), "Person");
         }
 
         static public int Update(Person item)
         {
-            return DatabaseHelper.InsertRecord(ToQueryFields(item, true), "Person");
+            return DatabaseHelper.UpdateRecord(ToQueryFields(item, true), "Person");
         }
 
         static public void UpdatePartial(Person item)
         {
-            DatabaseHelper.InsertRecordCore(ToQueryFields(item, true), "Person");
+            DatabaseHelper.UpdateRecordCore(ToQueryFields(item, true), "Person");
         }
 
         public static void Delete(int id)

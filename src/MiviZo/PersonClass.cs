@@ -271,22 +271,22 @@ namespace MiviZo
 
 		public static int Insert(PersonClass item)
 		{
-			return App.Database.DatabaseHelper.NextIdAndUpdate(GetQueryFields(item, false), "PersonClasses");
+			return App.Database.DatabaseHelper.NextIdAndInsert(GetQueryFields(item, false), "PersonClasses");
 		}
 
 		public static void InsertPartial(PersonClass item)
 		{
-			App.Database.DatabaseHelper.UpdateRecord(GetQueryFields(item, false), "PersonClasses");
+			App.Database.DatabaseHelper.InsertRecord(GetQueryFields(item, false), "PersonClasses");
 		}
 
 		public static int Update(PersonClass item)
 		{
-			return App.Database.DatabaseHelper.InsertRecord(GetQueryFields(item, true), "PersonClasses");
+			return App.Database.DatabaseHelper.UpdateRecord(GetQueryFields(item, true), "PersonClasses");
 		}
 
 		public static int UpdatePartial(PersonClass item)
 		{
-			return App.Database.DatabaseHelper.InsertRecordCore(GetQueryFields(item, true), "PersonClasses");
+			return App.Database.DatabaseHelper.UpdateRecordCore(GetQueryFields(item, true), "PersonClasses");
 		}
 
         /// <summary>
@@ -546,7 +546,7 @@ namespace MiviZo
 
 		public static int UpdatePartial_240(PersonClass item)
 		{
-			return App.Database.DatabaseHelper.InsertRecordCore(GetQueryFields_240(item, true), "PersonClasses");
+			return App.Database.DatabaseHelper.UpdateRecordCore(GetQueryFields_240(item, true), "PersonClasses");
 		}
 
         public static void ComputeAndUpdateClass_240(int clasID)

@@ -301,24 +301,24 @@ namespace MiviZo
 
 		public static int Insert(PersonClassDetail item)
 		{
-			return App.Database.DatabaseHelper.NextIdAndUpdate(GetItems(item, false), Resources.Strings.M_PERSON_CLASS_DETAILS);
+			return App.Database.DatabaseHelper.NextIdAndInsert(GetItems(item, false), Resources.Strings.M_PERSON_CLASS_DETAILS);
 		}
 
 		public static void InsertPartial(PersonClassDetail item)
 		{
-            App.Database.DatabaseHelper.UpdateRecord(GetItems(item, false), Resources.Strings.M_PERSON_CLASS_DETAILS);
+            App.Database.DatabaseHelper.InsertRecord(GetItems(item, false), Resources.Strings.M_PERSON_CLASS_DETAILS);
 		}
 
 		public static int Update(PersonClassDetail item)
 		{
-			int ret = App.Database.DatabaseHelper.InsertRecord(GetItems(item, true), Resources.Strings.M_PERSON_CLASS_DETAILS);
+			int ret = App.Database.DatabaseHelper.UpdateRecord(GetItems(item, true), Resources.Strings.M_PERSON_CLASS_DETAILS);
 			
 			return ret;
 		}
 
 		public static int UpdatePartial(PersonClassDetail item)
 		{
-			return App.Database.DatabaseHelper.InsertRecordCore(GetItems(item, true), Resources.Strings.M_PERSON_CLASS_DETAILS);
+			return App.Database.DatabaseHelper.UpdateRecordCore(GetItems(item, true), Resources.Strings.M_PERSON_CLASS_DETAILS);
 		}
 
 		public static ValdaLor.Classes.DeleteStates Delete(int id)

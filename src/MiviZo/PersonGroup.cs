@@ -45,17 +45,17 @@ namespace MiviZo
         /// </summary>
         public static void InsertPartial(PersonGroup item)
         {
-            DatabaseHelper.UpdateRecord(GetFields(item), "PersonGroup");
+            DatabaseHelper.InsertRecord(GetFields(item), "PersonGroup");
         }
 
         public static int Insert(PersonGroup item)
         {
-            return DatabaseHelper.NextIdAndUpdate(GetFields(item), "PersonGroup");
+            return DatabaseHelper.NextIdAndInsert(GetFields(item), "PersonGroup");
         }
 
         public static int Update(PersonGroup item)
         {
-            return DatabaseHelper.InsertRecord(GetFields(item), "PersonGroup");
+            return DatabaseHelper.UpdateRecord(GetFields(item), "PersonGroup");
         }
 
         /// <summary>

@@ -257,19 +257,19 @@ where tPersonPresence.PresenceType=" + type.ToString() + " and tPersonPresence.T
         {
             // The fields are built with update set to false, so PersonPresenceID comes from
             // item.ID just as it does for every other write.
-            int id = DatabaseHelper.NextIdAndUpdate(GetFields(item, false), "tPersonPresence");
+            int id = DatabaseHelper.NextIdAndInsert(GetFields(item, false), "tPersonPresence");
             return id;
         }
 
         public static void InsertPartial(PersonPresence item)
         {
             List<DBQueryField> fields = GetFields(item, false);
-            DatabaseHelper.UpdateRecord(fields, "tPersonPresence");
+            DatabaseHelper.InsertRecord(fields, "tPersonPresence");
         }
 
         public static int Update(PersonPresence item)
         {
-            int result = DatabaseHelper.InsertRecord(GetFields(item, true), "tPersonPresence");
+            int result = DatabaseHelper.UpdateRecord(GetFields(item, true), "tPersonPresence");
             return result;
         }
 

@@ -107,11 +107,11 @@ namespace MiviZo {
         }
 
         public static int Insert(Receive item) {
-            return DatabaseHelper.NextIdAndUpdate(GetQueryFields(item, false), Resources.Db_TblReceive);
+            return DatabaseHelper.NextIdAndInsert(GetQueryFields(item, false), Resources.Db_TblReceive);
         }
 
         public static void InsertPartial(Receive item) {
-            DatabaseHelper.UpdateRecord(GetQueryFields(item, false), Resources.Db_TblReceive);
+            DatabaseHelper.InsertRecord(GetQueryFields(item, false), Resources.Db_TblReceive);
         }
 
         public static void InsertGroup(List<Person> people, Receive receive) {
@@ -148,11 +148,11 @@ namespace MiviZo {
         }
 
         public static int Update(Receive item) {
-            return DatabaseHelper.InsertRecord(GetQueryFields(item, true), Resources.Db_TblReceive);
+            return DatabaseHelper.UpdateRecord(GetQueryFields(item, true), Resources.Db_TblReceive);
         }
 
         public static void UpdatePartial(Receive item) {
-            DatabaseHelper.InsertRecordCore(GetQueryFields(item, true), Resources.Db_TblReceive);
+            DatabaseHelper.UpdateRecordCore(GetQueryFields(item, true), Resources.Db_TblReceive);
         }
 
         public static void Delete(int id) {

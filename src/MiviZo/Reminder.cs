@@ -332,28 +332,28 @@ namespace MiviZo
         public static int Insert(Reminder item)
         {
 
-            return DatabaseHelper.NextIdAndUpdate(GetFields(item, false), "Reminder");
+            return DatabaseHelper.NextIdAndInsert(GetFields(item, false), "Reminder");
 
         }
 
         public static void InsertPartial(Reminder item)
         {
 
-            DatabaseHelper.UpdateRecord(GetFields(item, false), "Reminder");
+            DatabaseHelper.InsertRecord(GetFields(item, false), "Reminder");
 
         }
 
         public static int Update(Reminder item)
         {
 
-            return DatabaseHelper.InsertRecord(GetFields(item, true), "Reminder");
+            return DatabaseHelper.UpdateRecord(GetFields(item, true), "Reminder");
 
         }
 
         public static void UpdatePartial(Reminder item)
         {
 
-            DatabaseHelper.InsertRecordCore(GetFields(item, true), "Reminder");
+            DatabaseHelper.UpdateRecordCore(GetFields(item, true), "Reminder");
 
         }
 

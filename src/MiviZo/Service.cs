@@ -162,12 +162,12 @@ namespace MiviZo
 
         public static int Insert(Service item)
         {
-            return DatabaseHelper.NextIdAndUpdate(GetFieldValues(item, false), "Service");
+            return DatabaseHelper.NextIdAndInsert(GetFieldValues(item, false), "Service");
         }
 
         public static void InsertPartial(Service item)
         {
-            DatabaseHelper.UpdateRecord(GetFieldValues(item, false), "Service");
+            DatabaseHelper.InsertRecord(GetFieldValues(item, false), "Service");
         }
         
         /// <summary>
@@ -278,12 +278,12 @@ namespace MiviZo
 
         public static int Update(Service item)
         {
-            return DatabaseHelper.InsertRecord(GetFieldValues(item, true), "Service");
+            return DatabaseHelper.UpdateRecord(GetFieldValues(item, true), "Service");
         }
 
         public static void UpdatePartial(Service item)
         {
-            DatabaseHelper.InsertRecordCore(GetFieldValues(item, true), "Service");
+            DatabaseHelper.UpdateRecordCore(GetFieldValues(item, true), "Service");
         }
 
         public static void Delete(int id)

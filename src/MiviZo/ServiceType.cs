@@ -128,22 +128,22 @@ namespace MiviZo
 
         public static int Insert(ServiceType item)
         {
-            return DatabaseHelper.NextIdAndUpdate(ToDbFields(item), "ServiceType");
+            return DatabaseHelper.NextIdAndInsert(ToDbFields(item), "ServiceType");
         }
 
         public static void InsertPartial(ServiceType item)
         {
-            DatabaseHelper.UpdateRecord(ToDbFields(item), "ServiceType");
+            DatabaseHelper.InsertRecord(ToDbFields(item), "ServiceType");
         }
 
         public static int Update(ServiceType item)
         {
-            return DatabaseHelper.InsertRecord(ToDbFields(item, true), "ServiceType");
+            return DatabaseHelper.UpdateRecord(ToDbFields(item, true), "ServiceType");
         }
 
         public static void UpdatePartial(ServiceType item)
         {
-            DatabaseHelper.InsertRecordCore(ToDbFields(item, true), "ServiceType");
+            DatabaseHelper.UpdateRecordCore(ToDbFields(item, true), "ServiceType");
         }
 
         public static void Delete(int id)

@@ -135,12 +135,12 @@ namespace MiviZo
 
         public static int Insert(Sport item)
         {
-            return DatabaseHelper.NextIdAndUpdate(GetDBItems(item, false), "Sports");
+            return DatabaseHelper.NextIdAndInsert(GetDBItems(item, false), "Sports");
         }
 
         public static void InsertPartial(Sport item)
         {
-            DatabaseHelper.UpdateRecord(GetDBItems(item, false), "Sports");
+            DatabaseHelper.InsertRecord(GetDBItems(item, false), "Sports");
         }
 
         private static Sport ReadItem(OleDbDataReader dr)
@@ -152,12 +152,12 @@ namespace MiviZo
 
         public static int Update(Sport item)
         {
-            return DatabaseHelper.InsertRecord(GetDBItems(item, true), "Sports");
+            return DatabaseHelper.UpdateRecord(GetDBItems(item, true), "Sports");
         }
 
         public static void UpdatePartial(Sport item)
         {
-            DatabaseHelper.InsertRecordCore(GetDBItems(item, true), "Sports");
+            DatabaseHelper.UpdateRecordCore(GetDBItems(item, true), "Sports");
         }
 
         public int ID { get; set; }

@@ -125,15 +125,15 @@ namespace MiviZo
             // Insert goes through the next-ID helper while Update and UpdatePartial reuse the same
             // field list with isEdit true, so the TransferID set on the item is what picks the row
             // to edit.
-            return DatabaseHelper.NextIdAndUpdate(InsertParams(item, false), TableName);
+            return DatabaseHelper.NextIdAndInsert(InsertParams(item, false), TableName);
         }
         public static int Update(Transfer item)
         {
-            return DatabaseHelper.InsertRecord(InsertParams(item, true), TableName);
+            return DatabaseHelper.UpdateRecord(InsertParams(item, true), TableName);
         }
         public static void UpdatePartial(Transfer item)
         {
-            DatabaseHelper.InsertRecordCore(InsertParams(item, true), TableName);
+            DatabaseHelper.UpdateRecordCore(InsertParams(item, true), TableName);
         }
         public static void Delete(int id)
         {

@@ -382,13 +382,13 @@ namespace MiviZo
         }
 
         /// <summary>
-        /// Takes the next id through DatabaseHelper.NextIdAndUpdate and returns it. The ID already
+        /// Takes the next id through DatabaseHelper.NextIdAndInsert and returns it. The ID already
         /// set on the item is not relied on for the returned value.
         /// </summary>
         public static int Insert(Work item)
         {
 
-            int id = DatabaseHelper.NextIdAndUpdate(insertParams(item, false),
+            int id = DatabaseHelper.NextIdAndInsert(insertParams(item, false),
                 Resources2.StringTable.Lookup(-849624218 << 6 ^ 1459176574));
 
             return id;
@@ -400,7 +400,7 @@ namespace MiviZo
         /// </summary>
         public static void InsertPartial(Work item)
         {
-            DatabaseHelper.UpdateRecord(insertParams(item, false),
+            DatabaseHelper.InsertRecord(insertParams(item, false),
                 Resources2.StringTable.Lookup(-349265428 >> 1 ^ -174142200));
         }
 
@@ -410,14 +410,14 @@ namespace MiviZo
         /// </summary>
         public static int Update(Work item)
         {
-            int result = DatabaseHelper.InsertRecord(insertParams(item, true),
+            int result = DatabaseHelper.UpdateRecord(insertParams(item, true),
                 Resources2.StringTable.Lookup(unchecked(-696113402 - -692575843) ^ -3958633));
             return result;
         }
 
         public static void UpdatePartial(Work item)
         {
-            DatabaseHelper.InsertRecordCore(insertParams(item, true),
+            DatabaseHelper.UpdateRecordCore(insertParams(item, true),
                 Resources2.StringTable.Lookup(1797080488 ^ 1796528214));
         }
 

@@ -36,9 +36,9 @@ namespace MiviZo.Tests
         }
 
         [Fact]
-        public void NextIdAndUpdate_InsertsUnderTheNextId()
+        public void NextIdAndInsert_InsertsUnderTheNextId()
         {
-            int id = DatabaseHelper.NextIdAndUpdate(UserFields(0, "ali", DBDataType.DateTime, new DateTime(2024, 3, 5, 10, 30, 0)), "users");
+            int id = DatabaseHelper.NextIdAndInsert(UserFields(0, "ali", DBDataType.DateTime, new DateTime(2024, 3, 5, 10, 30, 0)), "users");
             Assert.Equal(2, id);
             Assert.Equal("ali", Scalar("SELECT Name FROM users WHERE id = 2"));
             Assert.Equal(new DateTime(2024, 3, 5, 10, 30, 0), Scalar("SELECT RegTime FROM users WHERE id = 2"));
@@ -46,15 +46,15 @@ namespace MiviZo.Tests
             Assert.Equal(DBNull.Value, Scalar("SELECT Password FROM users WHERE id = 2"));
             // On an empty table the first id is 1; a Now field takes the current time.
             Execute("DELETE FROM users");
-            Assert.Equal(1, DatabaseHelper.NextIdAndUpdate(UserFields(0, "reza", DBDataType.Now, DateTime.Now), "users"));
+            Assert.Equal(1, DatabaseHelper.NextIdAndInsert(UserFields(0, "reza", DBDataType.Now, DateTime.Now), "users"));
             Assert.True(((DateTime)Scalar("SELECT RegTime FROM users WHERE id = 1")).Date == DateTime.Today);
         }
 
         [Fact]
-        public void InsertRecord_UpdatesTheRowWithTheKey()
+        public void UpdateRecord_UpdatesTheRowWithTheKey()
         {
-            DatabaseHelper.NextIdAndUpdate(UserFields(0, "ali", DBDataType.Now, DateTime.Now), "users");
-            int changed = DatabaseHelper.InsertRecord(UserFields(2, "hasan", DBDataType.DateTime, new DateTime(2023, 1, 2)), "users");
+            DatabaseHelper.NextIdAndInsert(UserFields(0, "ali", DBDataType.Now, DateTime.Now), "users");
+            int changed = DatabaseHelper.UpdateRecord(UserFields(2, "hasan", DBDataType.DateTime, new DateTime(2023, 1, 2)), "users");
             Assert.Equal(1, changed);
             Assert.Equal("hasan", Scalar("SELECT Name FROM users WHERE id = 2"));
             Assert.Equal(new DateTime(2023, 1, 2), Scalar("SELECT RegTime FROM users WHERE id = 2"));

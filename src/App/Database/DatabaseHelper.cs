@@ -199,7 +199,7 @@ namespace App.Database
             }
         }
 
-        public static int NextIdAndUpdate(List<DBQueryField> fields, string tableName)
+        public static int NextIdAndInsert(List<DBQueryField> fields, string tableName)
         {
             Utils.OpenConnection();
             // The next id is MAX(key) + 1, with the first field as the key. Example: MAX = 41
@@ -216,14 +216,14 @@ namespace App.Database
             }
             // Stores the new id into the key field, so the row written below carries it.
             fields[0].Value = nextId;
-            // UpdateRecord runs an INSERT with every field, so the row goes in under the id just
+            // InsertRecord runs an INSERT with every field, so the row goes in under the id just
             // computed. Nothing locks the table between reading MAX and inserting.
-            UpdateRecord(fields, tableName);
+            InsertRecord(fields, tableName);
             MainConnection.Close();
             return nextId;
         }
 
-        public static void UpdateRecord(List<DBQueryField> qf, string tbName)
+        public static void InsertRecord(List<DBQueryField> qf, string tbName)
         {
             string flds = ""; string vs = "";
             foreach (var q in qf)
@@ -267,19 +267,19 @@ namespace App.Database
             command.ExecuteNonQuery();
         }
 
-        public static int InsertRecord(List<DBQueryField> fields, string tableName)
+        public static int UpdateRecord(List<DBQueryField> fields, string tableName)
         {
             Utils.OpenConnection();
-            int i = InsertRecordCore(fields, tableName);
+            int i = UpdateRecordCore(fields, tableName);
             MainConnection.Close();
             return i;
         }
 
         /// <summary>
         /// Runs an UPDATE and returns the rows affected. It expects MainConnection to be open
-        /// already; InsertRecord opens and closes it around this call.
+        /// already; UpdateRecord opens and closes it around this call.
         /// </summary>
-        public static int InsertRecordCore(List<DBQueryField> qf, string tbName)
+        public static int UpdateRecordCore(List<DBQueryField> qf, string tbName)
         {
             string upd = "";
             // Starts at 1 because field 0 is the key used in the WHERE clause.

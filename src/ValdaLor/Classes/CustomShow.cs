@@ -101,12 +101,12 @@ namespace ValdaLor.Classes
 
         public static Int32 Insert(CustomShow item)
         {
-            return DatabaseHelper.NextIdAndUpdate(GetFields(item), "CustomShow");
+            return DatabaseHelper.NextIdAndInsert(GetFields(item), "CustomShow");
         }
 
         public static void InsertPartial(CustomShow item)
         {
-            DatabaseHelper.UpdateRecord(GetFields(item), "CustomShow");
+            DatabaseHelper.InsertRecord(GetFields(item), "CustomShow");
         }
 
         /// <summary>
@@ -137,19 +137,19 @@ namespace ValdaLor.Classes
                 // New rows get consecutive IDs above the current maximum, e.g. with a max of 7,
                 // three items get 8, 9 and 10.
                 item.ID = maxId++;
-                DatabaseHelper.UpdateRecord(GetFields(item), "CustomShow");
+                DatabaseHelper.InsertRecord(GetFields(item), "CustomShow");
             }
             DatabaseHelper.MainConnection.Close();
         }
 
         public static Int32 Update(CustomShow item)
         {
-            return DatabaseHelper.InsertRecord(GetFields(item, true), "CustomShow");
+            return DatabaseHelper.UpdateRecord(GetFields(item, true), "CustomShow");
         }
 
         public static void UpdatePartial(CustomShow item)
         {
-            DatabaseHelper.InsertRecordCore(GetFields(item, true), "CustomShow");
+            DatabaseHelper.UpdateRecordCore(GetFields(item, true), "CustomShow");
         }
 
         private static CustomShow BuildItem(OleDbDataReader reader)

@@ -126,12 +126,12 @@ namespace ValdaLor.Classes
 
         public static Int32 Insert(CustomSort item)
         {
-            return DatabaseHelper.NextIdAndUpdate(GetFields(item), "CustomSort");
+            return DatabaseHelper.NextIdAndInsert(GetFields(item), "CustomSort");
         }
 
         public static Int32 Update(CustomSort item)
         {
-            return DatabaseHelper.InsertRecord(GetFields(item, true), "CustomSort");
+            return DatabaseHelper.UpdateRecord(GetFields(item, true), "CustomSort");
         }
 
         private static CustomSort BuildItem(OleDbDataReader reader)

@@ -32,7 +32,7 @@ namespace ValdaLor.Classes
 
         public static int Insert(Log item)
         {
-            return DatabaseHelper.NextIdAndUpdate(new List<DBQueryField>
+            return DatabaseHelper.NextIdAndInsert(new List<DBQueryField>
             {
                 new DBQueryField("ID", item.ID, DBDataType.Integer),
                 new DBQueryField("Name", item.Name, DBDataType.String),

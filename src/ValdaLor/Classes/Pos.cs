@@ -1107,11 +1107,11 @@ namespace ValdaLor.Classes
 
         /// <summary>
         /// Writes all fields, including Default and Status, and returns the value from
-        /// NextIdAndUpdate.
+        /// NextIdAndInsert.
         /// </summary>
         public static int Insert(Pos item)
         {
-            int af = DatabaseHelper.NextIdAndUpdate(_getList(item, false), "Pos");
+            int af = DatabaseHelper.NextIdAndInsert(_getList(item, false), "Pos");
 
             return af;
         }
@@ -1122,7 +1122,7 @@ namespace ValdaLor.Classes
         /// </summary>
         public static int Update(Pos item)
         {
-            int af = DatabaseHelper.InsertRecord(_getList(item, true), "Pos");
+            int af = DatabaseHelper.UpdateRecord(_getList(item, true), "Pos");
 
             return af;
         }

@@ -120,7 +120,7 @@ namespace ValdaLor.Classes
 
         public static int Insert(User item)
         {
-            int id = DatabaseHelper.NextIdAndUpdate(GetQueryFields(item, false), "users");
+            int id = DatabaseHelper.NextIdAndInsert(GetQueryFields(item, false), "users");
 
             InsertAccessList(item.AccessList, id);
 
@@ -159,7 +159,7 @@ namespace ValdaLor.Classes
 
         public static int Update(User item)
         {
-            int fc = DatabaseHelper.InsertRecord(GetQueryFields(item, true), "users");
+            int fc = DatabaseHelper.UpdateRecord(GetQueryFields(item, true), "users");
 
             DeleteAccessList(item.ID);
             InsertAccessList(item.AccessList, item.ID);
