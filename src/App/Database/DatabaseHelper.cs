@@ -1008,7 +1008,7 @@ namespace App.Database
                     Utils.OpenConnection();
                     // Stores today's date with no time, so the next interval is counted from
                     // midnight.
-                    ExecuteCommand("UPDATE Finance SET LastBackup = " + DateFormatter.DYknTErtjv(DateTime.Today));
+                    ExecuteCommand("UPDATE Finance SET LastBackup = " + DateFormatter.ToSqlDate(DateTime.Today));
                     MainConnection.Close();
                 }
                 catch
@@ -1044,7 +1044,7 @@ namespace App.Database
                     if (result == DialogResult.OK)
                     {
                         Utils.OpenConnection();
-                        ExecuteCommand("UPDATE Finance SET LastBackupWeb = " + DateFormatter.DYknTErtjv(DateTime.Today));
+                        ExecuteCommand("UPDATE Finance SET LastBackupWeb = " + DateFormatter.ToSqlDate(DateTime.Today));
                         MainConnection.Close();
                         return true;
                     }
