@@ -474,29 +474,29 @@ namespace MiviZo
         /// <summary>
         /// تعیین فیلدهای مجاز برای افزودن یا ویرایش و مشخص کردن نوع آنها
         /// </summary>
-        private static List<DBQueryField> GetFields(Class a, bool b)
+        private static List<DBQueryField> GetFields(Class item, bool isEdit)
         {
-            // When b is false the fields are for a new row, and when true for an edit. The same
+            // When isEdit is false the fields are for a new row, and when true for an edit. The same
             // fields are produced either way.
             List<DBQueryField> list = new List<DBQueryField>();
-            list.Add(new DBQueryField("ID", a.ID, DBDataType.Integer));
-            list.Add(new DBQueryField("Name", a.Name, DBDataType.String));
-            list.Add(new DBQueryField("SportID", a.SportInfo.ID, DBDataType.Integer));
+            list.Add(new DBQueryField("ID", item.ID, DBDataType.Integer));
+            list.Add(new DBQueryField("Name", item.Name, DBDataType.String));
+            list.Add(new DBQueryField("SportID", item.SportInfo.ID, DBDataType.Integer));
             // A class without a coach is stored with a null CoachID.
-            list.Add(new DBQueryField("CoachID", a.CoachInfo == null ? DBNull.Value : (object)a.CoachInfo.ID, DBDataType.Integer));
-            list.Add(new DBQueryField("Salon", a.Salon, DBDataType.String));
-            list.Add(new DBQueryField("Schedule", a.Schedule, DBDataType.String));
-            list.Add(new DBQueryField("FixedFee", a.FixedFee, DBDataType.Double));
-            list.Add(new DBQueryField("CreditType", a.CreditType, DBDataType.String));
-            list.Add(new DBQueryField("Sessions", a.Sessions, DBDataType.Double));
-            list.Add(new DBQueryField("Sex", a.Sex, DBDataType.String));
-            list.Add(new DBQueryField("StartDate", a.StartDate, DBDataType.Date));
+            list.Add(new DBQueryField("CoachID", item.CoachInfo == null ? DBNull.Value : (object)item.CoachInfo.ID, DBDataType.Integer));
+            list.Add(new DBQueryField("Salon", item.Salon, DBDataType.String));
+            list.Add(new DBQueryField("Schedule", item.Schedule, DBDataType.String));
+            list.Add(new DBQueryField("FixedFee", item.FixedFee, DBDataType.Double));
+            list.Add(new DBQueryField("CreditType", item.CreditType, DBDataType.String));
+            list.Add(new DBQueryField("Sessions", item.Sessions, DBDataType.Double));
+            list.Add(new DBQueryField("Sex", item.Sex, DBDataType.String));
+            list.Add(new DBQueryField("StartDate", item.StartDate, DBDataType.Date));
             // A null FinishDate leaves the class open and keeps it in GetList results.
-            list.Add(new DBQueryField("FinishDate", a.FinishDate, DBDataType.Date));
-            list.Add(new DBQueryField("Desc", a.Desc, DBDataType.String));
-            list.Add(new DBQueryField("FullTime", a.FullTime, DBDataType.Boolean));
-            list.Add(new DBQueryField("Type", a.ClassType, DBDataType.Integer));
-            list.Add(new DBQueryField("MaxCapacity", a.MaxCapacity, DBDataType.Integer));
+            list.Add(new DBQueryField("FinishDate", item.FinishDate, DBDataType.Date));
+            list.Add(new DBQueryField("Desc", item.Desc, DBDataType.String));
+            list.Add(new DBQueryField("FullTime", item.FullTime, DBDataType.Boolean));
+            list.Add(new DBQueryField("Type", item.ClassType, DBDataType.Integer));
+            list.Add(new DBQueryField("MaxCapacity", item.MaxCapacity, DBDataType.Integer));
             // RegTime and RegUserID are always taken from the current time and current user, so an
             // edit also overwrites them.
             list.Add(new DBQueryField("RegTime", DateTime.Now, DBDataType.Now));

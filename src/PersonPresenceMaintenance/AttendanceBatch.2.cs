@@ -7,12 +7,12 @@ namespace PersonPresenceMaintenance
         /// Builds a T-SQL batch that inserts a name/value row into [_props] if it is missing and
         /// updates it otherwise. The batch does nothing when the [_props] table does not exist.
         /// </summary>
-        private static string BuildStatement(string a, string b)
+        private static string BuildStatement(string propertyName, string propertyValue)
         {
             // Doubling single quotes keeps the text inside its SQL string literal. A null argument
             // becomes an empty string.
-            string name = (a ?? "").Replace("'", "''");
-            string value = (b ?? "").Replace("'", "''");
+            string name = (propertyName ?? "").Replace("'", "''");
+            string value = (propertyValue ?? "").Replace("'", "''");
             return "\r\nif exists (select * from dbo.sysobjects where id = object_id(N'[_props]') and OBJECTPROPERTY(id, N'IsUserTable') = 1)" +
                     "\r\n  if not exists(select * from [_props] where prop_name = '" + name + "')" +
                     "\r\n    insert into [_props] values ('" + name + "', '" + value + "')" +

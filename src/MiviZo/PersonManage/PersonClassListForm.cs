@@ -90,7 +90,7 @@ namespace MiviZo.PersonManage
         {
         }
 
-        private void btnChangePerson_Click(object a, EventArgs b)
+        private void btnChangePerson_Click(object sender, EventArgs e)
         {
         }
 
@@ -141,7 +141,7 @@ namespace MiviZo.PersonManage
             }
         }
 
-        private void btnDetail_Click(object a, EventArgs b)
+        private void btnDetail_Click(object sender, EventArgs e)
         {
             // Reloads the row by id so the detail form gets current class and person ids rather
             // than those of the cached row.
@@ -176,14 +176,14 @@ namespace MiviZo.PersonManage
             form1.Show();
         }
 
-        private void btnInvalidCert_Click(object a, EventArgs b)
+        private void btnInvalidCert_Click(object sender, EventArgs e)
         {
             PersonClass class2 = (PersonClass) this.listView1.SelectedObjects[0];
             PersonClassScoreForm form = new PersonClassScoreForm(class2.ID);
             form.Show();
         }
 
-        private void btnReEntry_Click(object a, EventArgs b)
+        private void btnReEntry_Click(object sender, EventArgs e)
         {
             // With no selection the entry form opens with id 0 instead of a specific enrolment.
             if (this.listView1.SelectedObjects.Count > 0)
@@ -273,7 +273,7 @@ namespace MiviZo.PersonManage
             this.listView1.DeselectAll();
         }
 
-        private void btnAddGroupClass_Click(object a, EventArgs b)
+        private void btnAddGroupClass_Click(object sender, EventArgs e)
         {
             if (this.btnAddGroupClass.Enabled)
             {

@@ -151,15 +151,15 @@ namespace ValdaLor.Classes
         /// Single exit for all results. It stops the watchdog first so a late timeout cannot follow
         /// a real answer. If nobody subscribed, the result is dropped.
         /// </summary>
-        void ReturnResult(string a)
+        void ReturnResult(string result)
         {
             dTimer.Stop();
             // Worker threads and file watchers call this too, so handlers may run off the UI
             // thread.
             if (ResultReceived != null)
             {
-                if (!string.IsNullOrEmpty(a))
-                    ResultReceived(PullResponse(a));
+                if (!string.IsNullOrEmpty(result))
+                    ResultReceived(PullResponse(result));
                 else
                     ResultReceived("");
             }
@@ -169,18 +169,18 @@ namespace ValdaLor.Classes
         /// Lowercases the whole text. When "trxnresp" appears, it keeps what follows that marker,
         /// cut before "trxnref" if present. Text without the marker is only lowercased and trimmed.
         /// </summary>
-        string PullResponse(string a)
+        string PullResponse(string response)
         {
-            a = a.ToLower();
-            int index2 = a.IndexOf("trxnresp");
+            response = response.ToLower();
+            int index2 = response.IndexOf("trxnresp");
             if (index2 >= 0)
             {
-                a = a.Substring(index2 + 8);
-                int index3 = a.IndexOf("trxnref");
+                response = response.Substring(index2 + 8);
+                int index3 = response.IndexOf("trxnref");
                 if (index3 >= 0)
-                    a = a.Substring(0, index3);
+                    response = response.Substring(0, index3);
             }
-            return a.Trim();
+            return response.Trim();
         }
 
         #endregion
@@ -283,37 +283,37 @@ namespace ValdaLor.Classes
         /// Dispatches on DeviceID. An unlisted device does nothing and returns no result, so only a
         /// timer that some other path started would report.
         /// </summary>
-        private void _nPosSend(double a)
+        private void _nPosSend(double price)
         {
             switch (DeviceID)
             {
                 case (int)EnumPaymentDevice.EasyPos:
-                    _EasyPosSend(a);
+                    _EasyPosSend(price);
                     break;
                 case (int)EnumPaymentDevice.Axeste:
-                    _axPosSend(a);
+                    _axPosSend(price);
                     break;
                 case (int)EnumPaymentDevice.Saman:
                     // Saman over E_Serial matches neither branch and sends nothing.
                     if (ConType == (int)EnumConnectionType.LAN || ConType == (int)EnumConnectionType.Serial)
-                        _samanSerialAndLanPosSend(a);
+                        _samanSerialAndLanPosSend(price);
                     else if (ConType == (int)EnumConnectionType.E_LAN)
-                        _samanELanPosSend(a);
+                        _samanELanPosSend(price);
                     break;
                 case (int)EnumPaymentDevice.Toseye:
                     if (ConType == (int)EnumConnectionType.LAN || ConType == (int)EnumConnectionType.Serial)
-                        _toseyeSerialAndLanPosSend(a);
+                        _toseyeSerialAndLanPosSend(price);
                     else if (ConType == (int)EnumConnectionType.E_LAN || ConType == (int)EnumConnectionType.E_Serial)
-                        _toseyeELanAndESerialPosSend(a);
+                        _toseyeELanAndESerialPosSend(price);
                     break;
                 case (int)EnumPaymentDevice.Kish:
-                    _sepehrPosSend(a);
+                    _sepehrPosSend(price);
                     break;
                 case (int)EnumPaymentDevice.Shaparak:
-                    _pasargadPosSend(a);
+                    _pasargadPosSend(price);
                     break;
                 case (int)EnumPaymentDevice.Mosque:
-                    _mosquePosSend(a);
+                    _mosquePosSend(price);
                     break;
             }
         }
@@ -323,10 +323,10 @@ namespace ValdaLor.Classes
         #region POS_PC
 
         /// <summary>
-        /// Runs the program at path b, which PosSend passes as this executing assembly, with the
+        /// Runs the program at programPath, which PosSend passes as this executing assembly, with the
         /// settings as switches. The result is expected back in OutputFile next to the executable.
         /// </summary>
-        void _dPosSend(double a, string b)
+        void _dPosSend(double price, string programPath)
         {
             // Appending an empty string turns a null field into "", so the argument string never
             // holds the word for null. Non-null values are unchanged.
@@ -344,8 +344,8 @@ namespace ValdaLor.Classes
 
             Process exeProcess = new Process();
             ProcessStartInfo info = new ProcessStartInfo();
-            info.FileName = b;
-            info.Arguments = string.Format("/l{0}/t{1}/i{2}/c{3}/p{4}/m{5}/r{6}/o{7}", PSPID, DeviceID, Terminal, ConType, IP, Com, a.ToString(), OutputFile);
+            info.FileName = programPath;
+            info.Arguments = string.Format("/l{0}/t{1}/i{2}/c{3}/p{4}/m{5}/r{6}/o{7}", PSPID, DeviceID, Terminal, ConType, IP, Com, price.ToString(), OutputFile);
             info.UseShellExecute = false;
             info.CreateNoWindow = true;
             exeProcess.StartInfo = info;
@@ -423,7 +423,7 @@ namespace ValdaLor.Classes
         /// Only LAN and Serial configure the factory. Other connection kinds use whatever the
         /// factory was set to before.
         /// </summary>
-        void _EasyPosSend(double a)
+        void _EasyPosSend(double price)
         {
             if (ConType == (int)EnumConnectionType.LAN)
                 sspFactory.SetLan(IP);
@@ -440,12 +440,12 @@ namespace ValdaLor.Classes
 
                 // A negative amount only reaches here for EasyPos, where PosSend leaves it
                 // negative to mean a connection test.
-                if (a < 0)
+                if (price < 0)
                     result = sspFactory.ConnectionTest();
                 else
                 {
                     result = sspFactory.PcStarterPurchase(
-                a.ToString(), "", "", "", "", "", "");
+                price.ToString(), "", "", "", "", "", "");
                 }
             });
 
@@ -464,7 +464,7 @@ namespace ValdaLor.Classes
         /// Port 17000 is used when the IP has no ":port" part. int.Parse throws on a non-numeric
         /// port.
         /// </summary>
-        void _axPosSend(double a)
+        void _axPosSend(double price)
         {
             string[] tmpIp = _ipSplit(IP);
             if (tmpIp.Length > 1)
@@ -483,7 +483,7 @@ namespace ValdaLor.Classes
 
             // Asynchronous: the outcome comes back through OnFinish or OnTransactionDone on this
             // object.
-            objposPc.DoASyncPayment(a.ToString(), "", "", DateTime.Now, this);
+            objposPc.DoASyncPayment(price.ToString(), "", "", DateTime.Now, this);
         }
 
         public void OnFinish(string message)
@@ -528,7 +528,7 @@ namespace ValdaLor.Classes
         /// The watchdog starts before the request file is written, so a slow helper program still
         /// times out after a minute.
         /// </summary>
-        void _toseyeELanAndESerialPosSend(double a)
+        void _toseyeELanAndESerialPosSend(double price)
         {
             dTimer.Start();
 
@@ -545,7 +545,7 @@ namespace ValdaLor.Classes
                     WatcherToseyeELan.EnableRaisingEvents = true;
                     WatcherToseyeELan.Changed += new FileSystemEventHandler(WatcherToseyeELan_Changed);
 
-                    string content = "" + a.ToString();
+                    string content = "" + price.ToString();
 
                     // The LAN branch sends host and port separately when a port is given.
                     if (ConType == (int)EnumConnectionType.LAN || ConType == (int)EnumConnectionType.E_LAN)
@@ -624,7 +624,7 @@ namespace ValdaLor.Classes
         /// <summary>
         /// Direct TCP exchange with a Saman terminal. Port 1024 is used when none is configured.
         /// </summary>
-        void _samanELanPosSend(double a)
+        void _samanELanPosSend(double price)
         {
             Thread _t = new Thread(
                 delegate ()
@@ -656,7 +656,7 @@ namespace ValdaLor.Classes
 
                         // The request JSON is built by hand. Only the amount varies.
                         string strJson = "{\"commuType\":0,\"portnum\":1362,\"pcip\":\"127.0.0.1\",";
-                        strJson += "\"amount\":" + a.ToString();
+                        strJson += "\"amount\":" + price.ToString();
                         strJson += "}";
 
                         byte[] msg = Encoding.ASCII.GetBytes(strJson);
@@ -706,7 +706,7 @@ namespace ValdaLor.Classes
         /// سامان(سریال و لن)
         /// </summary>
         /// <param name="a"></param>
-        void _samanSerialAndLanPosSend(double a)
+        void _samanSerialAndLanPosSend(double price)
         {
             // The library call blocks, so it runs on a worker thread. There is a 60-second socket
             // timeout, default port 1024, and 9600 baud on serial.
@@ -735,7 +735,7 @@ namespace ValdaLor.Classes
                         POS_PC_v3.Transaction transaction = new POS_PC_v3.Transaction(PCPOS_Data);
 
                         POS_PC_v3.Result res = transaction.Debits_Goods_And_Service(
-                        "11", "", "000", a.ToString(), "", "", "");
+                        "11", "", "000", price.ToString(), "", "", "");
                         ReturnResult(_psResult(res.ReturnCode.ToString()));
                     }
                     catch (Exception exc)
@@ -750,10 +750,10 @@ namespace ValdaLor.Classes
         /// <summary>
         /// Maps a numeric device code to text. Non-numeric input and unknown codes both give "".
         /// </summary>
-        string _psResult(string a)
+        string _psResult(string codeText)
         {
             int code;
-            if (!int.TryParse(a, out code))
+            if (!int.TryParse(codeText, out code))
                 return "";
 
             if (code == 100)
@@ -796,7 +796,7 @@ namespace ValdaLor.Classes
         /// بانک توسعه (لن و سزیال)
         /// </summary>
         /// <param name="a"></param>
-        void _toseyeSerialAndLanPosSend(double a)
+        void _toseyeSerialAndLanPosSend(double price)
         {
             // The watchdog starts before the terminal is configured. The response comes later
             // through PaymentTerminal_ResponseReceived, and the default LAN port is 1362.
@@ -824,14 +824,14 @@ namespace ValdaLor.Classes
             }
 
             // The amount goes as plain text, so a fractional double would carry its decimal part.
-            paymentTerminal.Amount = a.ToString();
+            paymentTerminal.Amount = price.ToString();
 
             Thread _t = new Thread(
                 delegate ()
                 {
                     // A negative amount runs a connection test and reports its outcome directly,
                     // without a purchase.
-                    if (a < 0)
+                    if (price < 0)
                     {
                         if (paymentTerminal.TestConnection())
                             ReturnResult("");
@@ -848,7 +848,7 @@ namespace ValdaLor.Classes
         /// <summary>
         /// A response code that does not parse is treated as 0 before it is turned into text.
         /// </summary>
-        private void PaymentTerminal_ResponseReceived(string a)
+        private void PaymentTerminal_ResponseReceived(string response)
         {
             int code;
             int.TryParse(paymentTerminal.GetResponse().GetTrxnResp(), out code);
@@ -861,7 +861,7 @@ namespace ValdaLor.Classes
         /// بانک مساجد
         /// </summary>
         /// <param name="a"></param>
-        void _mosquePosSend(double a)
+        void _mosquePosSend(double price)
         {
             PosTerminal terminal = new PosTerminal();
 
@@ -887,13 +887,13 @@ namespace ValdaLor.Classes
             }
 
             terminal.SetTerminalId(Terminal);
-            terminal.Amount = a.ToString();
+            terminal.Amount = price.ToString();
             terminal.AddResponseHandler(new PosTerminal.ResponseHandler(PosTerminal_ResponseReceived));
 
             Thread _t = new Thread(
                 delegate ()
                 {
-                    if (a < 0)
+                    if (price < 0)
                     {
                         // A negative amount connects with an empty amount instead of making a
                         // purchase.
@@ -908,9 +908,9 @@ namespace ValdaLor.Classes
             _t.Start();
         }
 
-        private void PosTerminal_ResponseReceived(string a)
+        private void PosTerminal_ResponseReceived(string response)
         {
-            ReturnResult(a);
+            ReturnResult(response);
         }
         #endregion
 
@@ -920,7 +920,7 @@ namespace ValdaLor.Classes
         /// Sadad library sale run synchronously on a worker thread. Port 8888 is used when none is
         /// configured.
         /// </summary>
-        void _sepehrPosSend(double a)
+        void _sepehrPosSend(double price)
         {
             Thread _t = new Thread(
                 delegate ()
@@ -931,7 +931,7 @@ namespace ValdaLor.Classes
                         string[] tmpIp = _ipSplit(IP);
                         pos = new Sadad.PcPos.Core.PcPosBusiness
                         {
-                            Amount = a.ToString(),
+                            Amount = price.ToString(),
                             ConnectionType = Sadad.PcPos.Core.PcPosConnectionType.Lan,
                             Ip = tmpIp[0],
                             Port = tmpIp.Length > 1 ? int.Parse(tmpIp[1]) : 8888
@@ -941,7 +941,7 @@ namespace ValdaLor.Classes
                     {
                         pos = new Sadad.PcPos.Core.PcPosBusiness
                         {
-                            Amount = a.ToString(),
+                            Amount = price.ToString(),
                             ConnectionType = Sadad.PcPos.Core.PcPosConnectionType.Com,
                             ComPortName = Com
                         };
@@ -969,7 +969,7 @@ namespace ValdaLor.Classes
         /// Pasargad sale on a worker thread, with default port 7000. The amount is truncated to a
         /// whole number by the cast to long.
         /// </summary>
-        void _pasargadPosSend(double a)
+        void _pasargadPosSend(double price)
         {
             Thread _t = new Thread(
                 delegate ()
@@ -987,7 +987,7 @@ namespace ValdaLor.Classes
 
                     try
                     {
-                        var result = pos.SyncSale((long)a);
+                        var result = pos.SyncSale((long)price);
 
                         // A null result is reported as a connection problem. Otherwise the
                         // library's error text or a success message is reported.
