@@ -551,7 +551,7 @@ CREATE TABLE SubscribeFactors (
     Deleted BIT DEFAULT 0
 );
 
--- Issue 4: receipts (Receive.cs through Resources.Receive.cs) and the saved query VIncome that
+-- Receipts (Receive.cs through Resources.Receive.cs) and the saved query VIncome that
 -- Income.GetList and Get read: an income with its type's, bank's and user's names.
 CREATE TABLE Receives (
     ReceiveID INT PRIMARY KEY,
@@ -659,7 +659,7 @@ CREATE TABLE Pos (
 );
 
 -- ---------------------------------------------------------------------------------------------
--- Issue 3b: the instalments of an enrolment (PersonClassDetail.cs through Resources.Strings.cs;
+-- The instalments of an enrolment (PersonClassDetail.cs through Resources.Strings.cs;
 -- Receive.HasPersonClassDetail reads ReceiveID)
 -- ---------------------------------------------------------------------------------------------
 
@@ -695,7 +695,7 @@ CREATE TABLE Holiday (
 );
 
 -- ---------------------------------------------------------------------------------------------
--- Member, enrolment and attendance screens (issue 7): the card layouts PersonCardForm reads and
+-- Member, enrolment and attendance screens: the card layouts PersonCardForm reads and
 -- saves, one '#'-separated string per language (GetReport's field order); the first layout takes
 -- the form's own defaults on an 85 x 54 mm card, rows name, card number, valid until, registration.
 -- ---------------------------------------------------------------------------------------------
@@ -709,7 +709,7 @@ INSERT INTO Reports (PageName, Report, EngReport) VALUES ('PersonCard',
     '1#0#85#54#0#0#1#10#0#0#0#1#90#0#0#0#1#filling2; 12pt#FFFF80#0#0#0#Antonio; 12pt; style=Bold#cccccc#20#0#0#1#4#5#6#0');
 
 -- ---------------------------------------------------------------------------------------------
--- Issue 8: restore, reset and vouchers (Backup/RestoreForm.cs, Backup/DatabaseResetForm.Designer.cs,
+-- Restore, reset and vouchers (Backup/RestoreForm.cs, Backup/DatabaseResetForm.Designer.cs,
 -- Financial/FinancialPrintForm.cs)
 -- ---------------------------------------------------------------------------------------------
 

@@ -13,7 +13,7 @@ using Xunit;
 namespace MiviZo.Tests
 {
     /// <summary>
-    /// The data layer of issue 2: generic writes, checks, versions, invoice numbers, backups,
+    /// The data layer: generic writes, checks, versions, invoice numbers, backups,
     /// users, date filters, the settings repair and the per-form sort and column settings.
     /// </summary>
     public class DatabaseHelperTests : TestDatabase

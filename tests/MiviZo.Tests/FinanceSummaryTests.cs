@@ -8,7 +8,7 @@ using Xunit;
 namespace MiviZo.Tests
 {
     /// <summary>
-    /// Issue 4 (rest): attendance records of the formings, and the brief and profit sums over a
+    /// Attendance records of the formings, and the brief and profit sums over a
     /// date range, on rows the tests make.
     /// </summary>
     public class FinanceSummaryTests : TestDatabase

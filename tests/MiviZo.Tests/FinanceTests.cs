@@ -6,7 +6,7 @@ using Xunit;
 namespace MiviZo.Tests
 {
     /// <summary>
-    /// Issue 4: the money entities (banks, costs, incomes, pays, receives, transfers, debtors,
+    /// The money entities (banks, costs, incomes, pays, receives, transfers, debtors,
     /// creditors, formings) on rows the tests make.
     /// </summary>
     public class FinanceTests : TestDatabase

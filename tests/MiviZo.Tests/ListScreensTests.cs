@@ -15,7 +15,7 @@ using Xunit;
 namespace MiviZo.Tests
 {
     /// <summary>
-    /// Issue 11: the list screens the main window opens, as it opens them, on rows the tests
+    /// The list screens the main window opens, as it opens them, on rows the tests
     /// make: listed, added, edited, refused, filtered and deleted through their own buttons and
     /// add/edit dialogs.
     /// </summary>

@@ -14,7 +14,7 @@ using Xunit;
 namespace MiviZo.Tests
 {
     /// <summary>
-    /// Issue 12: the report screens, opened as the main window opens them, on rows the tests
+    /// The report screens, opened as the main window opens them, on rows the tests
     /// make. DisplayInfo.Read's query is hidden (DisplayInfo.cs:366) and the page builders call
     /// it, so no page comes back: each test checks the rows and totals the form hands the page
     /// and that the build stops only there.

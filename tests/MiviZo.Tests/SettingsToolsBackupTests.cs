@@ -20,7 +20,7 @@ using Xunit;
 namespace MiviZo.Tests
 {
     /// <summary>
-    /// Issue 8: the settings tabs, the tools dialogs (date and clock, games, progress), restore,
+    /// The settings tabs, the tools dialogs (date and clock, games, progress), restore,
     /// reset and the finance vouchers, on rows the tests make.
     /// </summary>
     public class SettingsToolsBackupTests : TestDatabase
