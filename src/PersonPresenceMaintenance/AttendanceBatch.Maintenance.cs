@@ -46,79 +46,79 @@ namespace PersonPresenceMaintenance
         /// run in the order listed here, not in version order, so a database below 2.1.5 runs the
         /// 5.1.x steps before RunCreateScript.
         /// </summary>
-        public static void RunMaintenanceSteps2()
+        public static void RunVersionUpgrades()
         {
-            string a = App.Database.DatabaseHelper.GetDatabaseVersion();
-            if (App.Database.DatabaseHelper.IsVersionBelow(a, "5.1.9"))
+            string version = App.Database.DatabaseHelper.GetDatabaseVersion();
+            if (App.Database.DatabaseHelper.IsVersionBelow(version, "5.1.9"))
             {
                 RunUpdateScript();
             }
-            if (App.Database.DatabaseHelper.IsVersionBelow(a, "5.1.14"))
+            if (App.Database.DatabaseHelper.IsVersionBelow(version, "5.1.14"))
             {
                 RunUpgradeScript();
 
             }
-            if (App.Database.DatabaseHelper.IsVersionBelow(a, "5.1.15"))
+            if (App.Database.DatabaseHelper.IsVersionBelow(version, "5.1.15"))
             {
                 RunDropScript();
             }
-            if (App.Database.DatabaseHelper.IsVersionBelow(a, "2.1.5"))
+            if (App.Database.DatabaseHelper.IsVersionBelow(version, "2.1.5"))
             {
                 RunCreateScript();
             }
-            if (App.Database.DatabaseHelper.IsVersionBelow(a, "3.9.1"))
+            if (App.Database.DatabaseHelper.IsVersionBelow(version, "3.9.1"))
             {
                 RunSetupSequence();
             }
-            if (App.Database.DatabaseHelper.IsVersionBelow(a, "4.0.7"))
+            if (App.Database.DatabaseHelper.IsVersionBelow(version, "4.0.7"))
             {
                 VerifyPersonPresence();
             }
-            if (App.Database.DatabaseHelper.IsVersionBelow(a, "4.0.10.5"))
+            if (App.Database.DatabaseHelper.IsVersionBelow(version, "4.0.10.5"))
             {
                 RunDailyUpdate();
             }
-            if (App.Database.DatabaseHelper.IsVersionBelow(a, "5.8.0"))
+            if (App.Database.DatabaseHelper.IsVersionBelow(version, "5.8.0"))
             {
                 SyncPresence();
             }
-            if (App.Database.DatabaseHelper.IsVersionBelow(a, "6.1.0"))
+            if (App.Database.DatabaseHelper.IsVersionBelow(version, "6.1.0"))
             {
                 RunScript();
             }
-            if (App.Database.DatabaseHelper.IsVersionBelow(a, "6.1.7"))
+            if (App.Database.DatabaseHelper.IsVersionBelow(version, "6.1.7"))
             {
                 RunScriptWithFallback();
             }
-            if (App.Database.DatabaseHelper.IsVersionBelow(a, "6.8.0"))
+            if (App.Database.DatabaseHelper.IsVersionBelow(version, "6.8.0"))
             {
                 ExecuteImportSteps();
             }
-            if (App.Database.DatabaseHelper.IsVersionBelow(a, "7.0.0"))
+            if (App.Database.DatabaseHelper.IsVersionBelow(version, "7.0.0"))
             {
                 RunMaintenanceSteps();
             }
-            if (App.Database.DatabaseHelper.IsVersionBelow(a, "7.2.0"))
+            if (App.Database.DatabaseHelper.IsVersionBelow(version, "7.2.0"))
             {
                 LogPersonPresences();
             }
-            if (App.Database.DatabaseHelper.IsVersionBelow(a, "4.7.7"))
+            if (App.Database.DatabaseHelper.IsVersionBelow(version, "4.7.7"))
             {
                 RebuildPresenceLists();
             }
-            if (App.Database.DatabaseHelper.IsVersionBelow(a, "10.0.0"))
+            if (App.Database.DatabaseHelper.IsVersionBelow(version, "10.0.0"))
             {
                 CleanPersonClasses();
             }
-            if (App.Database.DatabaseHelper.IsVersionBelow(a, "10.3.25"))
+            if (App.Database.DatabaseHelper.IsVersionBelow(version, "10.3.25"))
             {
                 SeedRecords();
             }
-            if (App.Database.DatabaseHelper.IsVersionBelow(a, "12.4.3"))
+            if (App.Database.DatabaseHelper.IsVersionBelow(version, "12.4.3"))
             {
                 UpdateCardCounters();
             }
-            if (App.Database.DatabaseHelper.IsVersionBelow(a, "14.0.0"))
+            if (App.Database.DatabaseHelper.IsVersionBelow(version, "14.0.0"))
             {
                 ResetDatabase();
             }

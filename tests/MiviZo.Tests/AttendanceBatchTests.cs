@@ -55,10 +55,10 @@ namespace MiviZo.Tests
         }
 
         [Fact]
-        public void RunMaintenanceSteps2_OnTheShippedDatabase_RunsNoStepTwice()
+        public void RunVersionUpgrades_OnTheShippedDatabase_RunsNoStepTwice()
         {
-            AttendanceBatch.RunMaintenanceSteps2();
-            AttendanceBatch.RunMaintenanceSteps2();
+            AttendanceBatch.RunVersionUpgrades();
+            AttendanceBatch.RunVersionUpgrades();
 
             Assert.Equal("14.4.26", Scalar("SELECT ExeVersion FROM Finance"));
             Assert.False(Directory.Exists(Path.Combine(Folder, "backup")));
@@ -66,12 +66,12 @@ namespace MiviZo.Tests
         }
 
         [Fact]
-        public void RunMaintenanceSteps2_BelowAGate_BacksUpBeforeThatStepOnly()
+        public void RunVersionUpgrades_BelowAGate_BacksUpBeforeThatStepOnly()
         {
             Execute("UPDATE Finance SET ExeVersion = '13.0.0'");
 
             // The one step below 14.0.0 (ResetDatabase) is SQL Server script: it stops after its backup.
-            Assert.Equal("OleDbException", Assert.ThrowsAny<Exception>(() => AttendanceBatch.RunMaintenanceSteps2()).GetType().Name);
+            Assert.Equal("OleDbException", Assert.ThrowsAny<Exception>(() => AttendanceBatch.RunVersionUpgrades()).GetType().Name);
 
             string[] backups = Directory.GetDirectories(Path.Combine(Folder, "backup"));
             Assert.Single(backups);

@@ -954,7 +954,7 @@ namespace ValdaLor.Code
             ReadDisplayInfo();
             SMS.ReadDB();
             Pattern.ReadDB();
-            AttendanceBatch.RunMaintenanceSteps2();
+            AttendanceBatch.RunVersionUpgrades();
         }
         #endregion
 
