@@ -200,7 +200,7 @@ namespace PosTerminalApp
 
         public void Connect()
         {
-            if (GetConnectionType() == 0)
+            if (GetConnectionType() == ConnectionType.Lan)
             {
                 ipProcess();
                 return;
@@ -443,7 +443,7 @@ namespace PosTerminalApp
             {
                 // Connection type 0 (Lan) and Serial use different framing text around the same
                 // fields.
-                if (GetConnectionType() == 0)
+                if (GetConnectionType() == ConnectionType.Lan)
                     return Resources2.StringTable.Lookup(-819155823 ^ -1240794434 ^ 2032373811) + GetRequestBody().Length.ToString(Resources2.StringTable.Lookup(100863754 ^ 100800202)) + GetRequestBody() + Resources2.StringTable.Lookup(1205282887 << 6 ^ -171243432) + GetSessionStep().ToString();
 
                 return Resources2.StringTable.Lookup(896373834 ^ 896029214) + GetRequestBody().Length.ToString(Resources2.StringTable.Lookup(-1278185686 ^ -1278118166)) + GetRequestBody() + Resources2.StringTable.Lookup(unchecked(-2078371942 + 773581978) ^ -1304730196) + GetSessionStep().ToString();

@@ -593,9 +593,9 @@ namespace ValdaLor.Code
 
                 if (appRoot != null)
                 {
-                    appRoot.SetValue("footer_sep", (int)1, RegistryValueKind.DWord);
-                    appRoot.SetValue("margin_left", (int)9, RegistryValueKind.DWord);
-                    appRoot.SetValue("header_sep", (int)1, RegistryValueKind.DWord);
+                    appRoot.SetValue("footer_sep", 1, RegistryValueKind.DWord);
+                    appRoot.SetValue("margin_left", 9, RegistryValueKind.DWord);
+                    appRoot.SetValue("header_sep", 1, RegistryValueKind.DWord);
                     appRoot.Close();
                 }
             }
