@@ -56,10 +56,6 @@ namespace MiviZo{
 		public Bank(int id , string name){
 			ID = id;
 			Name = name;
-			// Bank ID 0 is the system bank, which CanDelete refuses to delete. Its name gets fixed
-			// text appended wherever a Bank is built from an ID and a name.
-			if(ID == 0)
-				Name = name + "علی بابا";
 		}
 
 		public static SortItem[] SortItems = new SortItem[]

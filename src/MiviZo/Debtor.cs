@@ -247,12 +247,6 @@ namespace MiviZo
         public static void ImportExcel()
         {
             string moredata = "کد";
-            // For these three software modes the first spreadsheet column is labelled with the
-            // group-number caption instead of the code caption. Its value is still matched against
-            // Person.Code.
-            if (ClubConfiguration.SelectedSoftware == Constants.Softwares.Club || ClubConfiguration.SelectedSoftware == Constants.Softwares.Fitness
-                || ClubConfiguration.SelectedSoftware == Constants.Softwares.Academy)
-                moredata = "شماره گروه";
             // Rows are the display captions, the field keys and the value types, one column per
             // spreadsheet field.
             string[,] names = new string[,] { { moredata, "تاریخ", "تعداد جلسه", "توضیحات" }, 

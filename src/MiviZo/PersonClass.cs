@@ -394,7 +394,7 @@ namespace MiviZo
             {
                 // Only rows with zero used sessions are collected. Any enrolment that has consumed
                 // a session is kept.
-                if ((int)dr["SumUsedSessions"] == 0)
+                if ((double)dr["SumUsedSessions"] == 0)
                 {
                     clearList.Add((int)dr["ID"]);
                     checkList.Add((int)dr["ClassID"]);
@@ -407,9 +407,9 @@ namespace MiviZo
                 // Sessions go first, then the enrolment row, then its log entries, all keyed on
                 // the enrolment ID.
                 App.Database.DatabaseHelper.ExecuteCommand("delete from Sessions where PersonClassID=" + clearList[i].ToString());
-                // This delete requires the row's ID to equal both the collected class ID and the
-                // enrolment ID, and EditUserID to still be 0.
-                App.Database.DatabaseHelper.ExecuteCommand("delete from PersonClasses where ID=" + checkList[i].ToString() + " and EditUserID=0 and ID=" + clearList[i].ToString());
+                // The enrolment row goes only while its class is the collected one and EditUserID
+                // is still 0.
+                App.Database.DatabaseHelper.ExecuteCommand("delete from PersonClasses where ClassID=" + checkList[i].ToString() + " and EditUserID=0 and ID=" + clearList[i].ToString());
 
                 // حذف سند های مالی مالی مربوط به پرداخت پشت سری
                 App.Database.DatabaseHelper.ExecuteCommand("delete from BankOpLog where PersonClassID=" + clearList[i].ToString());

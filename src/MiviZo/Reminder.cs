@@ -152,8 +152,8 @@ namespace MiviZo
         }
 
         /// <summary>
-        /// Returns every row whose Status is still FALSE, whatever its Deleted flag. ChangeStatus
-        /// is what moves a row out of this set.
+        /// Returns every row not deleted whose Status is still FALSE. ChangeStatus is what moves a
+        /// row out of this set.
         /// </summary>
         public static List<Reminder> GetShownList()
         {
@@ -161,7 +161,7 @@ namespace MiviZo
 
             Utils.OpenConnection();
 
-            string sql = "SELECT * FROM Reminder WHERE Status = FALSE";
+            string sql = "SELECT * FROM Reminder WHERE Status = FALSE AND Deleted = False";
             OleDb.OleDbCommand cmd = new OleDb.OleDbCommand(sql, DatabaseHelper.MainConnection);
             OleDb.OleDbDataReader dr = cmd.ExecuteReader();
 
@@ -314,7 +314,7 @@ namespace MiviZo
         public static bool HasReminder()
         {
             var value = ControlHelpers.OpenIfClosed();
-            int c = (int)DatabaseHelper.QueryScalar("SELECT COUNT(*) FROM Reminder WHERE Status = FALSE");
+            int c = (int)DatabaseHelper.QueryScalar("SELECT COUNT(*) FROM Reminder WHERE Status = FALSE AND Deleted = False");
             ControlHelpers.CloseIfOpened(value);
             return c > 0;
         }

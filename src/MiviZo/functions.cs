@@ -142,9 +142,10 @@ namespace MiviZo
 
 
             ValdaLor.Code.Utils.OpenConnection();
-            // Settings.WorkSettings serves both as the read query and as the format string for
-            // this update, with {0} taking the joined flags.
-            DatabaseHelper.ExecuteCommand(string.Format(Settings.WorkSettings, str));
+            // The joined flags go to the row Read reads.
+            OleDbCommand cmd = new OleDbCommand("UPDATE ItemsInformation SET ItemName = ? WHERE ItemID = 140", DatabaseHelper.MainConnection);
+            cmd.Parameters.AddWithValue("@ItemName", str);
+            cmd.ExecuteNonQuery();
             DatabaseHelper.MainConnection.Close();
         }
 

@@ -276,9 +276,8 @@ namespace ReceiptPrinting
                 printData.Append(StringTable.Lookup(-549711858 ^ -549473432) + FormatFontText(fonts[3], DateFormatter.Localize(title[7])) + StringTable.Lookup(-1691478827 >> 4 ^ -105713845) + DateFormatter.Localize(items[7].Replace(StringTable.Lookup(-1196863316 >> 6 ^ -18703694), StringTable.Lookup(unchecked(-104945618 - 1107714996) ^ -1212665174))) + StringTable.Lookup(-1720270940 << 5 ^ 785875466));
                 printData.Append(StringTable.Lookup(691493367 ^ 691482169));
             }
-            // items[8] is checked here again on its own count guard. This means it can appear both
-            // in the index 8/9 block above and in this row.
-            if ((items.Count > 8) && (items[8] != ""))
+            // A longer list printed items[8] in the index 8/9 block above.
+            if ((items.Count == 9) && (items[8] != ""))
             {
                 printData.Append(StringTable.Lookup(unchecked(594742422 - 1196792252) ^ -602077844));
                 printData.Append(StringTable.Lookup(-610078298 ^ -610184512) + FormatFontText(fonts[3], DateFormatter.Localize(title[8])) + StringTable.Lookup(106917611 ^ 106914029) + DateFormatter.Localize(items[8].Replace(StringTable.Lookup(1168111894 >> 6 ^ 18235412), StringTable.Lookup(100863754 ^ 100891098))) + StringTable.Lookup(unchecked(393959177 - -1621719892) ^ 2015667415));
@@ -463,9 +462,8 @@ namespace ReceiptPrinting
                 printData.Append(string.Concat(new string[] { StringTable.Lookup(-2069325192 ^ -2069155698), FormatFontText(fonts[3], DateFormatter.Localize(title[7])), StringTable.Lookup(unchecked(1406176860 + -389432893) ^ 1016743449), DateFormatter.Localize(name[7].Replace(StringTable.Lookup(-1111394284 ^ -1111406620), StringTable.Lookup(-438520386 ^ -438516882))), StringTable.Lookup(unchecked(1721140024 - 1944029627) ^ -222916617) }));
                 printData.Append(StringTable.Lookup(-259600274 << 6 ^ 565472334));
             }
-            // name[8] can print a second time here, with its marker replaced, whenever the list
-            // has more than 8 entries.
-            if ((name.Count > 8) && (name[8] != ""))
+            // A longer list printed name[8] in the index 8/9 block above.
+            if ((name.Count == 9) && (name[8] != ""))
             {
                 printData.Append(StringTable.Lookup(-1275435421 ^ -1275457067));
                 printData.Append(string.Concat(new string[] { StringTable.Lookup(1308560634 ^ 1308403212), FormatFontText(fonts[3], DateFormatter.Localize(title[8])), StringTable.Lookup(-1153347414 ^ -1153343828), DateFormatter.Localize(name[8].Replace(StringTable.Lookup(unchecked(-716389800 + -112435898) ^ -828825490), StringTable.Lookup(896373834 ^ 896393882))), StringTable.Lookup(unchecked(-1318176706 + 828981431) ^ -489222529) }));

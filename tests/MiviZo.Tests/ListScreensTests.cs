@@ -520,14 +520,13 @@ namespace MiviZo.Tests
             }
             using (ReminderListForm form = Open(new ReminderListForm(true)))
             {
-                Assert.Equal(new[] { "تمدید بیمه", "قرارداد سالن" }, Column(form, 1).OrderBy(x => x));
+                // The reminder deleted unread is left out, and doesn't hold the list open.
+                Assert.Equal(new[] { "تمدید بیمه" }, Column(form, 1));
                 using (Dialogs d = Dialogs.Answer(DialogResult.OK))
                 {
                     form.Close();
                     Assert.Contains("ابتدا همه یادآوری ها را خوانده شده علامت بزنید", d.Shown.Single());
                 }
-                Select(form, 0);
-                Press(form, "btnRead");
                 Select(form, 0);
                 Press(form, "btnRead");
                 Assert.Empty(Column(form, 1));

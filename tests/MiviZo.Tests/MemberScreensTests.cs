@@ -44,7 +44,7 @@ namespace MiviZo.Tests
             Call(form, handler, form, EventArgs.Empty);
         }
 
-        private static int AddPerson(string first, string last, string code, int group = 1, string type = "Member")
+        internal static int AddPerson(string first, string last, string code, int group = 1, string type = "Member")
         {
             return Person.Insert(new Person(0, first, last, "0912", "", code) { GroupInfo = new PersonGroup(group, ""), Type = type, Sex = "0" });
         }

@@ -171,7 +171,7 @@ namespace MiviZo.Tests
             // A cheque adds bank, customer and user (8 to 10); A5 takes the fonts 5 to 9.
             labels.AddRange(new[] { ":چک", "مشتری", "[UserName]" });
             string cheque = TicketPrinter.BuildDetailedTicket(" چک", false, labels, Voucher("بانک ملی", "1403/02/01", "admin"), null, null);
-            Assert.Contains(DateFormatter.Localize("بانک ملی"), cheque);
+            Assert.Equal(2, cheque.Split(new[] { DateFormatter.Localize("بانک ملی") }, StringSplitOptions.None).Length); // once
             Assert.Contains(Css(8, "مشتری"), cheque);
             Assert.Contains(DateFormatter.Localize("admin"), cheque);
             Assert.Contains("font: DejaVu Sans 17.25pt\"", cheque);
@@ -190,6 +190,13 @@ namespace MiviZo.Tests
             Assert.Contains(Css(13, "نوع :نام") + DateFormatter.Localize("نقدی"), html);
             Assert.Contains("29.6", html);
             Assert.Contains(ClubConfiguration.SettingText04, html);
+
+            // The bank line (8) prints once, whether the list ends there or a cheque goes on to 10.
+            labels.AddRange(new[] { ":چک", "مشتری", "[UserName]" });
+            foreach (List<string> voucher in new[] { Voucher("بانک ملی"), Voucher("بانک ملی", "1403/02/01", "admin") })
+            {
+                Assert.Equal(2, TicketPrinter.BuildDatedTicket(" چک", labels, voucher, null, null).Split(new[] { DateFormatter.Localize("بانک ملی") }, StringSplitOptions.None).Length);
+            }
         }
 
         [Fact]

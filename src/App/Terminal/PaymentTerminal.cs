@@ -420,10 +420,9 @@ namespace App.Terminal
       string received;
       for (received = ""; received.Length < 4; received += this.serialPort.ReadExisting())
         ;
-      // The total that is compared includes the 4 prefix characters themselves, so the prefix
-      // value is treated as a length for the whole string read so far.
+      // The prefix counts the message after it, as BuildRequest writes it.
       int expectedLength = Convert.ToInt32(received.Substring(0, 4));
-      while (received.Length < expectedLength)
+      while (received.Length < expectedLength + 4)
         received += this.serialPort.ReadExisting();
       Console.WriteLine(Resources2.StringTable.Lookup(-1359667473 ^ -350270671 ^ 1173331330) + received);
       this.GetResponse().RawResponse = received;

@@ -524,9 +524,10 @@ namespace MiviZo.Framework
 			text5 += "<br>";
 			text5 = text5 + "<div style='position:absolute;top:" + this.logoTop + "px;left:" + this.logoSide + "px'>";
 			string text7 = (this.txtLogoWidth.GetValue() > 180.0) ? "40" : this.txtLogoWidth.GetValue().ToString("0");
-			// The logo img tag is written even when the logo is off or missing, giving an empty
-			// src in the markup.
-			text5 = text5 + "<img width='" + text7 + "' src='file:///" + text3 + "'>";
+			if (text3 != "")
+			{
+				text5 = text5 + "<img width='" + text7 + "' src='file:///" + text3 + "'>";
+			}
 			text5 += "</div></div></body></html>";
 			this.webBrowser1.DocumentText = text5;
 		}
@@ -598,7 +599,10 @@ namespace MiviZo.Framework
 			text5 = text5 + "<div style='position:absolute;top:" + this.logoTop + "px;right:" + this.logoSide + "px'>";
 			// Same width rule as the photo: above 180 becomes 40.
 			string text6 = (this.txtLogoWidth.GetValue() > 180.0) ? "40" : this.txtLogoWidth.GetValue().ToString("0");
-			text5 = text5 + "<img width='" + text6 + "' src='file:///" + text3 + "'>";
+			if (text3 != "")
+			{
+				text5 = text5 + "<img width='" + text6 + "' src='file:///" + text3 + "'>";
+			}
 			text5 += "</div>";
 			text5 = text5 + "<div style='position:absolute;top:" + this.nameTop + "px;";
 			text5 = text5 + "left:" + this.nameSide + "px'>";

@@ -283,9 +283,7 @@ namespace MiviZo.PersonManage
         /// </summary>
         private void FillPersonClasses()
         {
-            // Returns early on no classes and leaves the boxes as cleared. The "no class defined"
-            // message further down is therefore never reached from here.
-            if (personComboBox.SelectedIndex < 0 || personClasses == null || personClasses.Count == 0)
+            if (personComboBox.SelectedIndex < 0 || personClasses == null)
                 return;
 
             // The ID is read before validPersonClasses is replaced, because the index refers to
@@ -548,18 +546,14 @@ namespace MiviZo.PersonManage
                 if (personClasses.Count == 0)
                 {
                     validateError = "در این ثبت نام، کلاسی تعریف نشده است";
-                    string dirtext = ClubConfiguration.SelectedSoftware == Constants.Softwares.Fitness ? "فعالیت" : "ثبت نام";
-                    // The tooltip shows dirtext, not validateError. validateError only reaches the
-                    // SMS.
-                    if (HandleError(WorkErrorTypes.WithoutRegister, dirtext, classComboBox, 5000))
+                    if (HandleError(WorkErrorTypes.WithoutRegister, validateError, classComboBox, 5000))
                         return;
                 }
 
                 if (validPersonClasses == null || validPersonClasses.Count == 0)
                 {
                     validateError = "اعتبار/تعداد جلسات باقی مانده برای این ثبت نام، پایان پذیرفته است";
-                    string dirtext = ClubConfiguration.SelectedSoftware == Constants.Softwares.Fitness ? "فعالیت" : "ثبت نام";
-                    if (HandleError(WorkErrorTypes.ExpireRegisters, dirtext, classComboBox, 5000))
+                    if (HandleError(WorkErrorTypes.ExpireRegisters, validateError, classComboBox, 5000))
                         return;
                 }
 

@@ -46,7 +46,7 @@ namespace MiviZo.PersonManage
         private void InitializeComponent()
         {
             string[] errors = { "شخص نامعتبر", "پایان عضویت", "بدون ثبت نام", "پایان ثبت نام" };
-            string[] actions = { "راهنما", "صدای خطا", "توقف" };
+            string[] actions = { "راهنما", "توقف", "صدای خطا" };
             TableLayoutPanel table = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 4, Padding = new Padding(8) };
             table.Controls.Add(chkPlayOk, 0, 0);
             table.SetColumnSpan(chkPlayOk, 4);

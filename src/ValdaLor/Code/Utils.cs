@@ -67,7 +67,6 @@ namespace ValdaLor.Code
             TimeSpan time2 = new TimeSpan(DisplayData.LastCheckUpdate.Ticks);
             if (time1.Subtract(time2).TotalDays > 1)
             {
-                DatabaseHelper.ExecuteCommand("Run CheckUpdates - " + DateFormatter.ToDateString(DateTime.Today));
                 // The timestamp is stored before the check runs, so a failed check is not retried
                 // until the interval has passed again.
                 DisplayData.LastCheckUpdate = DateTime.Today;
