@@ -42,7 +42,7 @@ namespace MiviZo.Tests
         }
 
         // The loopback stand-in service on a free port, the settings pointed at it.
-        private static LoopbackService StartService()
+        internal static LoopbackService StartService()
         {
             int port = FreePort();
             ServiceSettings.PointAt(port);

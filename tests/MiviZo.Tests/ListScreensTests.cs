@@ -43,12 +43,12 @@ namespace MiviZo.Tests
         }
 
         /// <summary>The text of one column of the rows shown.</summary>
-        private static string[] Column(ListForm form, int column)
+        internal static string[] Column(ListForm form, int column)
         {
             return Field<EasyListView>(form, "listView1").Items.Cast<ListViewItem>().Select(i => i.SubItems[column].Text).ToArray();
         }
 
-        private static void Select(ListForm form, int row)
+        internal static void Select(ListForm form, int row)
         {
             EasyListView list = Field<EasyListView>(form, "listView1");
             list.SelectedIndices.Clear();
@@ -61,7 +61,7 @@ namespace MiviZo.Tests
         }
 
         /// <summary>Presses a tool strip button, answering the questions and messages it shows.</summary>
-        private static List<string> Press(ListForm form, string button, DialogResult answer = DialogResult.Yes)
+        internal static List<string> Press(ListForm form, string button, DialogResult answer = DialogResult.Yes)
         {
             using (Dialogs d = Dialogs.Answer(answer))
             {

@@ -44,18 +44,18 @@ namespace MiviZo.Tests
             Call(form, handler, form, EventArgs.Empty);
         }
 
-        private static int AddPerson(string first, string last, string code, int group = 1, string type = "Member")
+        internal static int AddPerson(string first, string last, string code, int group = 1, string type = "Member")
         {
             return Person.Insert(new Person(0, first, last, "0912", "", code) { GroupInfo = new PersonGroup(group, ""), Type = type, Sex = "0" });
         }
 
-        private static int AddClass(string name, int type = 1)
+        internal static int AddClass(string name, int type = 1)
         {
             Execute("INSERT INTO Sports (ID, Name, UserID) SELECT 1, 'عام', 1 WHERE NOT EXISTS (SELECT 1 FROM Sports)");
             return Class.Insert(new Class(0, name) { SportInfo = new Sport(1, ""), CoachInfo = new Person(AddPerson("رضا", "مربی", "1", 1, "Coach"), ""), Sessions = 12, StartDate = new DateTime(2024, 1, 1), ClassType = type, Desc = "" });
         }
 
-        private static int Enrol(int member, int cls)
+        internal static int Enrol(int member, int cls)
         {
             return PersonClass.Insert(new PersonClass(0, "") { PersonInfo = new Person(member, ""), ClassInfo = new Class(cls, ""), ValidateType = ValidateTypes.LimitedCount, FirstStartDate = new DateTime(2024, 1, 1), LastStartDate = new DateTime(2024, 1, 1) });
         }

@@ -19,6 +19,7 @@ namespace MiviZo.PersonManage
             Text = "فرم فعالیت ها";
             DisplayDate = true;
             AddEditButtons(() => new Forming { Date = DateTime.Today }, Edit, id => Forming.CanDelete(id) == DeleteStates.OK ? "" : "این فرم فعالیت قابل حذف نیست", Forming.Delete);
+            AddButton("btnAttendance", "حضور و غیاب", (s, e) => new FormingDetailListForm(Selected<Forming>()) { MdiParent = MdiParent }.Show(), true);
             cmbClass = AddFilter("کلاس", Class.GetList());
             AddColumns("ID", "کد", "Date", "تاریخ", "ClassInfo.Name", "کلاس", "Desc", "توضیحات");
             Init(this);

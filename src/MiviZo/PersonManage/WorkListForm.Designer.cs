@@ -202,7 +202,6 @@ namespace MiviZo.PersonManage
             this.toolStripSeparator1.Margin = new System.Windows.Forms.Padding(5, 0, 5, 0);
             this.toolStripSeparator1.Name = Resources2.StringTable.Lookup(unchecked(2110446498 + 1761194998) ^ -423362314);
             this.toolStripSeparator1.Size = new System.Drawing.Size(6, 69);
-            this.toolStripSeparator1.Visible = false;
             // 
             // btnSMS
             // 
@@ -215,7 +214,6 @@ namespace MiviZo.PersonManage
             this.btnSMS.Text = Resources2.StringTable.Lookup(1807523496 ^ 1807140624);
             this.btnSMS.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
             this.btnSMS.ToolTipText = Resources2.StringTable.Lookup(-191023619 ^ -1115841486 ^ 1240132149);
-            this.btnSMS.Visible = false;
             this.btnSMS.Click += new System.EventHandler(this.btnSMS_Click);
             // 
             // btnGroupSMS
@@ -229,7 +227,6 @@ namespace MiviZo.PersonManage
             this.btnGroupSMS.Text = Resources2.StringTable.Lookup(-1737614412 ^ -1738259904);
             this.btnGroupSMS.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
             this.btnGroupSMS.ToolTipText = Resources2.StringTable.Lookup(-879648677 ^ -199639470 ^ 1065501713);
-            this.btnGroupSMS.Visible = false;
             this.btnGroupSMS.Click += new System.EventHandler(this.btnGroupSMS_Click);
             // 
             // filterToolStrip

@@ -186,11 +186,26 @@ namespace MiviZo.PersonManage
         {
             if (btnSMS.Enabled)
             {
+                SendEntrySMS(new List<Work> { (Work)listView1.SelectedObjects[0] }, false);
             }
         }
         private void btnGroupSMS_Click(object sender, EventArgs e)
         {
+            SendEntrySMS(works, true);
+        }
 
+        /// <summary>
+        /// Each visit's entry SMS as the entry forms send it, to the member's row with the visit's
+        /// enrolment: auto sends at once where the section sends on its own, else the sending
+        /// form shows the message.
+        /// </summary>
+        internal static void SendEntrySMS(List<Work> visits, bool auto)
+        {
+            foreach (Work work in visits)
+            {
+                string result = "";
+                Work.SendEntrySMS(Person.Get(work.PersonInfo.ID), work, work.PersonClassInfo == null ? null : PersonClass.Get(work.PersonClassInfo.ID), "", auto, ref result);
+            }
         }
         private void listView1_SelectedIndexChanged(object sender, EventArgs e)
         {
