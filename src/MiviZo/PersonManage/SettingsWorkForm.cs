@@ -93,7 +93,7 @@ namespace MiviZo.PersonManage
             btnSave.Click += btnSave_Click;
             btnStop.Click += (s, e) => WorkSettings.StopAlarm();
             Controls.Add(table);
-            ClientSize = new System.Drawing.Size(420, 290);
+            ClientSize = new System.Drawing.Size(420, 250);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             StartPosition = FormStartPosition.CenterParent;
             Name = "SettingsWorkForm";
