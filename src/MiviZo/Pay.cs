@@ -318,13 +318,13 @@ LEFT JOIN Person AS PER ON A.Person = PER.ID) LEFT JOIN PersonGroup AS G ON PER.
 
         #region SMS
         /// <summary>
-        /// Tags are replaced from the query's columns by the SMS section-1 sender; the tag order
-        /// matches the selected columns after PaymentID.
+        /// The section-1 sender fills the text from the query's columns the tags name, in the
+        /// order amount, date, title, name, family, and sends it to the person's Mobile.
         /// </summary>
         public static bool SendSMS(int id, bool auto)
         {
-            string[] tags = new string[] { "<ValueNumber>", "<Date>", "<Sex>", "<Name>", "<LastName>" };
-            string query = string.Format(@"SELECT Payments.PaymentID, Payments.Date, Payments.Price, Person.FirstName, Person.LastName, {0} FROM Person INNER JOIN Payments ON Person.ID = Payments.Person WHERE ((Payments.PaymentID={1}));", Person.GetSexTitleDB(), id);
+            string[] tags = new string[] { "Price", "Date", "SexTitle", "FirstName", "LastName" };
+            string query = string.Format(@"SELECT Payments.PaymentID, Payments.Date, Payments.Price, Person.FirstName, Person.LastName, {0} AS SexTitle, Person.Mobile FROM Person INNER JOIN Payments ON Person.ID = Payments.Person WHERE ((Payments.PaymentID={1}));", Person.GetSexTitleDB(), id);
 
             if (auto)
             {

@@ -411,7 +411,7 @@ namespace MiviZo
         {
             string[] fields = { "SexTitle", "FirstName", "LastName", "ServiceTypeName", "Date", "Price", "Validate" };
             
-            string sql = "select {0} from Service, Person where Service.PersonID=Person.ID and Service.ID={1}";
+            string sql = "select {0} AS SexTitle, FirstName, LastName, ServiceType.Name AS ServiceTypeName, Service.Date, Service.Price, Service.Validate, Mobile from Service, Person, ServiceType where Service.PersonID=Person.ID and Service.ServiceTypeID=ServiceType.ID and Service.ID={1}";
             sql = string.Format(sql, Person.GetSexTitleDB(), id.ToString());
             
             if (!auto)

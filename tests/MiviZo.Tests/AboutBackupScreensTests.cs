@@ -42,7 +42,7 @@ namespace MiviZo.Tests
         }
 
         // The loopback stand-in service on a free port, the settings pointed at it.
-        private static LoopbackService StartService()
+        internal static LoopbackService StartService()
         {
             int port = FreePort();
             ServiceSettings.PointAt(port);
@@ -55,7 +55,7 @@ namespace MiviZo.Tests
         /// Answers the dialogs that come up: a form of a type named gets its handler run once, as
         /// its button would, and is closed after if it stays open; any other dialog gets OK.
         /// </summary>
-        private static Dialogs Press(params (Type form, string handler)[] presses)
+        internal static Dialogs Press(params (Type form, string handler)[] presses)
         {
             HashSet<Form> pressed = new HashSet<Form>();
             return new Dialogs(f =>

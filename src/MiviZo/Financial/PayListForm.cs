@@ -25,6 +25,7 @@ namespace MiviZo.Financial
             cmbPerson = AddFilter("شخص", Person.GetList());
             cmbBank = AddFilter("بانک", Bank.GetList());
             AddColumns("ID", "کد", "Date", "تاریخ", "PersonInfo.Name", "شخص", "PersonGroupInfo.Name", "گروه", "Price", "مبلغ", "BankInfo.Name", "بانک", "Desc", "توضیحات");
+            AddButton("btnSMS", "پیامک", btnSMS_Click, true);
             Init(this);
         }
 
@@ -33,10 +34,16 @@ namespace MiviZo.Financial
             ShowRows(Pay.GetList(new SearchFilter { DateFrom = faDateFrom.Value, DateTo = faDateTo.Value, PersonGroupID = IdOf(cmbGroup), PersonID = IdOf(cmbPerson), BankID = IdOf(cmbBank) }), x => x.Price);
         }
 
+        protected override void btnSMS_Click(object sender, EventArgs e)
+        {
+            Pay.SendSMS(Selected<Pay>().ID, false);
+        }
+
         private void Edit(Pay item)
         {
             ComboBox cmbPersonBox = EntityBox("cmbPerson", Person.GetList(), item.PersonInfo == null ? -1 : item.PersonInfo.ID);
-            ComboBox cmbBankBox = EntityBox("cmbBank", Bank.GetList(), item.BankInfo == null ? -1 : item.BankInfo.ID);
+            Bank bank = item.ID > 0 ? item.BankInfo : Bank.GetDefault();
+            ComboBox cmbBankBox = EntityBox("cmbBank", Bank.GetList(), bank == null ? -1 : bank.ID);
             ShowAmountDialog(item.ID > 0 ? "ویرایش پرداخت" : "پرداخت جدید", "شخص", cmbPersonBox, cmbBankBox, item.Date, item.Price, item.Desc, (date, price, desc) =>
             {
                 item.PersonInfo = (Person)cmbPersonBox.SelectedItem;

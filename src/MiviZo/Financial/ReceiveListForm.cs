@@ -24,12 +24,18 @@ namespace MiviZo.Financial
             cmbPerson = AddFilter("شخص", Person.GetList());
             cmbBank = AddFilter("بانک", Bank.GetList());
             AddColumns("ID", "کد", "Date", "تاریخ", "PersonInfo.Name", "شخص", "PersonGroupInfo.Name", "گروه", "Price", "مبلغ", "BankInfo.Name", "بانک", "Desc", "توضیحات");
+            AddButton("btnSMS", "پیامک", btnSMS_Click, true);
             Init(this);
         }
 
         protected override void FillMethod()
         {
             ShowRows(Receive.GetList(new SearchFilter { DateFrom = faDateFrom.Value, DateTo = faDateTo.Value, PersonGroupID = IdOf(cmbGroup), PersonID = IdOf(cmbPerson), BankID = IdOf(cmbBank) }), x => x.Price);
+        }
+
+        protected override void btnSMS_Click(object sender, EventArgs e)
+        {
+            Receive.SendSMS(Selected<Receive>().ID, false);
         }
 
         private static string DeleteRefusal(int id)
@@ -45,7 +51,8 @@ namespace MiviZo.Financial
         private void Edit(Receive item)
         {
             ComboBox cmbPersonBox = EntityBox("cmbPerson", Person.GetList(), item.PersonInfo == null ? -1 : item.PersonInfo.ID);
-            ComboBox cmbBankBox = EntityBox("cmbBank", Bank.GetList(), item.BankInfo == null ? -1 : item.BankInfo.ID);
+            Bank bank = item.ID > 0 ? item.BankInfo : Bank.GetDefault();
+            ComboBox cmbBankBox = EntityBox("cmbBank", Bank.GetList(), bank == null ? -1 : bank.ID);
             ShowAmountDialog(item.ID > 0 ? "ویرایش دریافت" : "دریافت جدید", "شخص", cmbPersonBox, cmbBankBox, item.Date, item.Price, item.Desc, (date, price, desc) =>
             {
                 item.PersonInfo = (Person)cmbPersonBox.SelectedItem;

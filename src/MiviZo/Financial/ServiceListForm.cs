@@ -30,12 +30,18 @@ namespace MiviZo.Financial
             cmbBank = AddFilter("بانک", Bank.GetList());
             AddColumns("ID", "کد", "Date", "تاریخ", "ServiceTypeInfo.Name", "نوع خدمت", "PersonInfo.Name", "شخص", "PersonGroupInfo.Name", "گروه",
                 "Price", "مبلغ", "Validate", "اعتبار تا", "BankInfo.Name", "بانک", "Detail", "شرح", "Desc", "توضیحات");
+            AddButton("btnSMS", "پیامک", btnSMS_Click, true);
             Init(this);
         }
 
         protected override void FillMethod()
         {
             ShowRows(Service.GetList(new SearchFilter { DateFrom = faDateFrom.Value, DateTo = faDateTo.Value, ServiceTypeID = IdOf(cmbServiceType), PersonGroupID = IdOf(cmbGroup), PersonID = IdOf(cmbPerson), BankID = IdOf(cmbBank) }), x => x.Price);
+        }
+
+        protected override void btnSMS_Click(object sender, EventArgs e)
+        {
+            Service.SendSMS(Selected<Service>().ID, false);
         }
 
         private void Edit(Service item)

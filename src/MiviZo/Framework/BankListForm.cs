@@ -21,6 +21,7 @@ namespace MiviZo.Framework
             AddStatusSwitch<Bank>(x => x.Status, Bank.ChangeStatus);
             cmbStatus = AddFilter("وضعیت", new[] { "فعال", "غیرفعال" });
             AddColumns("ID", "کد", "Name", "نام", "No", "شماره حساب", "Cart", "شماره کارت", "Shaba", "شبا", "FirstAmount", "موجودی اولیه", "Amount", "موجودی", "Desc", "توضیحات");
+            AddButton("btnDefault", "پیش فرض", (s, e) => Bank.SetDefault(Selected<Bank>().ID), true);
             Init(this);
         }
 

@@ -18,6 +18,7 @@ namespace MiviZo.Framework
             Text = "کاربران";
             AddEditButtons(() => new User { AccessList = new List<string>() }, Edit, User.GetHasError, id => User.Delete(id));
             AddColumns("ID", "کد", "Name", "نام کاربری", "FirstName", "نام", "LastName", "نام خانوادگی");
+            AddButton("btnDefault", "پیش فرض", (s, e) => User.SetDefault(Selected<User>().ID), true);
             Init(this);
         }
 
