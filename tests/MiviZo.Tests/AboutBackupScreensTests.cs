@@ -55,7 +55,7 @@ namespace MiviZo.Tests
         /// Answers the dialogs that come up: a form of a type named gets its handler run once, as
         /// its button would, and is closed after if it stays open; any other dialog gets OK.
         /// </summary>
-        private static Dialogs Press(params (Type form, string handler)[] presses)
+        internal static Dialogs Press(params (Type form, string handler)[] presses)
         {
             HashSet<Form> pressed = new HashSet<Form>();
             return new Dialogs(f =>
