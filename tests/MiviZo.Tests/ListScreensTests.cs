@@ -43,7 +43,7 @@ namespace MiviZo.Tests
         }
 
         /// <summary>The text of one column of the rows shown.</summary>
-        private static string[] Column(ListForm form, int column)
+        internal static string[] Column(ListForm form, int column)
         {
             return Field<EasyListView>(form, "listView1").Items.Cast<ListViewItem>().Select(i => i.SubItems[column].Text).ToArray();
         }
@@ -74,7 +74,7 @@ namespace MiviZo.Tests
         /// Presses a button that opens the add/edit dialog, fills its boxes (name, then a text or,
         /// for a list, the index to choose) and saves; returns the messages the save showed.
         /// </summary>
-        private static List<string> Save(ListForm form, string button, params object[] boxes)
+        internal static List<string> Save(ListForm form, string button, params object[] boxes)
         {
             List<string> shown = new List<string>();
             using (new Dialogs(f =>
@@ -103,7 +103,7 @@ namespace MiviZo.Tests
         private static readonly string LastYear = Formatting.DateFormatter.Convert(DateTime.Today.AddYears(-1));
 
         /// <summary>Groups 1 and 2, members 1 (group 1) and 2 (group 2), coach 3, banks 1 and 2.</summary>
-        private static void People()
+        internal static void People()
         {
             Execute("INSERT INTO PersonGroup (ID, Name) VALUES (1, 'الف')");
             Execute("INSERT INTO PersonGroup (ID, Name) VALUES (2, 'ب')");

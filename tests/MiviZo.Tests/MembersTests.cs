@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using OfficeOpenXml;
 using ValdaLor.Classes;
 using ValdaLor.Forms;
 using Xunit;
@@ -418,20 +416,7 @@ namespace MiviZo.Tests
         public void Work_ImportExcel()
         {
             AddPerson("علی", "رضایی", "10");
-            string path = Path.Combine(Folder, "work.xlsx");
-            using (ExcelPackage package = new ExcelPackage(new FileInfo(path)))
-            {
-                ExcelWorksheet sheet = package.Workbook.Worksheets.Add("Sheet1");
-                object[][] rows = { new object[] { "code", "date", "start", "end", "holiday" }, new object[] { "99", "1402/10/11", "08:00", "09:00", "" }, new object[] { "10", "1402/10/11", "10:00", "09:00", "" } };
-                for (int r = 0; r < rows.Length; r++)
-                {
-                    for (int c = 0; c < 5; c++)
-                    {
-                        sheet.Cells[r + 1, c + 1].Value = rows[r][c];
-                    }
-                }
-                package.Save();
-            }
+            string path = Sheet("work.xlsx", new object[] { "code", "date", "start", "end", "holiday" }, new object[] { "99", "1402/10/11", "08:00", "09:00", "" }, new object[] { "10", "1402/10/11", "10:00", "09:00", "" });
             List<ValdaLor.Forms.ExcelRow> result = null;
             using (new Dialogs(f => { result = ((ExcelImportWizardForm)f).ImportFile(path); return DialogResult.OK; }))
             {

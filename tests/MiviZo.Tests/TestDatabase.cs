@@ -75,6 +75,25 @@ namespace MiviZo.Tests
             throw new MissingFieldException(name);
         }
 
+        // A workbook in the test's folder, its first sheet holding the rows given.
+        protected string Sheet(string file, params object[][] rows)
+        {
+            string path = Path.Combine(Folder, file);
+            using (OfficeOpenXml.ExcelPackage package = new OfficeOpenXml.ExcelPackage(new FileInfo(path)))
+            {
+                OfficeOpenXml.ExcelWorksheet sheet = package.Workbook.Worksheets.Add("Sheet1");
+                for (int r = 0; r < rows.Length; r++)
+                {
+                    for (int c = 0; c < rows[r].Length; c++)
+                    {
+                        sheet.Cells[r + 1, c + 1].Value = rows[r][c];
+                    }
+                }
+                package.Save();
+            }
+            return path;
+        }
+
         // A loopback port that nothing listens on.
         protected static int FreePort()
         {

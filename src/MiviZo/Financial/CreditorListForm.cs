@@ -20,6 +20,8 @@ namespace MiviZo.Financial
             Text = "بستانکاران";
             DisplayDate = true;
             AddEditButtons(() => new Creditor { Date = DateTime.Today }, Edit, id => Creditor.CanDelete(id) == DeleteStates.OK ? "" : "این بستانکاری قابل حذف نیست", Creditor.Delete);
+            AddButton("btnGroupAdd", "ثبت گروهی", btnGroupAdd_Click, false);
+            AddButton("btnExcel", "Excel", btnExcel_Click, false);
             cmbGroup = AddFilter("گروه", PersonGroup.GetList());
             cmbPerson = AddFilter("شخص", Person.GetList());
             AddColumns("ID", "کد", "Date", "تاریخ", "PersonInfo.Name", "شخص", "PersonGroupInfo.Name", "گروه", "Price", "مبلغ", "Desc", "توضیحات");
@@ -29,6 +31,19 @@ namespace MiviZo.Financial
         protected override void FillMethod()
         {
             ShowRows(Creditor.GetList(new SearchFilter { DateFrom = faDateFrom.Value, DateTo = faDateTo.Value, PersonGroupID = IdOf(cmbGroup), PersonID = IdOf(cmbPerson) }), x => x.Price);
+        }
+
+        protected override void btnGroupAdd_Click(object sender, EventArgs e)
+        {
+            ComboBox cmbGroupBox = GroupBox();
+            ShowAmountDialog("بستانکاری گروهی", "گروه", cmbGroupBox, null, DateTime.Today, 0, "", (date, price, desc) =>
+                Creditor.InsertGroup(Members(cmbGroupBox), new Creditor { Date = date, Price = price, Desc = desc }));
+        }
+
+        protected override void btnExcel_Click(object sender, EventArgs e)
+        {
+            Creditor.ImportExcel();
+            FillMethod();
         }
 
         private void Edit(Creditor item)

@@ -21,6 +21,8 @@ namespace MiviZo.Financial
             Text = "پرداخت ها";
             DisplayDate = true;
             AddEditButtons(() => new Pay { Date = DateTime.Today }, Edit, id => Pay.CanDelete(id) == DeleteStates.OK ? "" : "این پرداخت قابل حذف نیست", Pay.Delete);
+            AddButton("btnGroupAdd", "ثبت گروهی", btnGroupAdd_Click, false);
+            AddButton("btnExcel", "Excel", btnExcel_Click, false);
             cmbGroup = AddFilter("گروه", PersonGroup.GetList());
             cmbPerson = AddFilter("شخص", Person.GetList());
             cmbBank = AddFilter("بانک", Bank.GetList());
@@ -31,6 +33,20 @@ namespace MiviZo.Financial
         protected override void FillMethod()
         {
             ShowRows(Pay.GetList(new SearchFilter { DateFrom = faDateFrom.Value, DateTo = faDateTo.Value, PersonGroupID = IdOf(cmbGroup), PersonID = IdOf(cmbPerson), BankID = IdOf(cmbBank) }), x => x.Price);
+        }
+
+        protected override void btnGroupAdd_Click(object sender, EventArgs e)
+        {
+            ComboBox cmbGroupBox = GroupBox();
+            ComboBox cmbBankBox = EntityBox("cmbBank", Bank.GetList(), -1);
+            ShowAmountDialog("پرداخت گروهی", "گروه", cmbGroupBox, cmbBankBox, DateTime.Today, 0, "", (date, price, desc) =>
+                Pay.InsertGroup(Members(cmbGroupBox), new Pay { Date = date, Price = price, BankInfo = (Bank)cmbBankBox.SelectedItem, Desc = desc }));
+        }
+
+        protected override void btnExcel_Click(object sender, EventArgs e)
+        {
+            Pay.ImportExcel();
+            FillMethod();
         }
 
         private void Edit(Pay item)

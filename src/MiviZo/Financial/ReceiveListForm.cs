@@ -20,6 +20,8 @@ namespace MiviZo.Financial
             Text = "دریافت ها";
             DisplayDate = true;
             AddEditButtons(() => new Receive { Date = DateTime.Today }, Edit, DeleteRefusal, Receive.Delete);
+            AddButton("btnGroupAdd", "ثبت گروهی", btnGroupAdd_Click, false);
+            AddButton("btnExcel", "Excel", btnExcel_Click, false);
             cmbGroup = AddFilter("گروه", PersonGroup.GetList());
             cmbPerson = AddFilter("شخص", Person.GetList());
             cmbBank = AddFilter("بانک", Bank.GetList());
@@ -40,6 +42,20 @@ namespace MiviZo.Financial
             str += (state & ReceiveDeleteState.HasPersonClassDetail) > 0 ? "ثبت نام کلاس," : "";
             str += (state & ReceiveDeleteState.HasFactor) > 0 ? "فاکتور," : "";
             return str == "" ? "" : "این دریافت برای " + str.TrimEnd(',') + " ثبت شده است و قابل حذف نیست";
+        }
+
+        protected override void btnGroupAdd_Click(object sender, EventArgs e)
+        {
+            ComboBox cmbGroupBox = GroupBox();
+            ComboBox cmbBankBox = EntityBox("cmbBank", Bank.GetList(), -1);
+            ShowAmountDialog("دریافت گروهی", "گروه", cmbGroupBox, cmbBankBox, DateTime.Today, 0, "", (date, price, desc) =>
+                Receive.InsertGroup(Members(cmbGroupBox), new Receive { Date = date, Price = price, BankInfo = (Bank)cmbBankBox.SelectedItem, Desc = desc }));
+        }
+
+        protected override void btnExcel_Click(object sender, EventArgs e)
+        {
+            Receive.ImportExcel();
+            FillMethod();
         }
 
         private void Edit(Receive item)

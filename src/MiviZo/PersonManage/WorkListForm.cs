@@ -23,6 +23,7 @@ namespace MiviZo.PersonManage
         public WorkListForm()
         {
             InitializeComponent();
+            mainToolStrip.Items.Add(new ToolStripButton("Excel", null, btnExcel_Click, "btnExcel"));
 
             // This selection is set again after Init(this), so index 1 is still selected once base
             // initialisation has run.
@@ -97,6 +98,12 @@ namespace MiviZo.PersonManage
             }
         }
 
+
+        protected override void btnExcel_Click(object sender, EventArgs e)
+        {
+            Work.ImportExcel();
+            FillMethod();
+        }
 
         protected override void btnGroupAdd_Click(object sender, EventArgs e)
         {

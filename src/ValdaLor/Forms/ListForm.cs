@@ -6,6 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using ComboHelpers;
 using Formatting;
+using MiviZo;
 using ValdaLor.Classes;
 using ValdaLor.Code;
 using ValdaLor.Controls;
@@ -393,6 +394,22 @@ namespace ValdaLor.Forms
             box.Items.AddRange(items.Cast<object>().ToArray());
             box.SelectedIndex = items.FindIndex(x => x.ID == id);
             return box;
+        }
+
+        /// <summary>
+        /// The member groups, none chosen, for a dialog that adds a record for each member.
+        /// </summary>
+        protected static ComboBox GroupBox()
+        {
+            return EntityBox("cmbGroup", PersonGroup.GetList(), -1);
+        }
+
+        /// <summary>
+        /// The members of the group chosen in a GroupBox.
+        /// </summary>
+        protected static List<Person> Members(ComboBox groupBox)
+        {
+            return Person.GetList(((PersonGroup)groupBox.SelectedItem).ID, null, null);
         }
 
         /// <summary>
