@@ -9,8 +9,8 @@ using Xunit;
 namespace MiviZo.Tests
 {
     /// <summary>
-    /// The money lists' Excel import and group add, pressed on the list as the main window opens
-    /// it, on the people and banks ListScreensTests.People makes (group 1: people 1 and 3).
+    /// The money lists' Excel import and group add, pressed on the list screens, on the people
+    /// and banks ListScreensTests.People makes (group 1: people 1 and 3).
     /// </summary>
     public class MoneyImportGroupTests : TestDatabase
     {
