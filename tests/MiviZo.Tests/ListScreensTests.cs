@@ -108,7 +108,7 @@ namespace MiviZo.Tests
         private static readonly string LastYear = Formatting.DateFormatter.Convert(DateTime.Today.AddYears(-1));
 
         /// <summary>Groups 1 and 2, members 1 (group 1) and 2 (group 2), coach 3, banks 1 and 2.</summary>
-        private static void People()
+        internal static void People()
         {
             Execute("INSERT INTO PersonGroup (ID, Name) VALUES (1, 'الف')");
             Execute("INSERT INTO PersonGroup (ID, Name) VALUES (2, 'ب')");
