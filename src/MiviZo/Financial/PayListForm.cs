@@ -44,7 +44,7 @@ namespace MiviZo.Financial
         protected override void btnGroupAdd_Click(object sender, EventArgs e)
         {
             ComboBox cmbGroupBox = GroupBox();
-            ComboBox cmbBankBox = EntityBox("cmbBank", Bank.GetList(), -1);
+            ComboBox cmbBankBox = EntityBox("cmbBank", Bank.GetList(), Bank.GetDefault()?.ID ?? -1);
             ShowAmountDialog("پرداخت گروهی", "گروه", cmbGroupBox, cmbBankBox, DateTime.Today, 0, "", (date, price, desc) =>
                 Pay.InsertGroup(Members(cmbGroupBox), new Pay { Date = date, Price = price, BankInfo = (Bank)cmbBankBox.SelectedItem, Desc = desc }));
         }
@@ -58,8 +58,7 @@ namespace MiviZo.Financial
         private void Edit(Pay item)
         {
             ComboBox cmbPersonBox = EntityBox("cmbPerson", Person.GetList(), item.PersonInfo == null ? -1 : item.PersonInfo.ID);
-            Bank bank = item.ID > 0 ? item.BankInfo : Bank.GetDefault();
-            ComboBox cmbBankBox = EntityBox("cmbBank", Bank.GetList(), bank == null ? -1 : bank.ID);
+            ComboBox cmbBankBox = EntityBox("cmbBank", Bank.GetList(), (item.ID > 0 ? item.BankInfo : Bank.GetDefault())?.ID ?? -1);
             ShowAmountDialog(item.ID > 0 ? "ویرایش پرداخت" : "پرداخت جدید", "شخص", cmbPersonBox, cmbBankBox, item.Date, item.Price, item.Desc, (date, price, desc) =>
             {
                 item.PersonInfo = (Person)cmbPersonBox.SelectedItem;

@@ -53,7 +53,7 @@ namespace MiviZo.Financial
         protected override void btnGroupAdd_Click(object sender, EventArgs e)
         {
             ComboBox cmbGroupBox = GroupBox();
-            ComboBox cmbBankBox = EntityBox("cmbBank", Bank.GetList(), -1);
+            ComboBox cmbBankBox = EntityBox("cmbBank", Bank.GetList(), Bank.GetDefault()?.ID ?? -1);
             ShowAmountDialog("دریافت گروهی", "گروه", cmbGroupBox, cmbBankBox, DateTime.Today, 0, "", (date, price, desc) =>
                 Receive.InsertGroup(Members(cmbGroupBox), new Receive { Date = date, Price = price, BankInfo = (Bank)cmbBankBox.SelectedItem, Desc = desc }));
         }
@@ -67,8 +67,7 @@ namespace MiviZo.Financial
         private void Edit(Receive item)
         {
             ComboBox cmbPersonBox = EntityBox("cmbPerson", Person.GetList(), item.PersonInfo == null ? -1 : item.PersonInfo.ID);
-            Bank bank = item.ID > 0 ? item.BankInfo : Bank.GetDefault();
-            ComboBox cmbBankBox = EntityBox("cmbBank", Bank.GetList(), bank == null ? -1 : bank.ID);
+            ComboBox cmbBankBox = EntityBox("cmbBank", Bank.GetList(), (item.ID > 0 ? item.BankInfo : Bank.GetDefault())?.ID ?? -1);
             ShowAmountDialog(item.ID > 0 ? "ویرایش دریافت" : "دریافت جدید", "شخص", cmbPersonBox, cmbBankBox, item.Date, item.Price, item.Desc, (date, price, desc) =>
             {
                 item.PersonInfo = (Person)cmbPersonBox.SelectedItem;
