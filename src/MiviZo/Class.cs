@@ -576,13 +576,13 @@ namespace MiviZo
 
             var list = new List<SMSMessage>();
             Utils.OpenConnection();
-            // Members are limited to the class's enrolments, to the sex from Person.GetSexTitleDB,
-            // and to persons and classes not marked deleted. The inner joins to Schedule and Grade
-            // also drop persons whose SchoolID or grade row has no match.
-            string query = "select P.ID, P.Name, P.Telephone, P.Mobile, P.BalanceTotal - P.BalanceExpense - P.BalanceSessions AS Remain, P.BalanceExpense, P.BalanceSessions, P.BalanceTime, PC.RegTime, PC.RegTime2,PC.ValidateStart, PC.ValidateFinish, S.Name AS SchoolName, S.CodeP AS CodePAmuzesh, G.Name As GradeName"
-                    + " From((Person P INNER JOIN PersonClass PC ON(P.ID = PC.PersonID) And P.Sex = '{0}' And PC.ClassID = {1} And P.Deleted = 0) INNER JOIN Class C ON(C.ID = PC.ClassID And C.Deleted = 0)) INNER JOIN Schedule S ON (P.SchoolID = S.ID)"
+            // Members are limited to the class's enrolments and to persons and classes not marked
+            // deleted. The inner joins to Schedule and Grade also drop persons whose SchoolID or
+            // grade row has no match.
+            string query = "select P.ID, P.FirstName & ' ' & P.LastName AS Name, P.Tel, P.Mobile, P.BalanceTotal - P.BalanceExpense - P.BalanceSessions AS Remain, P.BalanceExpense, P.BalanceSessions, P.BalanceTime, PC.RegTime, PC.RegTime2,PC.ValidateStart, PC.ValidateFinish, S.Name AS SchoolName, S.CodeP AS CodePAmuzesh, G.Name As GradeName"
+                    + " From(((Person P INNER JOIN PersonClasses PC ON(P.ID = PC.MemberID) And PC.ClassID = {0} And P.Deleted = 0) INNER JOIN Class C ON(C.ID = PC.ClassID And C.Deleted = 0)) INNER JOIN Schedule S ON (P.SchoolID = S.ID))"
                     + " INNER JOIN Grade G ON (S.Grade = G.ID)";
-            query = string.Format(query, Person.GetSexTitleDB(), id.ToString());
+            query = string.Format(query, id.ToString());
             OleDbCommand cmd = new OleDbCommand(query, DatabaseHelper.MainConnection);
             OleDbDataReader dr = cmd.ExecuteReader();
             while (dr.Read())
@@ -599,7 +599,7 @@ namespace MiviZo
 
                 // The recipient is the mobile and telephone joined by a space and trimmed, so one
                 // empty number leaves just the other.
-                list.Add(new SMSMessage((dr["Mobile"]?.ToString() + " " + dr["Telephone"]?.ToString()).Trim(), dr["Name"].ToString(), body));
+                list.Add(new SMSMessage(dr["Name"].ToString(), (dr["Mobile"]?.ToString() + " " + dr["Tel"]?.ToString()).Trim(), body));
             }
             dr.Close();
             DatabaseHelper.MainConnection.Close();

@@ -18,7 +18,7 @@ namespace MiviZo
         public static bool CheckDuplicateMobile(int idValue, string firstName, string lastName, string mobile)
         {
             bool opened = ControlHelpers.OpenIfClosed();
-            string sql = "SELECT Count(*) As Total FROM People WHERE (FirstName=@fname) AND (LastName=@lname) AND Mobile=@mobile ";
+            string sql = "SELECT Count(*) As Total FROM Person WHERE (FirstName=@fname) AND (LastName=@lname) AND Mobile=@mobile ";
             // The ID exclusion is only added when editing an existing row (idValue > 0), so a
             // record does not count itself as its own duplicate. For a new record (ID 0) every
             // match counts.

@@ -263,6 +263,8 @@ CREATE TABLE PersonClasses (
     SumDiscount DOUBLE DEFAULT 0,
     SumMainPrice DOUBLE DEFAULT 0,
     RegTime2 DATETIME,
+    ValidateStart DATETIME,
+    ValidateFinish DATETIME,
     Deleted BIT DEFAULT 0,
     RegTime DATETIME DEFAULT (datetime('now','localtime')),
     EditTime DATETIME DEFAULT (datetime('now','localtime')),

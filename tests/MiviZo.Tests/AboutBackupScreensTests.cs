@@ -30,7 +30,7 @@ namespace MiviZo.Tests
         }
 
         // Runs the handler named, or clicks the button named where the form wires a lambda.
-        private static void Call(Form form, string name)
+        internal static void Call(Form form, string name)
         {
             MethodInfo handler = form.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic);
             if (handler == null)
@@ -42,7 +42,7 @@ namespace MiviZo.Tests
         }
 
         // The loopback stand-in service on a free port, the settings pointed at it.
-        private static LoopbackService StartService()
+        internal static LoopbackService StartService()
         {
             int port = FreePort();
             ServiceSettings.PointAt(port);
@@ -55,7 +55,7 @@ namespace MiviZo.Tests
         /// Answers the dialogs that come up: a form of a type named gets its handler run once, as
         /// its button would, and is closed after if it stays open; any other dialog gets OK.
         /// </summary>
-        private static Dialogs Press(params (Type form, string handler)[] presses)
+        internal static Dialogs Press(params (Type form, string handler)[] presses)
         {
             HashSet<Form> pressed = new HashSet<Form>();
             return new Dialogs(f =>

@@ -22,6 +22,14 @@ namespace MiviZo.Tests
     {
         public MemberScreensTests()
         {
+            LogIn();
+        }
+
+        /// <summary>
+        /// The display data and the licence service a login leaves.
+        /// </summary>
+        internal static void LogIn()
+        {
             Utils.DisplayData = new DisplayInfo(); // the login reads it with hidden SQL: its fonts and signatures as DisplayInfo.Read's fallbacks
             for (int i = 0; i < 15; i++)
             {
@@ -34,28 +42,28 @@ namespace MiviZo.Tests
             App.Licensing.Bootstrapper.LicenseService = new Licensing2.ApiCredentials(ClubConfiguration.SettingText09);
         }
 
-        private static void Call(object form, string name, params object[] args)
+        internal static void Call(object form, string name, params object[] args)
         {
             form.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(form, args);
         }
 
-        private static void Click(object form, string handler)
+        internal static void Click(object form, string handler)
         {
             Call(form, handler, form, EventArgs.Empty);
         }
 
-        private static int AddPerson(string first, string last, string code, int group = 1, string type = "Member")
+        internal static int AddPerson(string first, string last, string code, int group = 1, string type = "Member")
         {
             return Person.Insert(new Person(0, first, last, "0912", "", code) { GroupInfo = new PersonGroup(group, ""), Type = type, Sex = "0" });
         }
 
-        private static int AddClass(string name, int type = 1)
+        internal static int AddClass(string name, int type = 1)
         {
             Execute("INSERT INTO Sports (ID, Name, UserID) SELECT 1, 'عام', 1 WHERE NOT EXISTS (SELECT 1 FROM Sports)");
             return Class.Insert(new Class(0, name) { SportInfo = new Sport(1, ""), CoachInfo = new Person(AddPerson("رضا", "مربی", "1", 1, "Coach"), ""), Sessions = 12, StartDate = new DateTime(2024, 1, 1), ClassType = type, Desc = "" });
         }
 
-        private static int Enrol(int member, int cls)
+        internal static int Enrol(int member, int cls)
         {
             return PersonClass.Insert(new PersonClass(0, "") { PersonInfo = new Person(member, ""), ClassInfo = new Class(cls, ""), ValidateType = ValidateTypes.LimitedCount, FirstStartDate = new DateTime(2024, 1, 1), LastStartDate = new DateTime(2024, 1, 1) });
         }
@@ -78,7 +86,7 @@ namespace MiviZo.Tests
             return list.Items.Cast<ListViewItem>().Select(i => i.SubItems[column].Text).ToArray();
         }
 
-        private static void Select(ListView list, int index)
+        internal static void Select(ListView list, int index)
         {
             list.SelectedIndices.Clear();
             list.SelectedIndices.Add(index);

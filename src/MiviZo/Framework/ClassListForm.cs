@@ -1,14 +1,16 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using ValdaLor;
+using ValdaLor.Code;
 using ValdaLor.Controls;
 using ValdaLor.Forms;
 
 namespace MiviZo.Framework
 {
     /// <summary>
-    /// The classes of a sport with their coach, fee and sessions: add, edit, the active switch
-    /// and delete.
+    /// The classes of a sport with their coach, fee and sessions: add, edit, the active switch,
+    /// delete, and the print and the SMS of a class's members.
     /// </summary>
     public class ClassListForm : ListForm
     {
@@ -21,6 +23,8 @@ namespace MiviZo.Framework
             Text = "کلاس ها";
             AddEditButtons(() => new Class { StartDate = DateTime.Today, ClassType = 3 }, Edit, id => Class.CanDelete(id) == ValdaLor.Classes.DeleteStates.OK ? "" : "این کلاس قابل حذف نیست", Class.Delete);
             AddStatusSwitch<Class>(x => x.Status, Class.ChangeStatus);
+            AddButton("btnMembersPrint", "چاپ اعضا", (s, e) => PrintMembers(Selected<Class>().ID), true);
+            AddButton("btnGroupSMS", "پیامک اعضا", (s, e) => Class.SendGroupSMS(Selected<Class>().ID), true);
             cmbSport = AddFilter("رشته", Sport.GetList((bool?)null));
             cmbStatus = AddFilter("وضعیت", new[] { "فعال", "غیرفعال" });
             AddColumns("ID", "کد", "Name", "نام کلاس", "SportInfo.Name", "رشته ورزشی", "CoachName", "مربی", "Salon", "سالن", "Schedule", "برنامه",
@@ -31,6 +35,20 @@ namespace MiviZo.Framework
         protected override void FillMethod()
         {
             ShowRows(Class.GetList(IdOf(cmbSport), StatusOf(cmbStatus)));
+        }
+
+        /// <summary>
+        /// The print of the class's members; a class with none is refused.
+        /// </summary>
+        private void PrintMembers(int classId)
+        {
+            List<PersonClass> members = PersonClass.GetList(null, null, classId, null);
+            if (members.Count == 0)
+            {
+                Refuse("این کلاس عضوی ندارد");
+                return;
+            }
+            new ClassMembersPrintForm(members, PrintTypes.A4).ShowDialog();
         }
 
         private void Edit(Class item)

@@ -61,6 +61,14 @@ namespace MiviZo.Framework
                 MessageBoxFa.Show("نام شخص را وارد کنید", "خطا", MessageBoxFaButtons.OK, MessageBoxFaIcon.Error);
                 return;
             }
+            string duplicate = txtNationalCode.Text.Trim() != "" && Person.CheckDuplicateNational(person.ID, txtNationalCode.Text) ? "کد ملی"
+                : txtMobile.Text.Trim() != "" && Person.CheckDuplicateMobile(person.ID, txtFirstName.Text.Trim(), txtLastName.Text.Trim(), txtMobile.Text.Trim()) ? "تلفن همراه"
+                : Person.CheckDuplicate(person.ID, txtFirstName.Text, txtLastName.Text) ? "نام و نام خانوادگی" : "";
+            if (duplicate != "")
+            {
+                MessageBoxFa.Show(duplicate + " تکراری است", "خطا", MessageBoxFaButtons.OK, MessageBoxFaIcon.Error);
+                return;
+            }
             person.FirstName = txtFirstName.Text.Trim();
             person.LastName = txtLastName.Text.Trim();
             person.Sex = cmbSex.Text;

@@ -11,7 +11,7 @@ namespace MiviZo.PersonManage
 {
     /// <summary>
     /// The instalments (periods or sessions bought) of one member's enrolment in one class,
-    /// with add, edit and delete.
+    /// with add, edit, delete and the registration SMS of one.
     /// </summary>
     public class PersonClassDetailListForm : ListForm
     {
@@ -22,6 +22,7 @@ namespace MiviZo.PersonManage
         private ToolStripButton btnAdd;
         private ToolStripButton btnEdit;
         private ToolStripButton btnDelete;
+        private ToolStripButton btnSMS;
 
         public PersonClassDetailListForm(int classId, int personId)
         {
@@ -42,7 +43,7 @@ namespace MiviZo.PersonManage
 
         protected override void ControlsEnable(bool en)
         {
-            btnEdit.Enabled = btnDelete.Enabled = en;
+            btnEdit.Enabled = btnDelete.Enabled = btnSMS.Enabled = en;
         }
 
         protected override void btnAdd_Click(object sender, EventArgs e)
@@ -86,16 +87,26 @@ namespace MiviZo.PersonManage
             }
         }
 
+        protected override void btnSMS_Click(object sender, EventArgs e)
+        {
+            if (btnSMS.Enabled)
+            {
+                PersonClassDetail.SendSMS(((PersonClassDetail)listView1.SelectedObjects[0]).ID, false);
+            }
+        }
+
         private void InitializeComponent()
         {
             btnAdd = new ToolStripButton("جدید");
             btnEdit = new ToolStripButton("ویرایش");
             btnDelete = new ToolStripButton("حذف");
+            btnSMS = new ToolStripButton("پیامک");
             btnAdd.Click += btnAdd_Click;
             btnEdit.Click += btnEdit_Click;
             btnDelete.Click += btnDelete_Click;
+            btnSMS.Click += btnSMS_Click;
             toolStrip1 = new ToolStrip();
-            toolStrip1.Items.AddRange(new ToolStripItem[] { btnAdd, btnEdit, btnDelete });
+            toolStrip1.Items.AddRange(new ToolStripItem[] { btnAdd, btnEdit, btnDelete, btnSMS });
             panel1.Controls.Add(toolStrip1);
             panel1.Height = 25;
             string[,] columns = { { "StartDate", "شروع" }, { "FinishDate", "پایان" }, { "Sessions", "جلسات" }, { "Price", "مبلغ" }, { "Desc", "توضیحات" } };

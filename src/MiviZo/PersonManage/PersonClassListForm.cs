@@ -86,12 +86,45 @@ namespace MiviZo.PersonManage
             this.listView1.RebuildColumns();
         }
 
+        /// <summary>
+        /// Enrols a member in a class (the list's class and member chosen first), then adds the
+        /// first period with the class's coach.
+        /// </summary>
         protected override void btnAdd_Click(object sender, EventArgs e)
         {
+            ComboBox cmbPerson = EntityBox("cmbPerson", Person.GetList(SSP1126.Classes.SoftConst.PERSON_TYPE_MEMBER), this.toolStripCbPersons.SelectedIndex >= 0 ? this.persons[this.toolStripCbPersons.SelectedIndex].ID : 0);
+            ComboBox cmbClass = EntityBox("cmbClass", this.classes, this.toolStripCbClasses.SelectedIndex >= 0 ? this.classes[this.toolStripCbClasses.SelectedIndex].ID : 0);
+            ShowEditDialog("ثبت نام در کلاس", new[] { "عضو", "کلاس" }, new Control[] { cmbPerson, cmbClass }, () =>
+            {
+                if (cmbPerson.SelectedItem == null)
+                    return Refuse("عضو را انتخاب کنید");
+                if (cmbClass.SelectedItem == null)
+                    return Refuse("کلاس را انتخاب کنید");
+                Class clas = (Class) cmbClass.SelectedItem;
+                int pcID = PersonClass.Insert(new PersonClass(0, "") { PersonInfo = (Person) cmbPerson.SelectedItem, ClassInfo = clas, ValidateType = PersonClass.GetValidateType(clas), FirstStartDate = DateTime.Today, LastStartDate = DateTime.Today });
+                new PersonClassDetailAddForm(0, pcID, clas.CoachInfo.ID).ShowDialog();
+                return true;
+            });
         }
 
+        /// <summary>
+        /// Moves the selected enrolment to another member.
+        /// </summary>
         private void btnChangePerson_Click(object sender, EventArgs e)
         {
+            if (this.listView1.SelectedObjects.Count > 0)
+            {
+                PersonClass item = (PersonClass) this.listView1.SelectedObjects[0];
+                ComboBox cmbPerson = EntityBox("cmbPerson", Person.GetList(SSP1126.Classes.SoftConst.PERSON_TYPE_MEMBER), item.PersonInfo.ID);
+                ShowEditDialog("تغییر عضو", new[] { "عضو" }, new Control[] { cmbPerson }, () =>
+                {
+                    if (cmbPerson.SelectedItem == null)
+                        return Refuse("عضو را انتخاب کنید");
+                    item.PersonInfo = (Person) cmbPerson.SelectedItem;
+                    PersonClass.Update(item);
+                    return true;
+                });
+            }
         }
 
         protected override void btnDelete_Click(object sender, EventArgs e)
