@@ -55,9 +55,10 @@ namespace MiviZo.Tests
             });
         }
 
-        private static void Keys(Form form, Keys keys)
+        // Ctrl and the key, as the list's key handler takes them.
+        private static void Press(Form form, Keys key)
         {
-            MemberScreensTests.Call(form, "PersonClassListForm_KeyDown", form, new KeyEventArgs(System.Windows.Forms.Keys.Control | keys));
+            MemberScreensTests.Call(form, "PersonClassListForm_KeyDown", form, new KeyEventArgs(Keys.Control | key));
         }
 
         private static int[] Members(Form form)
@@ -78,12 +79,12 @@ namespace MiviZo.Tests
                 List<string> shown = new List<string>();
                 using (Choose(shown))
                 {
-                    Keys(form, System.Windows.Forms.Keys.N);
+                    Press(form, Keys.N);
                 }
                 Assert.Contains("عضو را انتخاب کنید", shown.Single());
                 using (Choose(null, "cmbPerson", a))
                 {
-                    Keys(form, System.Windows.Forms.Keys.N); // the class is the list's
+                    Press(form, Keys.N); // the class is the list's
                 }
                 Assert.Equal(new[] { a }, Members(form));
             }
@@ -104,7 +105,7 @@ namespace MiviZo.Tests
                 MemberScreensTests.Select(Field<ListView>(form, "listView1"), 0);
                 using (Choose(null, "cmbPerson", b))
                 {
-                    Keys(form, System.Windows.Forms.Keys.M);
+                    Press(form, Keys.M);
                 }
                 Assert.Equal(new[] { b }, Members(form));
             }
