@@ -30,7 +30,7 @@ namespace MiviZo.Tests
         }
 
         // Runs the handler named, or clicks the button named where the form wires a lambda.
-        private static void Call(Form form, string name)
+        internal static void Call(Form form, string name)
         {
             MethodInfo handler = form.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic);
             if (handler == null)

@@ -22,6 +22,14 @@ namespace MiviZo.Tests
     {
         public MemberScreensTests()
         {
+            LogIn();
+        }
+
+        /// <summary>
+        /// The display data and the licence service a login leaves.
+        /// </summary>
+        internal static void LogIn()
+        {
             Utils.DisplayData = new DisplayInfo(); // the login reads it with hidden SQL: its fonts and signatures as DisplayInfo.Read's fallbacks
             for (int i = 0; i < 15; i++)
             {
@@ -34,12 +42,12 @@ namespace MiviZo.Tests
             App.Licensing.Bootstrapper.LicenseService = new Licensing2.ApiCredentials(ClubConfiguration.SettingText09);
         }
 
-        private static void Call(object form, string name, params object[] args)
+        internal static void Call(object form, string name, params object[] args)
         {
             form.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(form, args);
         }
 
-        private static void Click(object form, string handler)
+        internal static void Click(object form, string handler)
         {
             Call(form, handler, form, EventArgs.Empty);
         }
@@ -78,7 +86,7 @@ namespace MiviZo.Tests
             return list.Items.Cast<ListViewItem>().Select(i => i.SubItems[column].Text).ToArray();
         }
 
-        private static void Select(ListView list, int index)
+        internal static void Select(ListView list, int index)
         {
             list.SelectedIndices.Clear();
             list.SelectedIndices.Add(index);
