@@ -151,13 +151,12 @@ namespace MiviZo.Tests
             }))
             {
                 form.Show();
-                ToolStripItem print = form.Controls.Find("toolStrip1", true).Cast<ToolStrip>().Single().Items["btnMembersPrint"];
                 ListView list = Field<ListView>(form, "listView1");
                 MemberScreensTests.Select(list, list.Items.Cast<ListViewItem>().ToList().FindIndex(i => ((Class)i.Tag).ID != swim)); // no member
-                print.PerformClick();
+                ListScreensTests.Click(form, "btnMembersPrint");
                 Assert.Contains("این کلاس عضوی ندارد", d.Shown.Single());
                 MemberScreensTests.Select(list, list.Items.Cast<ListViewItem>().ToList().FindIndex(i => ((Class)i.Tag).ID == swim));
-                print.PerformClick();
+                ListScreensTests.Click(form, "btnMembersPrint");
             }
             Assert.Contains("رضایی", page);
             Assert.Contains("شنا", page);
@@ -179,7 +178,7 @@ namespace MiviZo.Tests
             {
                 form.Show();
                 MemberScreensTests.Select(Field<ListView>(form, "listView1"), 0);
-                form.Controls.Find("toolStrip1", true).Cast<ToolStrip>().Single().Items["btnGroupSMS"].PerformClick();
+                ListScreensTests.Click(form, "btnGroupSMS");
                 // Section 8's template, "{TOTAL} {CMONEYUNIT}": {TOTAL} takes the school's code.
                 Assert.Equal(new[] { "09120000001", "77 {CMONEYUNIT}" }, service.Calls.Single().Fields.Values.ToArray());
             }

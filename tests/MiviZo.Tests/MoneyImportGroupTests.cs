@@ -37,7 +37,7 @@ namespace MiviZo.Tests
             List<ExcelRow> rows = null;
             using (new Dialogs(f => { rows = ((ExcelImportWizardForm)f).ImportFile(path); return DialogResult.OK; }))
             {
-                ((ToolStrip)form.Controls.Find("toolStrip1", true)[0]).Items["btnExcel"].PerformClick();
+                ListScreensTests.Click(form, "btnExcel");
             }
             return rows.Select(r => r.AddResult + " " + r.Desc).ToArray();
         }
