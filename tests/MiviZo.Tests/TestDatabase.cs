@@ -23,6 +23,14 @@ namespace MiviZo.Tests
     {
         protected readonly string Folder;
 
+        // The first commit shows some messages from threads of its own while a test pumps its
+        // own thread; Mono's X input method, set up for each focused window, then races the
+        // test thread's event loop and can end the process. The tests type no text through it.
+        static TestDatabase()
+        {
+            Environment.SetEnvironmentVariable("MONO_WINFORMS_XIM_STYLE", "disabled");
+        }
+
         protected TestDatabase()
         {
             Folder = Path.Combine(Path.GetTempPath(), "mivizo-" + Guid.NewGuid().ToString("N"));
