@@ -33,19 +33,10 @@ namespace MiviZo.Tests
         }
 
         // The held hash check runs to its end, with the window closed: no activation, so it
-        // shows its five messages, each followed by an exit. The fifth answer clears AutoExit, so
-        // that the exit after it is seen before the next test opens a window.
+        // shows its five messages, each followed by an exit.
         void IDisposable.Dispose()
         {
-            int answered = 0;
-            using (new Dialogs(f => { Utils.AutoExit = ++answered < 5; return DialogResult.OK; }))
-            {
-                SystemHash.RunningTask = false;
-                WaitFor(() => answered == 5 && Utils.AutoExit);
-            }
-            // Each exit leaves a quit message for this thread: pumped away, it ends no later dialog.
-            WaitFor(() => false, 300);
-            Utils.AutoExit = false;
+            RunToExit(() => SystemHash.RunningTask = false, 5);
             Dispose();
         }
 

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using App.Config;
 using App.Database;
 using ValdaLor.Classes;
+using ValdaLor.Code;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -125,6 +126,50 @@ namespace MiviZo.Tests
                 }
             }
             return false;
+        }
+
+        // Releases the licence check's thread (start), which shows a message and ends the program
+        // count times, and answers OK to each message from this thread without pumping it, so that
+        // only that thread works the display. This thread's forms are closed first, with the
+        // prompts off, as the exits would close them. Returns the texts once the exit after the
+        // last answer has run.
+        protected static string[] RunToExit(Action start, int count)
+        {
+            Utils.AutoExit = true;
+            foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
+            {
+                open.Dispose();
+            }
+            Application.DoEvents();
+            Utils.AutoExit = false;
+            System.Collections.Generic.List<Form> answered = new System.Collections.Generic.List<Form>();
+            System.Collections.Generic.List<string> shown = new System.Collections.Generic.List<string>();
+            start();
+            for (DateTime end = DateTime.Now.AddSeconds(20); DateTime.Now < end && !(answered.Count == count && Utils.AutoExit); System.Threading.Thread.Sleep(20))
+            {
+                Form form;
+                try
+                {
+                    form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !answered.Contains(f));
+                }
+                catch (InvalidOperationException)
+                {
+                    continue; // the list changed on the other thread while it was read
+                }
+                if (form != null)
+                {
+                    answered.Add(form);
+                    shown.Add(string.Join(" ", form.Controls.Cast<Control>().Select(c => c.Text)).Trim());
+                    // The exit before this message has run; AutoExit now marks the one after it.
+                    Utils.AutoExit = false;
+                    form.BeginInvoke(new Action(() => form.DialogResult = DialogResult.OK));
+                }
+            }
+            // Each exit leaves a quit message for this thread: pumped away, it ends no later dialog.
+            System.Threading.Thread.Sleep(100);
+            WaitFor(() => false, 300);
+            Utils.AutoExit = false;
+            return shown.ToArray();
         }
 
         public void Dispose()

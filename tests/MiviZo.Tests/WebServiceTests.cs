@@ -59,15 +59,9 @@ namespace MiviZo.Tests
         [Fact]
         public void CheckHash_BuildsTheFingerprint_RegistrationRefused_ExitsOnTheMissingActivation()
         {
-            Utils.AutoExit = false;
-            using (Dialogs d = Dialogs.Answer(DialogResult.OK))
-            {
-                SystemHash.CheckHash();
-                Assert.True(WaitFor(() => Utils.AutoExit && d.Shown.Count == 5));
-                // No return follows ExitApp, so each later rule shows its message too.
-                Assert.Equal(new[] { Constant.AppStart, Constant.Please, Constant.InvalidCond, Constant.InvalidAti, Constant.ErrorAct }, d.Shown.Select(s => s.Trim()).ToArray());
-            }
-            Utils.AutoExit = false;
+            string[] shown = RunToExit(SystemHash.CheckHash, 5);
+            // No return follows ExitApp, so each later rule shows its message too.
+            Assert.Equal(new[] { Constant.AppStart, Constant.Please, Constant.InvalidCond, Constant.InvalidAti, Constant.ErrorAct }, shown);
             string fingerprint = (string)Scalar("SELECT Lcheck FROM Setting");
             Assert.Matches("^[0-9A-F]{64}$", fingerprint);
             LoopbackService.Call call = service.Calls.Single(c => c.Method == "AddSystem");
