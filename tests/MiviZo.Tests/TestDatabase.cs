@@ -159,7 +159,7 @@ namespace MiviZo.Tests
                 if (form != null)
                 {
                     answered.Add(form);
-                    shown.Add(string.Join(" ", form.Controls.Cast<Control>().Select(c => c.Text)).Trim());
+                    shown.Add(Dialogs.Text(form).Trim());
                     // The exit before this message has run; AutoExit now marks the one after it.
                     Utils.AutoExit = false;
                     form.BeginInvoke(new Action(() => form.DialogResult = DialogResult.OK));
@@ -197,11 +197,17 @@ namespace MiviZo.Tests
                 Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
                 if (form != null && form.Visible)
                 {
-                    Shown.Add(string.Join(" ", form.Controls.Cast<Control>().Select(c => c.Text)));
+                    Shown.Add(Text(form));
                     form.DialogResult = answer(form);
                 }
             };
             timer.Start();
+        }
+
+        // The texts a dialog shows, its controls' in order.
+        public static string Text(Form form)
+        {
+            return string.Join(" ", form.Controls.Cast<Control>().Select(c => c.Text));
         }
 
         public static Dialogs Answer(DialogResult result)
