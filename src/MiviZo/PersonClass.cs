@@ -580,10 +580,10 @@ namespace MiviZo
             OleDbDataReader dr = cmd.ExecuteReader();
             dr.Read();
             // Count, earliest start, latest start and latest finish all come from the same set of
-            // counted sessions.
+            // counted sessions; with none yet, the enrolment keeps its own start dates.
             double count = (int)dr[0];
-            DateTime firstdate = (DateTime)dr["minDate"];
-            DateTime lastdate = (DateTime)dr["maxDate"];
+            DateTime firstdate = dr["minDate"] == DBNull.Value ? pc.FirstStartDate : (DateTime)dr["minDate"];
+            DateTime lastdate = dr["maxDate"] == DBNull.Value ? pc.LastStartDate : (DateTime)dr["maxDate"];
             DateTime? lastFinish = dr["maxfinish"] == DBNull.Value? default(DateTime?): (DateTime?)dr["maxfinish"];
             dr.Close();
 

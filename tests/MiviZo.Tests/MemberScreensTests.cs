@@ -207,6 +207,13 @@ namespace MiviZo.Tests
                 Click(form, "btnSave_Click");
             }
             Assert.EndsWith("#1#4#5#6#7", (string)Scalar("select Report from Reports where PageName='PersonCard'"));
+            // A layout saved short leaves its rows blank.
+            Execute("UPDATE Reports SET EngReport = '1#0#85#54' WHERE PageName='PersonCard'");
+            using (PersonCardForm form = new PersonCardForm(a, Languages.English))
+            {
+                form.Show();
+                Assert.Contains("</table>", Field<PageBrowser>(form, "webBrowser1").DocumentText);
+            }
         }
 
         [Fact]

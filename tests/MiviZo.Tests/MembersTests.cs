@@ -331,6 +331,8 @@ namespace MiviZo.Tests
             int cls = AddClass("شنا", coach);
             int pa = Enrol(a, cls, ValidateTypes.PermanentCount);
             int pb = Enrol(b, cls, ValidateTypes.LimitedCount);
+            // An enrolment with no sessions yet keeps its own dates.
+            int none = Enrol(coach, cls, ValidateTypes.PermanentTime);
             string[] rows = { pa + ", '2024-02-01 10:00', '2024-02-01 11:00', 0, 0", pa + ", '2024-02-03 10:00', '2024-02-03 11:00', 0, 0", pa + ", '2024-02-05 10:00', NULL, 0, 1", pa + ", '2024-02-07 10:00', NULL, -1, 0", pb + ", '2024-03-01 10:00', NULL, 0, 0" };
             for (int i = 0; i < rows.Length; i++)
             {
@@ -342,6 +344,8 @@ namespace MiviZo.Tests
                 new object[] { p.SumSessions, p.SumUsedSessions, p.SumRemainSessions, p.FirstStartDate, p.LastStartDate, p.LastFinishDate });
             p = PersonClass.Get(pb);
             Assert.Equal(new object[] { 12.0, 1.0, 11.0, new DateTime(2024, 1, 1) }, new object[] { p.SumSessions, p.SumUsedSessions, p.SumRemainSessions, p.FirstStartDate });
+            p = PersonClass.Get(none);
+            Assert.Equal(new[] { new DateTime(2024, 1, 1), new DateTime(2024, 1, 1) }, new[] { p.FirstStartDate, p.LastStartDate });
         }
 
         [Fact]

@@ -80,8 +80,10 @@ namespace MiviZo.Tests
                 Assert.NotEqual(System.Drawing.Color.Silver, list.Items[0].BackColor);
                 Assert.Equal(System.Drawing.Color.Silver, list.Items[1].BackColor);
 
-                // Persian and Latin digits find each other.
+                // Persian and Latin digits find each other; a search clears the selection and the buttons that need one.
+                Select(form, 0);
                 Field<ToolStripTextBox>(form, "txtSearch").Text = "صندوق۲";
+                Assert.False(Field<ToolStripButton>(form, "btnReleaseDefault").Enabled);
                 Assert.Equal("صندوق2", Cells(form, 0)[2]);
                 Assert.Single(list.Items.Cast<ListViewItem>());
                 Assert.Equal("1", Field<ToolStripStatusLabel>(form, "stsRec").Text);

@@ -518,7 +518,7 @@ namespace MiviZo.Framework
 			for (int i = 0; i < this.cmbCaptions.Length; i++)
 			{
 				text5 += "<table cellpadding='0' cellspacing='0'>";
-				text5 = text5 + "<tr><td><div style='" + text6 + "'>" + ReceiptBuilder.FormatColoredFontText(this.valueFont, DateFormatter.ToPersianDigits(array[this.cmbCaptions[i].SelectedIndex]), this.valueColor) + "</div></td></tr>";
+				text5 = text5 + "<tr><td><div style='" + text6 + "'>" + ReceiptBuilder.FormatColoredFontText(this.valueFont, DateFormatter.ToPersianDigits(array[Math.Max(this.cmbCaptions[i].SelectedIndex, 0)]), this.valueColor) + "</div></td></tr>";
 				text5 += "</table>";
 			}
 			text5 += "<br>";
@@ -618,7 +618,7 @@ namespace MiviZo.Framework
 			for (int i = 0; i < this.cmbCaptions.Length; i++)
 			{
 				text5 += "<table cellpadding='0' cellspacing='0'>";
-				text5 = text5 + "<tr><td><div style='" + text7 + "'>" + ReceiptBuilder.FormatColoredFontText(this.valueFont, DateFormatter.ReplaceNumbers(array[this.cmbCaptions[i].SelectedIndex]), this.valueColor) + "</div></td></tr>";
+				text5 = text5 + "<tr><td><div style='" + text7 + "'>" + ReceiptBuilder.FormatColoredFontText(this.valueFont, DateFormatter.ReplaceNumbers(array[Math.Max(this.cmbCaptions[i].SelectedIndex, 0)]), this.valueColor) + "</div></td></tr>";
 				text5 += "</table>";
 			}
 			text5 += "<br>";

@@ -191,7 +191,7 @@ namespace MiviZo.Framework {
                 }
             }
             stsRec.Text = lstPos.Items.Count.ToString();
-            btnDel.Enabled = btnEdit.Enabled = btnDefault.Enabled = btnItemDefault.Enabled = false;
+            btnDel.Enabled = btnEdit.Enabled = btnDefault.Enabled = btnItemDefault.Enabled = btnReleaseDefault.Enabled = false;
         }
         private void btnClose_Click(object sender, EventArgs e) {
             if (toolStrip1.Visible) {
