@@ -180,7 +180,8 @@ namespace MiviZo.Framework
 
 		/// <summary>
 		/// The same caption list fills all five row combos, so every row can show any member
-		/// detail; index 0 is an empty entry for a blank row.
+		/// detail; index 0 is an empty entry for a blank row, and each row starts on it, so a
+		/// layout saved short leaves the rows it lacks blank.
 		/// </summary>
 		public PersonCardForm(int pid, Languages lang)
 		{
@@ -198,6 +199,7 @@ namespace MiviZo.Framework
 				{
 					this.cmbCaptions[i].Items.Add(this.captionsEng[j]);
 				}
+				this.cmbCaptions[i].SelectedIndex = 0;
 			}
 		}
 
@@ -518,7 +520,7 @@ namespace MiviZo.Framework
 			for (int i = 0; i < this.cmbCaptions.Length; i++)
 			{
 				text5 += "<table cellpadding='0' cellspacing='0'>";
-				text5 = text5 + "<tr><td><div style='" + text6 + "'>" + ReceiptBuilder.FormatColoredFontText(this.valueFont, DateFormatter.ToPersianDigits(array[Math.Max(this.cmbCaptions[i].SelectedIndex, 0)]), this.valueColor) + "</div></td></tr>";
+				text5 = text5 + "<tr><td><div style='" + text6 + "'>" + ReceiptBuilder.FormatColoredFontText(this.valueFont, DateFormatter.ToPersianDigits(array[this.cmbCaptions[i].SelectedIndex]), this.valueColor) + "</div></td></tr>";
 				text5 += "</table>";
 			}
 			text5 += "<br>";
@@ -618,7 +620,7 @@ namespace MiviZo.Framework
 			for (int i = 0; i < this.cmbCaptions.Length; i++)
 			{
 				text5 += "<table cellpadding='0' cellspacing='0'>";
-				text5 = text5 + "<tr><td><div style='" + text7 + "'>" + ReceiptBuilder.FormatColoredFontText(this.valueFont, DateFormatter.ReplaceNumbers(array[Math.Max(this.cmbCaptions[i].SelectedIndex, 0)]), this.valueColor) + "</div></td></tr>";
+				text5 = text5 + "<tr><td><div style='" + text7 + "'>" + ReceiptBuilder.FormatColoredFontText(this.valueFont, DateFormatter.ReplaceNumbers(array[this.cmbCaptions[i].SelectedIndex]), this.valueColor) + "</div></td></tr>";
 				text5 += "</table>";
 			}
 			text5 += "<br>";
