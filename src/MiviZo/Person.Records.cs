@@ -83,8 +83,8 @@ namespace MiviZo
                                 where ";
             sql += !sf.PersonID.HasValue ? "" :
                 "(PersonID=" + sf.PersonID + ") and ";
-            sql += @"[State]='1' and {0}";
-            sql += AttendanceBatch.BuildOrderBy(@" order by sum(Price) desc", true, sf);
+            sql += @"[State]='1' AND {date}";
+            sql += " group by PersonID" + AttendanceBatch.BuildOrderBy("sum(Price)", false, sf);
 
             OleDbCommand cmd = Utils.GetDateCmd(sql, "CreateDate", sf.DateFrom, sf.DateTo);
 
@@ -93,8 +93,8 @@ namespace MiviZo
             while (reader.Read())
                 list.Add(
                     new Person(
-                        (int)reader["ID"],
-                        reader["LastName"].ToString())
+                        (int)reader["PersonID"],
+                        reader["PersonID"].ToString())
                     { SumPrice = (double)reader["SumPrice"] });
             DatabaseHelper.MainConnection.Close();
 
@@ -110,8 +110,8 @@ namespace MiviZo
                                 where ";
             sql += !sf.PersonID.HasValue ? "" :
                 "(PersonID=" + sf.PersonID + ") and ";
-            sql += @"[State]='2' and {0}";
-            sql += AttendanceBatch.BuildOrderBy(@" order by sum(Price) desc", true, sf);
+            sql += @"[State]='2' AND {date}";
+            sql += " group by PersonID" + AttendanceBatch.BuildOrderBy("sum(Price)", false, sf);
 
             OleDbCommand cmd = Utils.GetDateCmd(sql, "CreateDate", sf.DateFrom, sf.DateTo);
 
@@ -120,8 +120,8 @@ namespace MiviZo
             while (reader.Read())
                 list.Add(
                     new Person(
-                        (int)reader["ID"],
-                        reader["LastName"].ToString())
+                        (int)reader["PersonID"],
+                        reader["PersonID"].ToString())
                     { SumPrice = (double)reader["SumPrice"] });
             DatabaseHelper.MainConnection.Close();
 

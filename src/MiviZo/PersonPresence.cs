@@ -142,13 +142,12 @@ namespace MiviZo
             // tPersonPresence.PersonID=7".
             filter += sf.ClassID == null ? "" :
                 " AND tPersonPresence.PersonClassID=" + sf.ClassID.ToString();
-            // When ClassID is null, the PersonID value is matched against the TypeID column
-            // instead of PersonID. With PersonID 7 and no class, the filter is " AND
-            // tPersonPresence.TypeID=7".
+            // With or without a class, PersonID is matched against the PersonID column. With
+            // PersonID 7 and no class, the filter is " AND tPersonPresence.PersonID=7".
             if (sf.ClassID == null)
             {
                 filter += sf.PersonID == null ? "" :
-                " AND tPersonPresence.TypeID=" + sf.PersonID.ToString();
+                " AND tPersonPresence.PersonID=" + sf.PersonID.ToString();
             }
             else
             {

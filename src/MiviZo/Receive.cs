@@ -372,17 +372,18 @@ namespace MiviZo {
                     int type, bankId = -1;
                     string bankName = row.Values[4].ToString().Trim();
                     switch (row.Values[3].ToString().Trim()) {
-                        // ByRef receipts take bank ID 0 and a fixed name instead of a looked-up
-                        // bank, so the Bank column is ignored for them.
-                        case Resources.E_ByRef:
-                            type = (int)Constants.ReceiveTypes.ByRef;
+                        // Cash receipts take bank ID 0 and a fixed name, so the Bank column is
+                        // ignored for them.
+                        case Resources.E_Cash:
+                            type = (int)Constants.ReceiveTypes.Cash;
                             bankId = 0;
                             bankName = Resources.E_Query;
                             break;
-                        case Resources.E_Cash:
-                            type = (int)Constants.ReceiveTypes.Cash;
-                            // Cash receipts need a bank whose Name equals the trimmed cell
-                            // exactly; otherwise the row fails with a bank-not-found message.
+                        case Resources.E_ByRef:
+                            type = (int)Constants.ReceiveTypes.ByRef;
+                            // ByRef receipts need a bank whose Name equals the trimmed cell
+                            // exactly, as the sheet's note says; otherwise the row fails with a
+                            // bank-not-found message.
                             int bId = banks.FindIndex(b => b.Name == bankName);
                             if (bId == -1) {
                                 row.AddResult = AddDBResult.Fail;

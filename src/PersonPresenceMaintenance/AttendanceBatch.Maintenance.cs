@@ -161,12 +161,15 @@ namespace PersonPresenceMaintenance
                 "\r\n" +
                 "if not exists(select * from dbo.sysobjects where id = object_id(N'[FK_userdata_folder_userdata_folder_user_folder]') and OBJECTPROPERTY(id, N'IsForeignKey') = 1)" +
                 "  ALTER TABLE [userdata_folder] ADD " +
-                "    CONSTRAINT [FK_userdata_folder_userdata_folder_user_folder] FOREIGN KEY ([user_folder]) REFERENCES [userdata_folder] ([id])  ON DELETE CASCADE" +
+                "    CONSTRAINT [FK_userdata_folder_userdata_folder_user_folder] FOREIGN KEY ([user_folder]) REFERENCES [userdata_folder] ([id])" +
                 "\r\n" +
                 "if not exists(select * from dbo.syscolumns where id = object_id(N'[userdata]') and name='folder')" +
-                "  ALTER TABLE [userdata] ADD [folder] [int] NULL" +
-                "\r\n" +
-                "\r\n" +
+                "  ALTER TABLE [userdata] ADD [folder] [int] NULL");
+                // The folder column is added in its own command, as in UpdateCardCounters: the
+                // statements below name it, and SQL Server resolves column names when it compiles
+                // a batch. (The folder table's key to itself, above, takes no cascade: SQL Server
+                // refuses one there as a cycle.)
+                App.Database.DatabaseHelper.ExecuteCommand("" +
                 "update userdata set folder = null where folder not in (select id from userdata_folder)" +
                 "\r\n" +
                 "if not exists(select * from dbo.sysobjects where id = object_id(N'[FK_userdata_userdata_folder_folder]') and OBJECTPROPERTY(id, N'IsForeignKey') = 1)" +

@@ -13,6 +13,7 @@ namespace System.Data.OleDb
         private readonly SqliteCommand command;
         private readonly OleDbConnection connection;
         private readonly bool closeConnection;
+        private bool onRow;
 
         internal OleDbDataReader(SqliteDataReader inner, SqliteCommand command, OleDbConnection connection, bool closeConnection)
         {
@@ -62,7 +63,7 @@ namespace System.Data.OleDb
         {
             try
             {
-                return inner.Read();
+                return onRow = inner.Read();
             }
             catch (SqliteException e)
             {
@@ -99,6 +100,11 @@ namespace System.Data.OleDb
 
         public override object GetValue(int ordinal)
         {
+            // As Jet: no value before the first Read or after the last.
+            if (!onRow)
+            {
+                throw new InvalidOperationException("No data exists for the row/column.");
+            }
             object value = inner.GetValue(ordinal);
             // Jet gives Min or Max of a Date/Time column as a date; SQLite gives such an expression
             // no declared type, only the stored text.

@@ -304,6 +304,17 @@ namespace MiviZo.Tests
         }
 
         [Fact]
+        public void CorrectItemValues_WithoutRow113_ReadsOnlyTheItemsThereAre()
+        {
+            Execute("DELETE FROM ItemsInformation WHERE ItemID = 113");
+            Execute("INSERT INTO Items (ItemID, ItemCount) VALUES (1, 10)");
+            Execute("INSERT INTO Items (ItemID, ItemCount) VALUES (2, 7)");
+            // The flags then go to DisplayInfo.Save, whose SQL is hidden.
+            Assert.Equal("OleDbException", Record.Exception(() => Utils.CorrectItemValues()).GetType().Name);
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM ItemsInformation WHERE ItemID = 244"));
+        }
+
+        [Fact]
         public void CorrectItemValues_RebuildsAnOldAccessRow()
         {
             Execute("INSERT INTO Items (ItemID, ItemValues) VALUES (83, 'a#b#c#d#e#f#g#h#i#j#k#l')");

@@ -83,6 +83,9 @@ namespace MiviZo.Tests
             Assert.Equal(new[] { b + ":300", a + ":150" }, sums.Select(x => x.ID + ":" + x.SumPrice));
             sums = Person.GetReceiveSumList(new SearchFilter { PersonID = a, DateFrom = new DateTime(2024, 2, 1), DateTo = new DateTime(2024, 2, 5) });
             Assert.Equal(new[] { a + ":50" }, sums.Select(x => x.ID + ":" + x.SumPrice));
+            Execute("INSERT INTO FundDetail (PersonID, Price, Type, State, CreateDate) VALUES (" + b + ", 40, 'ورود', '2', '2024-01-07 10:00')");
+            Assert.Equal(new[] { b + ":1200", a + ":150" }, Person.GetDebtorSumList(new SearchFilter()).Select(x => x.ID + ":" + x.SumPrice));
+            Assert.Equal(new[] { b + ":40" }, Person.GetCreditorSumList(new SearchFilter { DateFrom = new DateTime(2024, 1, 7), DateTo = new DateTime(2024, 1, 7) }).Select(x => x.ID + ":" + x.SumPrice));
             AddService(a, 70, new DateTime(2024, 3, 1));
             AddService(a, 30, new DateTime(2024, 3, 2));
             AddService(b, 20, new DateTime(2024, 3, 3));
@@ -381,7 +384,8 @@ namespace MiviZo.Tests
             Assert.Equal(5, PersonPresence.Get(1, 7).PersonClassID);
             Assert.Equal(new[] { 4, 5 }, PersonPresence.GetList().Select(x => x.PersonClassID));
             Assert.Equal(new[] { 5, 4 }, PersonPresence.GetList("tPersonPresence.PersonClassID", false).Select(x => x.PersonClassID));
-            Assert.Equal(new[] { 4 }, PersonPresence.GetList(new SearchFilter { PersonID = 8 }).Select(x => x.PersonClassID));
+            Execute("UPDATE tPersonPresence SET PersonID = 9 WHERE PersonPresenceID = " + b);
+            Assert.Equal(new[] { 4 }, PersonPresence.GetList(new SearchFilter { PersonID = 9 }).Select(x => x.PersonClassID));
             Assert.Equal(DeleteStates.OK, PersonPresence.Delete(7));
             Assert.Null(PersonPresence.Get(a));
             Assert.NotNull(PersonPresence.Get(b));

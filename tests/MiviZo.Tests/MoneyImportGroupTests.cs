@@ -75,14 +75,14 @@ namespace MiviZo.Tests
         [Fact]
         public void ReceiveListForm_ImportExcel()
         {
-            string path = Sheet("receive.xlsx", new object[] { "code" }, new object[] { "10", Today, 500, "نقدی", "ملت", "اول" },
-                new object[] { "11", Today, 300, "حواله", "", "" }, new object[] { "11", Today, 300, "چک", "", "" });
+            string path = Sheet("receive.xlsx", new object[] { "code" }, new object[] { "10", Today, 500, "نقدی", "", "اول" },
+                new object[] { "11", Today, 300, "حواله", "ملت", "" }, new object[] { "11", Today, 300, "حواله", "", "" }, new object[] { "11", Today, 300, "چک", "", "" });
             using (ReceiveListForm form = Open(new ReceiveListForm()))
             {
-                Assert.Equal(new[] { "Insert ", "Insert ", "Fail روش دریافت مشخص نیست" }, Import(form, path));
+                Assert.Equal(new[] { "Insert ", "Insert ", "Fail بانک یافت نشد", "Fail روش دریافت مشخص نیست" }, Import(form, path));
                 Assert.Equal(2, ListScreensTests.Column(form, 0).Length);
             }
-            Assert.Equal(new[] { "1:500:1:اول", "2:300:0:" }, Rows("select Person || ':' || cast(Price as int) || ':' || Bank || ':' || Description as x from Receives order by Person"));
+            Assert.Equal(new[] { "1:500:0:اول", "2:300:1:" }, Rows("select Person || ':' || cast(Price as int) || ':' || Bank || ':' || Description as x from Receives order by Person"));
         }
 
         [Fact]

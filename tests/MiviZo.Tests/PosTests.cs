@@ -153,6 +153,30 @@ namespace MiviZo.Tests
         }
 
         [Fact]
+        public void PaymentTerminal_ASendFromTheLastReplysHandlerGetsItsOwnReply()
+        {
+            using (Terminal terminal = new Terminal(TerminalFraming.PaymentTerminal, 0))
+            using (ManualResetEvent hold = new ManualResetEvent(false))
+            {
+                PaymentTerminal device = new PaymentTerminal();
+                device.SetConnectionType(PaymentTerminal.ConnectionType.Tcp);
+                device.SetHostAddress("127.0.0.1");
+                device.SetPort(terminal.Port);
+                device.Amount = "100";
+                List<string> replies = new List<string>();
+                // The first reply's handler sends again; the terminal answers that request once
+                // the first reply's reader is done.
+                terminal.RequestReceived += r => { if (terminal.Requests.Length == 2) hold.WaitOne(); };
+                device.AddResponseReceived(r => { lock (replies) replies.Add(r); if (replies.Count == 1) device.Send(); });
+                device.Send();
+                Assert.True(WaitFor(() => terminal.Requests.Length == 2, 5000));
+                Thread.Sleep(300);
+                hold.Set();
+                Assert.True(WaitFor(() => { lock (replies) return replies.Count == 2; }, 5000));
+            }
+        }
+
+        [Fact]
         public void PosSend_PaymentTerminal_AmountLeavesAndReplyReturns()
         {
             Utils.DisplayData.Currency = Utils.DisplayData.CurrencyTable._1;

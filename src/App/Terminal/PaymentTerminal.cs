@@ -474,7 +474,8 @@ namespace App.Terminal
       int read = stream.Read(buffer, 0, 500);
       this.GetResponse().RawResponse = Encoding.ASCII.GetString(buffer, 0, read);
       this.OnResponseReceived(this.GetResponse().RawResponse);
-      this.tcpConnection.Close();
+      // The stream read from, not the field: a Send from the handler has put a newer connection there.
+      stream.Close();
     }
 
     /// <summary>
@@ -520,7 +521,15 @@ namespace App.Terminal
 
         internal void ReadResponse()
         {
-          this.owner.ReadTcpResponse(this.stream);
+          // A later Send closes this connection, and the read blocked on it fails: that request
+          // gets no reply.
+          try
+          {
+            this.owner.ReadTcpResponse(this.stream);
+          }
+          catch (Exception ex) when (ex is System.IO.IOException || ex is ObjectDisposedException)
+          {
+          }
         }
     }
 

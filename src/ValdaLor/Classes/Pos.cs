@@ -365,12 +365,15 @@ namespace ValdaLor.Classes
         }
 
         /// <summary>
-        /// Changed can fire more than once for one write. Each firing reports whatever it reads,
-        /// including an error message if the file is still locked.
+        /// Changed can fire more than once for one write. A firing that finds the file still locked
+        /// reports the error message; one that comes after the file was read and deleted reports
+        /// nothing.
         /// </summary>
         void _sendPOS_PChanged(object sender, FileSystemEventArgs e)
         {
             string content = "";
+            if (!File.Exists(OutputFile))
+                return;
 
             try
             {
@@ -579,10 +582,13 @@ namespace ValdaLor.Classes
 
         /// <summary>
         /// Stops the watchdog at once. The file is read, reported and then deleted whether or not
-        /// reading succeeded.
+        /// reading succeeded; a later firing for the same write, which finds it deleted, reports
+        /// nothing.
         /// </summary>
         void WatcherToseyeELan_Changed(object sender, FileSystemEventArgs e)
         {
+            if (!File.Exists(e.FullPath))
+                return;
             dTimer.Stop();
 
             try

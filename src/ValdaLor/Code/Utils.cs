@@ -814,26 +814,33 @@ namespace ValdaLor.Code
                 query = "SELECT ItemID, ItemCount, ItemCountMin FROM Items WHERE ItemID BETWEEN 1 AND 4 ORDER BY ItemID";
                 cmd = new OleDbCommand(query, DatabaseHelper.MainConnection);
                 reader = cmd.ExecuteReader();
-                // The return values of Read are not checked. Each field access assumes that many
-                // rows came back from the query.
-                reader.Read();
-                if (reader["ItemID"].ToString() == "1")
-                    info.Name = 1;
-                if (reader["ItemCount"].ToString() == "10")
-                    info.Logo = 1;
-                reader.Read();
-                if (reader["ItemID"].ToString() == "2")
-                    info.Tel = 1;
-                if (reader["ItemCount"].ToString() == "7")
-                    info.FactorGroup = 1;
-                reader.Read();
-                if (reader["ItemID"].ToString() == "3")
-                    info.Address = 1;
-                if (reader["ItemCount"].ToString() == "2")
-                    info.FactorSubGroup = 1;
-                reader.Read();
-                if (reader["ItemID"].ToString() == "4")
-                    info.FactorSerial = 1;
+                // Each row is read only if the query returned it; the flags of missing rows stay 0.
+                if (reader.Read())
+                {
+                    if (reader["ItemID"].ToString() == "1")
+                        info.Name = 1;
+                    if (reader["ItemCount"].ToString() == "10")
+                        info.Logo = 1;
+                }
+                if (reader.Read())
+                {
+                    if (reader["ItemID"].ToString() == "2")
+                        info.Tel = 1;
+                    if (reader["ItemCount"].ToString() == "7")
+                        info.FactorGroup = 1;
+                }
+                if (reader.Read())
+                {
+                    if (reader["ItemID"].ToString() == "3")
+                        info.Address = 1;
+                    if (reader["ItemCount"].ToString() == "2")
+                        info.FactorSubGroup = 1;
+                }
+                if (reader.Read())
+                {
+                    if (reader["ItemID"].ToString() == "4")
+                        info.FactorSerial = 1;
+                }
                 reader.Close();
                 save = true;
             }

@@ -7,7 +7,7 @@ namespace ValdaLor.Classes.Constants
     /// </summary>
     public enum ReceiveTypes
     {
-        ByRef = 1,
-        Cash = 2
+        ByRef = 2,
+        Cash = 1
     }
 }
