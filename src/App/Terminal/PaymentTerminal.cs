@@ -474,7 +474,8 @@ namespace App.Terminal
       int read = stream.Read(buffer, 0, 500);
       this.GetResponse().RawResponse = Encoding.ASCII.GetString(buffer, 0, read);
       this.OnResponseReceived(this.GetResponse().RawResponse);
-      // The stream read from, not the field: a Send from the handler has put a newer connection there.
+      // The stream read from, not the field: a Send from the handler may have put a newer
+      // connection there.
       stream.Close();
     }
 
