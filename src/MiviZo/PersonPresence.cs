@@ -144,16 +144,8 @@ namespace MiviZo
                 " AND tPersonPresence.PersonClassID=" + sf.ClassID.ToString();
             // With or without a class, PersonID is matched against the PersonID column. With
             // PersonID 7 and no class, the filter is " AND tPersonPresence.PersonID=7".
-            if (sf.ClassID == null)
-            {
-                filter += sf.PersonID == null ? "" :
+            filter += sf.PersonID == null ? "" :
                 " AND tPersonPresence.PersonID=" + sf.PersonID.ToString();
-            }
-            else
-            {
-                filter += sf.PersonID == null ? "" :
-                " AND tPersonPresence.PersonID=" + sf.PersonID.ToString();
-            }
 
             Utils.OpenConnection();
             string sql = @"

@@ -371,9 +371,9 @@ namespace ValdaLor.Classes
         /// </summary>
         void _sendPOS_PChanged(object sender, FileSystemEventArgs e)
         {
-            string content = "";
             if (!File.Exists(OutputFile))
                 return;
+            string content = "";
 
             try
             {
