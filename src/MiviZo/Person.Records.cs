@@ -270,10 +270,9 @@ namespace MiviZo
             sql += groupID == null ? "" : string.Format(" and [GroupID]={0}", groupID);
             if (!string.IsNullOrEmpty(type))
             {
-                // When both a group and a type are given they are joined with "or", so every
-                // person in the group and every person of that type lose their code, not only
-                // those matching both.
-                sql += groupID == null ? " and" : " or";
+                // When both a group and a type are given, only people matching both lose their
+                // code, as UpdatePersonCode renumbers them.
+                sql += " and";
                 sql += string.IsNullOrEmpty(type) ? "" : " [Type]='" + type.Replace("'", "''") + "'";
             }
 

@@ -181,7 +181,8 @@ CREATE TABLE Person (
     Deleted BIT DEFAULT 0,
     RegTime DATETIME DEFAULT (datetime('now','localtime')),
     EditTime DATETIME DEFAULT (datetime('now','localtime')),
-    UserID INT
+    UserID INT,
+    UpdateUser INT
 );
 
 CREATE TABLE PersonGroup (

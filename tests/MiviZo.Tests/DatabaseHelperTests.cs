@@ -317,7 +317,7 @@ namespace MiviZo.Tests
         [Fact]
         public void CorrectItemValues_RebuildsAnOldAccessRow()
         {
-            Execute("INSERT INTO Items (ItemID, ItemValues) VALUES (83, 'a#b#c#d#e#f#g#h#i#j#k#l')");
+            Execute("INSERT INTO Items (ItemID, ItemValues) VALUES (83, 'a#b#c#d#e#f#g#h#i#j#k#l#')");
             Utils.CorrectItemValues();
             Assert.Equal("a#b#c#d#e#f#g#h#i#j#2#k#l#", Scalar("SELECT ItemValues FROM Items WHERE ItemID = 83"));
         }

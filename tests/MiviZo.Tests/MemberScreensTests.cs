@@ -177,6 +177,20 @@ namespace MiviZo.Tests
         }
 
         [Fact]
+        public void PersonListForm_GivesCodesFromAPattern()
+        {
+            int a = AddPerson("علی", "رضایی", "");
+            int b = AddPerson("سارا", "احمدی", "M01");
+            using (PersonListForm form = new PersonListForm(""))
+            using (new Dialogs(f => { Field<TextBox>(f, "txtPattern").Text = "M{0:00}"; Field<Button>(f, "btnSave").PerformClick(); return f.DialogResult; }))
+            {
+                form.Show();
+                Field<ToolStripButton>(form, "btnCreateReminderCode").PerformClick();
+            }
+            Assert.Equal(new[] { "M02", "M01" }, new[] { a, b }.Select(id => Person.Get(id).Code).ToArray());
+        }
+
+        [Fact]
         public void PersonListForm_OpensTheMemberCard()
         {
             AddPerson("علی", "رضایی", "10");

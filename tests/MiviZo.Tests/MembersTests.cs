@@ -71,6 +71,16 @@ namespace MiviZo.Tests
         }
 
         [Fact]
+        public void Person_DeletePersonCode_ClearsOnlyTheGroupsType()
+        {
+            int a = AddPerson("علی", "رضایی", "10");
+            int b = AddPerson("سارا", "احمدی", "11", "Coach");
+            int c = AddPerson("رضا", "کریمی", "12", "Member", 2);
+            Person.DeletePersonCode("Member", 1);
+            Assert.Equal(new[] { "", "11", "12" }, new[] { a, b, c }.Select(id => Person.Get(id).Code).ToArray());
+        }
+
+        [Fact]
         public void Person_PaymentAndServiceSums()
         {
             int a = AddPerson("علی", "رضایی", "10");

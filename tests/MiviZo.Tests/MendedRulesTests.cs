@@ -65,6 +65,26 @@ namespace MiviZo.Tests
         }
 
         [Fact]
+        public void MoveListViewItems_KeepsTheEndsInTheList()
+        {
+            ListViewItem first = new ListViewItem("a"), last = new ListViewItem("b");
+            using (Form form = new Form())
+            {
+                ListView list = new ListView();
+                form.Controls.Add(list);
+                form.Show();
+                list.Items.AddRange(new[] { first, last });
+                first.Selected = true;
+                Utils.MoveListViewItems(list, Utils.MoveDirection.Up);
+                first.Selected = false;
+                last.Selected = true;
+                Utils.MoveListViewItems(list, Utils.MoveDirection.Down);
+                Assert.Equal(new[] { first, last }, list.Items.Cast<ListViewItem>().ToArray());
+                Assert.Equal("2", last.Text);
+            }
+        }
+
+        [Fact]
         public void Bank_SystemBankKeepsItsName()
         {
             // As the database reset stores it (its hidden SQL stops the reset before this line).

@@ -128,6 +128,9 @@ namespace MiviZo.Tests
                 Assert.Equal(new[] { "" }, Send(pos, -1));
                 Assert.Equal(1, terminal.Connections);
                 Assert.Empty(terminal.Requests);
+                Pos off = Pos.Get(pos.ID);
+                off.IP = "127.0.0.1:" + FreePort();
+                Assert.Equal(new[] { "مشکل در اتصال به کارتخوان" }, Send(off, -1));
 
                 PaymentTerminal device = new PaymentTerminal();
                 device.SetConnectionType(PaymentTerminal.ConnectionType.Tcp);
@@ -190,6 +193,12 @@ namespace MiviZo.Tests
 
                 terminal.ResultCode = "51";
                 Assert.Equal(new[] { "تراکنش انجام نشد. کد پاسخ کارتخوان: 51" }, Send(Pos.Get(pos.ID), 100));
+
+                // A terminal that refuses the connection is reported at once, not as a timeout.
+                Pos off = Pos.Get(pos.ID);
+                off.IP = "127.0.0.1:" + FreePort();
+                string refused = Send(off, 100).Single();
+                Assert.DoesNotContain("تراکنش", refused);
             }
         }
 

@@ -241,7 +241,8 @@ namespace MiviZo.Tests
             ClubConfiguration.BufferText02 = "DramevioDb";
             string server = Path.Combine(Folder, "server");
             Directory.CreateDirectory(server);
-            foreach (var version in new[] { "9.0.0.0", "0.9.0.0" })
+            // A file that does not open is refused with the older-version text.
+            foreach (var version in new[] { "9.0.0.0", "0.9.0.0", "not a database" })
             {
                 using (var form = new RestoreForm())
                 using (d = Dialogs.Answer(DialogResult.OK))
@@ -251,6 +252,8 @@ namespace MiviZo.Tests
                     Execute("UPDATE Info SET Version = '" + version + "'");
                     File.Copy(Path.Combine(Folder, "تنفس", "data", "DramevioDb.mdb"), Path.Combine(server, "DramevioDb.mdb"), true);
                     Execute("UPDATE Info SET Version = '1.0.0.0'");
+                    if (version == "not a database")
+                        File.WriteAllText(Path.Combine(server, "DramevioDb.mdb"), version);
                     Find<TextBox>(form, "txtBackupPath").Text = server;
                     Find<Button>(form, "btnOk").PerformClick();
                 }

@@ -368,7 +368,8 @@ namespace App.Terminal
 
     /// <summary>
     /// Fields must be built before the request bytes. Any connection type other than Tcp falls
-    /// through to the serial path.
+    /// through to the serial path. A connection or write that fails throws to the caller, as no
+    /// reply will come.
     /// </summary>
     public void Send()
     {
@@ -407,6 +408,7 @@ namespace App.Terminal
       {
         Console.WriteLine(Resources2.StringTable.Lookup(1511300783 ^ 1511085723) + ex.Message);
         this.serialPort?.Close();
+        throw;
       }
     }
 
@@ -462,6 +464,7 @@ namespace App.Terminal
       {
         Console.WriteLine(Resources2.StringTable.Lookup(1250356520 ^ 1250108764) + ex.Message);
         this.tcpConnection?.Close();
+        throw;
       }
     }
 

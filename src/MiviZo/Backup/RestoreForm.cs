@@ -94,8 +94,8 @@ namespace MiviZo.Backup
 
         /// <summary>
         /// Returns true only when the version stored in the backup's Info table equals the running
-        /// assembly's version. An older or newer backup, a missing Info table or an unparsable
-        /// version string shows a message and returns false.
+        /// assembly's version. An older or newer backup, a file that does not open, a missing Info
+        /// table or an unparsable version string shows a message and returns false.
         /// </summary>
         private bool CheckDataVersion(string filePath)
         {
@@ -106,9 +106,9 @@ namespace MiviZo.Backup
 
             OleDbConnection cn = new OleDbConnection(ConStr);
 
-            cn.Open();
             try
             {
+                cn.Open();
                 string str = "SELECT Version FROM Info";
                 OleDbCommand cmd = new OleDbCommand(str, cn);
                 string version = (string)cmd.ExecuteScalar();

@@ -842,11 +842,18 @@ namespace ValdaLor.Classes
                         if (paymentTerminal.TestConnection())
                             ReturnResult("");
                         else
-                            ReturnResult("");
+                            ReturnResult("مشکل در اتصال به کارتخوان");
                         return;
                     }
 
-                    paymentTerminal.Send();
+                    try
+                    {
+                        paymentTerminal.Send();
+                    }
+                    catch (Exception e)
+                    {
+                        ReturnResult(e.Message);
+                    }
                 });
             _t.Start();
         }
@@ -1003,13 +1010,14 @@ namespace ValdaLor.Classes
                             ReturnResult(result.ErrorMessage);
                         else
                             ReturnResult("تراکنش با موفقیت انجام شد");
-
-                        // Close is reached only when SyncSale returns without throwing.
-                        pos.Close();
                     }
                     catch (Exception e)
                     {
                         ReturnResult(e.Message);
+                    }
+                    finally
+                    {
+                        pos.Close();
                     }
                 }
                 );

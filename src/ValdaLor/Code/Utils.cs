@@ -753,9 +753,10 @@ namespace ValdaLor.Code
                 string[] parts = expression.Split(splitChar);
                 // Older ItemValues for row 83 hold fewer fields. This rebuild keeps fields 0 to 9,
                 // inserts "2" as field 10, and moves old fields 10 and 11 after it. For example,
-                // "a#b#c#d#e#f#g#h#i#j#k#l#" becomes "...#j#2#k#l#". The rebuild reads parts[11],
-                // so a value with fewer than 12 '#'-separated fields throws here.
-                if (parts.Length < 13)
+                // "a#b#c#d#e#f#g#h#i#j#k#l#" becomes "...#j#2#k#l#". The new form's thirteen fields
+                // and closing '#' split into fourteen parts. The rebuild reads parts[11], so a value
+                // with fewer than 12 '#'-separated fields throws here.
+                if (parts.Length < 14)
                 {
                     string val = "";
                     for (int i = 0; i < 10; i++)
@@ -1145,10 +1146,10 @@ namespace ValdaLor.Code
             switch (direction)
             {
                 case MoveDirection.Up:
-                    idx = nodeSelected.Index - 1;
+                    idx = Math.Max(nodeSelected.Index - 1, 0);
                     break;
                 case MoveDirection.Down:
-                    idx = nodeSelected.Index + 1;
+                    idx = Math.Min(nodeSelected.Index + 1, sender.Items.Count - 1);
                     break;
                 case MoveDirection.UpEnd:
                     idx = 0;
